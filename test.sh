@@ -1,0 +1,18 @@
+#!/usr/bin/env bash
+# Builds the program, the stand-ins and the tests, then runs all tests under Mono (inside Xvfb).
+set -e
+cd "$(dirname "$0")"
+dotnet build tests/Reconciler.Tests/Reconciler.Tests.csproj -nologo -v q
+runner=$(find "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net472" -name xunit.console.exe | head -1)
+export MONO_IOMAP=all
+set +e
+xvfb-run -a mono "$runner" tests/Reconciler.Tests/bin/Debug/net48/Reconciler.Tests.dll -noshadow 2>&1 | tee /tmp/reconciler-tests.log
+status=${PIPESTATUS[0]}
+set -e
+summary=$(grep -E "Total: [0-9]+" /tmp/reconciler-tests.log | tail -1)
+total=$(echo "$summary" | sed -E 's/.*Total: ([0-9]+).*/\1/')
+errors=$(echo "$summary" | sed -E 's/.*Errors: ([0-9]+).*/\1/')
+failed=$(echo "$summary" | sed -E 's/.*Failed: ([0-9]+).*/\1/')
+skipped=$(echo "$summary" | sed -E 's/.*Skipped: ([0-9]+).*/\1/')
+echo "$((total - failed - errors - skipped)) passed, $((failed + errors)) failed"
+exit $status
