@@ -652,7 +652,7 @@ namespace Reconciler
 
         public override void DoOnDatabaseSaveNeeded(ToolStripItem visualizingItem, bool needed)
         {
-            Unifier.DatabaseSaveNeeded(needed, null);
+            Unifier.DatabaseSaveNeeded(needed);
             FsB.ShowStatus(visualizingItem, needed);
         }
 

@@ -1,4 +1,4 @@
-using TalbeToLib;
+using SoaScapeLib;
 using SoaGui;
 using System;
 using System.ComponentModel;
@@ -17,7 +17,7 @@ public partial class Form1: FormMaster {
       System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle4 = new System.Windows.Forms.DataGridViewCellStyle();
       this.toolStrip1 = new System.Windows.Forms.ToolStrip();
       this.labelLogo = new System.Windows.Forms.ToolStripLabel();
-      this.talbetoButton = new System.Windows.Forms.ToolStripDropDownButton();
+      this.soascapeButton = new System.Windows.Forms.ToolStripDropDownButton();
       this.menuMaster = new System.Windows.Forms.ToolStripMenuItem();
       this.menuPortfolio = new System.Windows.Forms.ToolStripMenuItem();
       this.menuServices = new System.Windows.Forms.ToolStripMenuItem();
@@ -245,7 +245,7 @@ public partial class Form1: FormMaster {
       this.toolStrip1.ImageScalingSize = new System.Drawing.Size(24, 24);
       this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.labelLogo,
-            this.talbetoButton,
+            this.soascapeButton,
             this.toolDB,
             this.toolRegistry,
             this.toolStripSeparator1,
@@ -271,7 +271,7 @@ public partial class Form1: FormMaster {
       this.labelLogo.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
       this.labelLogo.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F);
       this.labelLogo.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(20)))), ((int)(((byte)(140)))), ((int)(((byte)(255)))));
-      this.labelLogo.Image = global::Reconciler.Properties.Resources.TalbeTo_name_transparent_36;
+      this.labelLogo.Image = global::Reconciler.Properties.Resources.SoaScape_name_transparent_36;
       this.labelLogo.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
       this.labelLogo.Name = "labelLogo";
       this.labelLogo.Padding = new System.Windows.Forms.Padding(0, 0, 0, 6);
@@ -280,8 +280,8 @@ public partial class Form1: FormMaster {
       // 
       // talbetoButton
       // 
-      this.talbetoButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-      this.talbetoButton.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+      this.soascapeButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+      this.soascapeButton.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.menuMaster,
             this.menuPortfolio,
             this.menuServices,
@@ -292,15 +292,15 @@ public partial class Form1: FormMaster {
             this.toolStripSeparator5,
             this.menuReports,
             this.menuArchi});
-      this.talbetoButton.Font = new System.Drawing.Font("Microsoft Sans Serif", 19F);
-      this.talbetoButton.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(20)))), ((int)(((byte)(140)))), ((int)(((byte)(255)))));
-      this.talbetoButton.Image = ((System.Drawing.Image)(resources.GetObject("talbetoButton.Image")));
-      this.talbetoButton.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
-      this.talbetoButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-      this.talbetoButton.Name = "talbetoButton";
-      this.talbetoButton.Size = new System.Drawing.Size(227, 49);
-      this.talbetoButton.Text = "TALBETO";
-      this.talbetoButton.Visible = false;
+      this.soascapeButton.Font = new System.Drawing.Font("Microsoft Sans Serif", 19F);
+      this.soascapeButton.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(20)))), ((int)(((byte)(140)))), ((int)(((byte)(255)))));
+      this.soascapeButton.Image = ((System.Drawing.Image)(resources.GetObject("talbetoButton.Image")));
+      this.soascapeButton.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
+      this.soascapeButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+      this.soascapeButton.Name = "talbetoButton";
+      this.soascapeButton.Size = new System.Drawing.Size(227, 49);
+      this.soascapeButton.Text = "TALBETO";
+      this.soascapeButton.Visible = false;
       // 
       // menuMaster
       // 

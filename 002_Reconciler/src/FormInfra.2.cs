@@ -128,11 +128,6 @@ namespace Reconciler
             }
         }
 
-        /// <summary>
-        /// Filled once and then reused, so the entry order stays fixed for every redisplay:
-        /// certificates first, then the listed restriction kinds.
-        /// </summary>
-        static List<(RestrictionType, string, string, string, string)> c_keyListEntries = new List<(RestrictionType, string, string, string, string)>();
 
         private static List<(RestrictionType, string, string, string, string)> getTreeListKeys()
         {

@@ -14,12 +14,6 @@ namespace Reconciler
 {
 	public partial class FormInfra : SoaGui.FormRoot
 	{
-		/// <summary>
-		/// Only these three types are accepted on a host row. getDroppedObjectNew and
-		/// checkPruneDropped match them by exact type, so a subclass of one of them is not
-		/// accepted.
-		/// </summary>
-		private static readonly Type[] c_mayDropOnHost = { typeof(HostEntity), typeof(AddressEntity), typeof(ApplEntity) };
 		private void treeIntermediaries_DragDrop(System.Object sender, System.Windows.Forms.DragEventArgs e)
 		{
 			// Drag coordinates are in screen space. They must be converted to tree client space

@@ -257,7 +257,6 @@ namespace Reconciler
             redisplayTreeIntermediaries(this.getCurrentDomain());
             treeIntermediaries.Focus();
         }
-        delegate void RedisplayDelegate(ServiceDomainEntity dom);
         /// <summary>
         /// Restores the selection after a rebuild. It remembers the entity rather than the node,
         /// because the redisplay recreates all the nodes. The tree stays hidden during the rebuild.
@@ -611,7 +610,7 @@ namespace Reconciler
         private bool associateAppl2PolicyKey(ApplEntity applIn, PolicyKey key)
         {
             ApplEntity appl = applIn;
-            ServiceDomainEntity domain = appl.Infrastructure;
+            ServiceDomainEntity domain = appl.ServiceDomain;
             // An application and a key can only be linked within the same realm.
             if (appl.EntityRealm != key.EntityRealm)
             {

@@ -14,11 +14,7 @@ using SDEF;
 namespace Reconciler
 {
     using static Debug;
-    using static Debug.D;  // To access: NiceString(), Dump(), ADD_DUMP() and SET_DUMP() without Debug prefix
 
-    using TINas = ToolErrorsResolution.ResolveInstruction.TINAction;
-    using NInstrDest = ToolErrorsResolution.InstructionDestination_NEW;
-    using NResDest = ToolErrorsResolution.ResolutionDestination_NEW;
     using static Reconciler.Unifier;
     using SoaGui;
     using SoaScapeReg;
@@ -201,7 +197,6 @@ namespace Reconciler
       private void moveToRight(TabPage tPage)
       { this.tabControlLeft.TabPages.Remove(tPage); this.tabControlRightUp.TabPages.Add(tPage); }
 
-      private readonly static Type[] c_hostingEnvDroppable = { typeof(AddressEntity), typeof(ApplEntity), typeof(HostEntity) };
       private void treeHostingEnvs_DragEnter(object sender, DragEventArgs e)
       {
         this.dragEnterCommon(e, c_hostingEnvDroppable);

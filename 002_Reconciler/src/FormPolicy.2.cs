@@ -317,7 +317,7 @@ public partial class FormPolicy : FormRoot
 		m_onActivated |= key;
 		if ((m_onActivated & ModelEvent.DatabaseSaved) != 0)
 		{
-			showStatus(toolSaveDB, on: false);
+			showStatus(toolSaveDB, false);
 		}
 		// When the form is neither active nor forced, processing is deferred to the Activated
 		// handler.
@@ -331,7 +331,7 @@ public partial class FormPolicy : FormRoot
 		if ((m_onActivated & ModelEvent.DatabaseSaved) != 0)
 		{
 			clearExecutedCommandsGrid();
-			showStatus(toolSaveDB, on: false);
+			showStatus(toolSaveDB, false);
 		}
 		if ((m_onActivated & ModelEvent.CommExecuted) != 0)
 		{
@@ -444,7 +444,7 @@ public partial class FormPolicy : FormRoot
 		try
 		{
 			// Only an edit that actually changed the host marks the database as dirty.
-			if (Unifier.UpdateEntityFromGrid(entity, grid, e.RowIndex, e.ColumnIndex, isInfrastructure: false, out var _, out var _))
+			if (Unifier.UpdateEntityFromGrid(entity, grid, e.RowIndex, e.ColumnIndex, false, out var _, out var _))
 			{
 				databaseSaveNeeded(isNeeded: true);
 			}

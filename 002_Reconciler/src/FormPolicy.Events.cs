@@ -630,10 +630,10 @@ namespace Reconciler
             return false;
         }
 
-        private void databaseSaveNeeded(bool needed, string reason = null)
+        private void databaseSaveNeeded(bool isNeeded, string reason = null)
         {
-            Unifier.DatabaseSaveNeeded(needed, reason);
-            showStatus(toolSaveDB, needed);
+            Unifier.DatabaseSaveNeeded(isNeeded, reason);
+            showStatus(toolSaveDB, isNeeded);
         }
 
         private void showStatus(ToolStripItem label, bool value)

@@ -14,7 +14,6 @@ using static SoaGui.FormMultiPick;
 using static SoaScapeLib.OutputLog;
 
 using Tag = System.Tuple<SoaScapeLib.EndpointEntity, SoaScapeLib.ApplEntity>;
-using AppApiUse = System.Tuple<SoaScapeLib.ApplEntity, ApiUseInfo>;
 using AppMediatedEndpointEntry = System.Tuple<SoaScapeLib.ApplEntity, SoaScapeLib.EndpointEntity>;
 using AbstractEndpointEntry = System.Tuple<SoaScapeLib.ServiceDomainEntity, SoaScapeLib.ServiceContractEntity, SoaScapeLib.OperationName, SoaScapeLib.ApplEntity>;
 using ScopedEndpointEntry = System.Tuple<SoaScapeLib.ApplEntity, SoaScapeLib.EndpointEntity>;
@@ -226,7 +225,7 @@ namespace Reconciler
                 // The finally block always enables them again.
                 setCommandsAvailability(false);
                 // Purge warnings do not make the save fail.
-                success = Unifier.SaveDB(db, failOnPurgeWarnings:false);             
+                success = Unifier.SaveDB(db, false);             
                 showStatus(toolSaveDB, Unifier.DatabaseNeedsSave);
                 // Other views are told about the save only after SaveDB returns. If it throws, no
                 // event is sent.
@@ -447,7 +446,7 @@ namespace Reconciler
                 foreach (EndpointEntity e in epsCluster)
                 {
                     TreeNode nodeEp = TreeNodeSoaAssetAlt(nodeAppCluster, e, e.DisplayName2);
-                    bool any = Unifier.DisplayExcludedAccessTree(nodeEp, e, filtering, apps, nodeBold: m_fontBold);
+                    bool any = Unifier.DisplayExcludedAccessTree(nodeEp, e, filtering, apps, fontBold: m_fontBold);
                     if (filtering && !any) nodeAppCluster.Nodes.Remove(nodeEp);
                 }
                 if (filtering && nodeAppCluster.Nodes.Count == 0)

@@ -348,9 +348,9 @@ namespace Reconciler
             }
         }
 
-        private void databaseSaveNeeded(bool needed)
+        private void databaseSaveNeeded(bool needed = true)
         {
-            Unifier.DatabaseSaveNeeded(needed, null);
+            Unifier.DatabaseSaveNeeded(needed);
             Unifier.ShowStatusDbButton(this.toolSaveDB);
         }
         #endregion -------- redisplay routines -------
@@ -798,7 +798,7 @@ namespace Reconciler
             // the delete.
             var list = affectedAdminsBag.Distinct().ToList();
             var res = FsB.PROMPT("Deleting of \"" + name + "\" involves deleting of Administrators: \r\n" +
-                string.Join(',', list.ConvertAll(a => a.Name)) + "\r\n\r\nDo you want to proceed?", MessageBoxButtons.YesNo);
+                string.Join(",", list.ConvertAll(a => a.Name)) + "\r\n\r\nDo you want to proceed?", MessageBoxButtons.YesNo);
 
             return res == DialogResult.No;
         }

@@ -11,6 +11,7 @@ namespace Reconciler
     [Flags]
     public enum ModelEvent
     {
+        None = 0,
         DatabaseSaved = 1,
         Hosts = 2,
         RuntimeConsumers = 4,

@@ -89,7 +89,7 @@ public static class Unifier
     /// only by a successful SaveDB. The return value is the database lock state, not whether the
     /// save flag changed.
     /// </summary>
-    public static bool DatabaseSaveNeeded(bool saveNeeded, string? reason = null)
+    public static bool DatabaseSaveNeeded(bool saveNeeded = true, string? reason = null)
     {
         c_databaseNeedsSave = saveNeeded;
         if (reason is not null) SaveRequiredReasons.Add(reason);

@@ -11,6 +11,8 @@ namespace SDEF
         File = 102,
         DB = 103,
         Other = 104,
-        API = 200
+        API = 200,
+        Message_Queue = Queue,
+        Pub_Sub = Topic
     }
 }

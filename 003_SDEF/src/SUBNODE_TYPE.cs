@@ -14,7 +14,9 @@ namespace SDEF
 		Connected = 5,
 		Source = 6,
 		Sink = 7,
-		SourceAndSink = 8
+		SourceAndSink = 8,
+		undefined = Undefined,
+		Dataconsumer = Consumer
 	}
 	public enum SUBNODE_TYPE
 	{

@@ -14,7 +14,10 @@ namespace SoaScapeReg
         None = 0,
         Network = 1,
         DownloadedFiles = 2,
-        FileSystem = 3
+        FileSystem = 3,
+        HTTP_STEP_BY_STEP = Network, Url = Network,
+        USE_DOWNLOADED_FILES = DownloadedFiles, Downloaded = DownloadedFiles, File = DownloadedFiles,
+        FROM_LOCATION = FileSystem
     };
 
     public class RegistryReader:IDisposable, IRegistryReader

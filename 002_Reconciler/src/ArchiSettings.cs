@@ -1,0 +1,10 @@
+namespace Reconciler
+{
+    // User settings of the group this class holds (see SDEF.CONST for the group names).
+    public sealed partial class ArchiSettings : System.Configuration.ApplicationSettingsBase
+    {
+        private static ArchiSettings defaultInstance = ((ArchiSettings)(System.Configuration.ApplicationSettingsBase.Synchronized(new ArchiSettings())));
+
+        public static ArchiSettings Default => defaultInstance;
+    }
+}

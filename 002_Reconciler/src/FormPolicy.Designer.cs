@@ -1,0 +1,7 @@
+namespace Reconciler
+{
+    partial class FormPolicy
+    {
+        private void InitializeComponent() { throw new NotImplementedException("gap"); }
+    }
+}

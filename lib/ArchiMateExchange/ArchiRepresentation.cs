@@ -1,0 +1,21 @@
+using System.Collections.Specialized;
+using System.Data;
+using System.Xml;
+using System.Xml.Schema;
+using System.Configuration;
+using System.Security.Cryptography.X509Certificates;
+using ICSharpCode.SharpZipLib.Zip;
+using Microsoft.Web.WebView2.WinForms;
+using SDEF;
+using SoaScapeLib;
+using SoaGui;
+using ApiUseInfo;
+using Reconciler;
+
+namespace ArchiMateExchange
+{
+    public static class ArchiRepresentation
+    {
+        public static void TestSerialization() { throw new NotImplementedException("gap"); }
+    }
+}

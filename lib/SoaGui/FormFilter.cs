@@ -1,0 +1,21 @@
+using System.Collections.Specialized;
+using System.Data;
+using System.Xml;
+using System.Xml.Schema;
+using System.Configuration;
+using System.Security.Cryptography.X509Certificates;
+using ICSharpCode.SharpZipLib.Zip;
+using Microsoft.Web.WebView2.WinForms;
+using SDEF;
+using SoaScapeLib;
+using ApiUseInfo;
+using Reconciler;
+
+namespace SoaGui
+{
+    public partial class FormFilter : Form
+    {
+        public FormFilter(List<object> p0, Filter p1) { throw new NotImplementedException("gap"); }
+        public Filter Selection { get; set; }
+    }
+}

@@ -1,0 +1,21 @@
+using System.Collections.Specialized;
+using System.Data;
+using System.Xml;
+using System.Xml.Schema;
+using System.Configuration;
+using System.Security.Cryptography.X509Certificates;
+using ICSharpCode.SharpZipLib.Zip;
+using Microsoft.Web.WebView2.WinForms;
+using SDEF;
+using SoaScapeLib;
+using ApiUseInfo;
+using Reconciler;
+
+namespace SoaGui
+{
+    public partial class FormTextInput : Form
+    {
+        public FormTextInput(string p0) { throw new NotImplementedException("gap"); }
+        public string TextInput { get; set; }
+    }
+}

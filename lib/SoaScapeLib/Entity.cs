@@ -1,0 +1,24 @@
+using System.Collections.Specialized;
+using System.Data;
+using System.Xml;
+using System.Xml.Schema;
+using System.Configuration;
+using System.Security.Cryptography.X509Certificates;
+using ICSharpCode.SharpZipLib.Zip;
+using Microsoft.Web.WebView2.WinForms;
+using SDEF;
+using SoaGui;
+using ApiUseInfo;
+using Reconciler;
+
+namespace SoaScapeLib
+{
+    public class Entity
+    {
+        public void Delete() { throw new NotImplementedException("gap"); }
+        public string EntityClassName { get; set; }
+        public Realm EntityRealm { get; set; }
+        public string Name { get; set; }
+        public string VerboseName2 { get; set; }
+    }
+}

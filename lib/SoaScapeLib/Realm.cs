@@ -1,0 +1,44 @@
+using System.Collections.Specialized;
+using System.Data;
+using System.Xml;
+using System.Xml.Schema;
+using System.Configuration;
+using System.Security.Cryptography.X509Certificates;
+using ICSharpCode.SharpZipLib.Zip;
+using Microsoft.Web.WebView2.WinForms;
+using SDEF;
+using SoaGui;
+using ApiUseInfo;
+using Reconciler;
+
+namespace SoaScapeLib
+{
+    public enum Realm
+    {
+        ASSESSED,
+        Asset,
+        Composite,
+        DB_MIRROR,
+        deployed,
+        Deployed,
+        DEPLOYED,
+        Discovery,
+        ENTERPRISE_ARCH,
+        Firmware,
+        Implementation,
+        Inventory,
+        Obsolete,
+        Origin,
+        outline,
+        Outline,
+        Portfolio,
+        Proxy,
+        REALIZATION,
+        RT_MIRROR,
+        RunTime,
+        RUNTIME,
+        RUNTIME_EXEC,
+        RUNTIME_USAGE,
+        Work,
+    }
+}

@@ -1,0 +1,37 @@
+using System.Collections.Specialized;
+using System.Data;
+using System.Xml;
+using System.Xml.Schema;
+using System.Configuration;
+using System.Security.Cryptography.X509Certificates;
+using ICSharpCode.SharpZipLib.Zip;
+using Microsoft.Web.WebView2.WinForms;
+using SDEF;
+using SoaGui;
+using ApiUseInfo;
+using Reconciler;
+
+namespace SoaScapeLib
+{
+    public class RegistryReconciler
+    {
+        public void AddEndpointsToDelete(List<EndpointDB> p0) { throw new NotImplementedException("gap"); }
+        public void AddToPendingCommands(List<ReconcileCommand> p0) { throw new NotImplementedException("gap"); }
+        public List<ReconcileCommand> DeletedUseCommands { get; set; }
+        public static void EnsureCommandLog(char p0) { throw new NotImplementedException("gap"); }
+        public bool Merge(List<EndpointRegistry> p0, bool p1) { throw new NotImplementedException("gap"); }
+        public List<ReconcileCommand> NewUseCommands { get; set; }
+        public List<ReconcileCommand> PendingCommands { get; set; }
+        public static void WriteToCommandLog(string p0) { throw new NotImplementedException("gap"); }
+        public void AddDeletedUse(EndpointDB p0, LinkEntity p1) { throw new NotImplementedException("gap"); }
+        public ReconcileCommand AddNewUse(EndpointEntity p0, ApplEntity p1, SourcePolicy p2) { throw new NotImplementedException("gap"); }
+        public IEnumerable<ReconcileCommand> ExecutedCommands { get; set; }
+        public void ExecutePendingCommands() { throw new NotImplementedException("gap"); }
+        public void ExecuteSingleCommand(ReconcileCommand p0) { throw new NotImplementedException("gap"); }
+        public void InitializeConflate() { throw new NotImplementedException("gap"); }
+        public void purgeExecutedCommands() { throw new NotImplementedException("gap"); }
+        public void PurgePendingCommands() { throw new NotImplementedException("gap"); }
+        public void PurgePolicyCommands() { throw new NotImplementedException("gap"); }
+        public void RetrieveAllDbEndpoints() { throw new NotImplementedException("gap"); }
+    }
+}

@@ -1,0 +1,21 @@
+using System.Collections.Specialized;
+using System.Data;
+using System.Xml;
+using System.Xml.Schema;
+using System.Configuration;
+using System.Security.Cryptography.X509Certificates;
+using ICSharpCode.SharpZipLib.Zip;
+using Microsoft.Web.WebView2.WinForms;
+using SDEF;
+using SoaGui;
+using ApiUseInfo;
+using Reconciler;
+
+namespace SoaScapeLib
+{
+    public static class XmlUtil
+    {
+        public static void ExtractPropertyInfoFromSchema(XmlSchema p0, Dictionary<string, string> p1, Dictionary<string, string> p2) { throw new NotImplementedException("gap"); }
+        public static XmlSchema LoadXmlSchema(string p0) { throw new NotImplementedException("gap"); }
+    }
+}
