@@ -5,11 +5,12 @@ cd "$(dirname "$0")"
 dotnet build tests/Reconciler.Tests/Reconciler.Tests.csproj -nologo -v q
 runner=$(find "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net472" -name xunit.console.exe | head -1)
 export MONO_IOMAP=all
+log=$(mktemp)
 set +e
-xvfb-run -a mono "$runner" tests/Reconciler.Tests/bin/Debug/net48/Reconciler.Tests.dll -noshadow 2>&1 | tee /tmp/reconciler-tests.log
+xvfb-run -a mono "$runner" tests/Reconciler.Tests/bin/Debug/net48/Reconciler.Tests.dll -noshadow 2>&1 | tee "$log"
 status=${PIPESTATUS[0]}
 set -e
-summary=$(grep -E "Total: [0-9]+" /tmp/reconciler-tests.log | tail -1)
+summary=$(grep -E "Total: [0-9]+" "$log" | tail -1)
 total=$(echo "$summary" | sed -E 's/.*Total: ([0-9]+).*/\1/')
 errors=$(echo "$summary" | sed -E 's/.*Errors: ([0-9]+).*/\1/')
 failed=$(echo "$summary" | sed -E 's/.*Failed: ([0-9]+).*/\1/')

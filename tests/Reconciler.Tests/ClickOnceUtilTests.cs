@@ -41,7 +41,7 @@ namespace Reconciler.Tests
     internal static class TestDirs
     {
         public static string Fresh(string name) {
-            string dir = Path.Combine(Path.GetTempPath(), "reconciler-tests", name);
+            string dir = Path.Combine(Path.GetTempPath(), "reconciler-tests-" + System.Diagnostics.Process.GetCurrentProcess().Id, name);
             if (Directory.Exists(dir))
                 Directory.Delete(dir, true);
             Directory.CreateDirectory(dir);
