@@ -32,7 +32,11 @@ namespace Reconciler
 
         private void Form1_Load(object sender, EventArgs e) { throw new NotImplementedException("gap"); }
         private void doBeforeFirstActivate() { throw new NotImplementedException("gap"); }
-        private void getPlugins() { throw new NotImplementedException("gap"); }
+        private void getPlugins()
+        {
+            // The Layer7 plug-in is <work>\plugins\Layer7Plugin.dll; PluginHandler logs the outcome.
+            PluginHandler.PluginHandler.LoadLayer7Plugin(GetWorkDirectory());
+        }
         private void saveAuthParams() { throw new NotImplementedException("gap"); }
         private void SetDbPublishingFromSettings(bool p0) { throw new NotImplementedException("gap"); }
         private void webView_BasicAuthenticationRequested(object sender, Microsoft.Web.WebView2.Core.CoreWebView2BasicAuthenticationRequestedEventArgs e) { throw new NotImplementedException("gap"); }
