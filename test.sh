@@ -12,6 +12,7 @@ xvfb-run -a mono "$runner" tests/Reconciler.Tests/bin/Debug/net48/Reconciler.Tes
 status=${PIPESTATUS[0]}
 set -e
 summary=$(grep -E "Total: [0-9]+" "$log" | tail -1)
+if [ -z "$summary" ]; then echo "0 passed, 1 failed"; exit 1; fi
 total=$(echo "$summary" | sed -E 's/.*Total: ([0-9]+).*/\1/')
 errors=$(echo "$summary" | sed -E 's/.*Errors: ([0-9]+).*/\1/')
 failed=$(echo "$summary" | sed -E 's/.*Failed: ([0-9]+).*/\1/')
