@@ -8,7 +8,7 @@ runner=$(find "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9
 export MONO_IOMAP=all
 log=$(mktemp)
 set +e
-xvfb-run -a mono "$runner" tests/Reconciler.Tests/bin/Debug/net48/Reconciler.Tests.dll -noshadow 2>&1 | tee "$log"
+xvfb-run -a mono "$runner" tests/Reconciler.Tests/bin/Debug/net48/Reconciler.Tests.dll -noshadow -parallel none 2>&1 | tee "$log"
 status=${PIPESTATUS[0]}
 set -e
 summary=$(grep -E "Total: [0-9]+" "$log" | tail -1)
