@@ -1,19 +1,24 @@
-using System.Collections.Specialized;
-using System.Data;
-using System.Xml;
-using System.Xml.Schema;
-using System.Configuration;
-using System.Security.Cryptography.X509Certificates;
-using ICSharpCode.SharpZipLib.Zip;
-using Microsoft.Web.WebView2.WinForms;
-using SDEF;
-using SoaScapeLib;
-using ApiUseInfo;
-using Reconciler;
-
 namespace SoaGui
 {
+    /// <summary>
+    /// "OPTIONS ..." of the interconnections tree: chooses what ConnectorDisplayChoice.LastUsed
+    /// shows. OK stores the choice; Cancel leaves it as it was.
+    /// </summary>
     public partial class FormConnectorSelectDlg : Form
     {
+        public FormConnectorSelectDlg()
+        {
+            InitializeComponent();
+            RadioButton[] radios = { radioAll, radioApi, radioNonApi };
+            radios[ConnectorDisplayChoice.LastUsed.GetChoiceIndex()].Checked = true;
+        }
+
+        private void buttonOk_Click(object sender, EventArgs e)
+        {
+            int index = radioAll.Checked ? 0 : (radioApi.Checked ? 1 : 2);
+            ConnectorDisplayChoice.LastUsed.SetChoiceFromIndex(index);
+            DialogResult = DialogResult.OK;
+            Close();
+        }
     }
 }

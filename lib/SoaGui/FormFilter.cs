@@ -1,21 +1,50 @@
-using System.Collections.Specialized;
-using System.Data;
-using System.Xml;
-using System.Xml.Schema;
-using System.Configuration;
-using System.Security.Cryptography.X509Certificates;
-using ICSharpCode.SharpZipLib.Zip;
-using Microsoft.Web.WebView2.WinForms;
-using SDEF;
 using SoaScapeLib;
-using ApiUseInfo;
-using Reconciler;
 
 namespace SoaGui
 {
+    /// <summary>
+    /// Chooses a hosting environment filter: the checked environments, either the only ones shown
+    /// or the ones left out. OK with nothing checked, or "NO FILTER", gives a null Selection.
+    /// </summary>
     public partial class FormFilter : Form
     {
-        public FormFilter(List<object> p0, Filter p1) { throw new NotImplementedException("gap"); }
+        public FormFilter(List<object> selectables, Filter current)
+        {
+            InitializeComponent();
+            Selection = current;
+            foreach (object item in selectables)
+            {
+                checkedListItems.Items.Add(item, current != null && current.Selection.Contains(item as HostingEntity));
+            }
+            radioInclude.Checked = (current == null || current.Inclusion);
+            radioExclude.Checked = !radioInclude.Checked;
+        }
+
         public Filter Selection { get; set; }
+
+        private void buttonOk_Click(object sender, EventArgs e)
+        {
+            if (checkedListItems.CheckedItems.Count == 0)
+            {
+                Selection = null;
+            }
+            else
+            {
+                Selection = new Filter
+                {
+                    Inclusion = radioInclude.Checked,
+                    Selection = checkedListItems.CheckedItems.Cast<HostingEntity>().ToList()
+                };
+            }
+            DialogResult = DialogResult.OK;
+            Close();
+        }
+
+        private void buttonNoFilter_Click(object sender, EventArgs e)
+        {
+            Selection = null;
+            DialogResult = DialogResult.OK;
+            Close();
+        }
     }
 }

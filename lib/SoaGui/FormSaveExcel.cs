@@ -1,24 +1,37 @@
-using System.Collections.Specialized;
-using System.Data;
-using System.Xml;
-using System.Xml.Schema;
-using System.Configuration;
-using System.Security.Cryptography.X509Certificates;
-using ICSharpCode.SharpZipLib.Zip;
-using Microsoft.Web.WebView2.WinForms;
-using SDEF;
 using SoaScapeLib;
-using ApiUseInfo;
-using Reconciler;
 
 namespace SoaGui
 {
+    /// <summary>
+    /// Options of "SAVE APPLICATIONS": all applications and/or those of chosen service domains,
+    /// with or without composites and add-on properties, lists separated by new lines or commas.
+    /// </summary>
     public partial class FormSaveExcel : Form
     {
-        public IEnumerable<ServiceDomainEntity> DomainsToSave { get; set; }
+        public FormSaveExcel()
+        {
+            InitializeComponent();
+            foreach (ServiceDomainEntity domain in SoaBrowser.AllServiceDomains)
+            {
+                checkedListDomains.Items.Add(domain);
+            }
+        }
+
+        public IEnumerable<ServiceDomainEntity> DomainsToSave { get; set; } = new List<ServiceDomainEntity>();
         public bool IncludeProperties { get; set; }
         public bool SaveAll { get; set; }
         public bool SaveComposites { get; set; }
         public bool UseNewLine { get; set; }
+
+        private void buttonOk_Click(object sender, EventArgs e)
+        {
+            SaveAll = checkSaveAll.Checked;
+            SaveComposites = checkComposites.Checked;
+            IncludeProperties = checkProperties.Checked;
+            UseNewLine = checkNewLine.Checked;
+            DomainsToSave = checkedListDomains.CheckedItems.Cast<ServiceDomainEntity>().ToList();
+            DialogResult = DialogResult.OK;
+            Close();
+        }
     }
 }

@@ -1,18 +1,8 @@
-using System.Collections.Specialized;
-using System.Data;
-using System.Xml;
-using System.Xml.Schema;
-using System.Configuration;
-using System.Security.Cryptography.X509Certificates;
-using ICSharpCode.SharpZipLib.Zip;
-using Microsoft.Web.WebView2.WinForms;
-using SDEF;
-using SoaGui;
-using ApiUseInfo;
-using Reconciler;
-
 namespace SoaScapeLib
 {
+    /// <summary>
+    /// Applications that are connected with each other, directly or through other members.
+    /// </summary>
     public class AppCluster
     {
         public List<ApplEntity> Cluster { get; set; }

@@ -1,21 +1,17 @@
-using System.Collections.Specialized;
-using System.Data;
-using System.Xml;
-using System.Xml.Schema;
-using System.Configuration;
-using System.Security.Cryptography.X509Certificates;
-using ICSharpCode.SharpZipLib.Zip;
-using Microsoft.Web.WebView2.WinForms;
-using SDEF;
-using SoaGui;
-using ApiUseInfo;
-using Reconciler;
-
 namespace SoaScapeLib
 {
+    /// <summary>
+    /// A hosting environment filter: with Inclusion only the selected environments pass, without
+    /// it every environment except the selected ones.
+    /// </summary>
     public class Filter
     {
         public bool Inclusion { get; set; }
         public List<HostingEntity> Selection { get; set; }
+
+        public override string ToString()
+        {
+            return (Inclusion ? "Including: " : "Excluding: ") + string.Join(", ", Selection.ConvertAll(h => h.Name));
+        }
     }
 }
