@@ -288,7 +288,8 @@ namespace Reconciler
             try
             {
                 CurrentDirectory = path;
-                System.Diagnostics.Process.Start(GetEnvironmentVariable("WINDIR") + @"\explorer.exe", path);
+                // Without Windows Explorer (Mono on Linux) the desktop's file manager opens the directory.
+                System.Diagnostics.Process.Start(OSVersion.Platform == PlatformID.Win32NT ? GetEnvironmentVariable("WINDIR") + @"\explorer.exe" : "xdg-open", path);
             }
             catch (Exception ex)
             {

@@ -4,6 +4,7 @@ namespace Reconciler
     using SoaGui;
     using SoaScapeLib;
     using System;
+    using System.Collections.Generic;
     using System.Threading;
     using System.Windows.Forms;
 
@@ -30,8 +31,56 @@ namespace Reconciler
 
         private static bool IsNetworkDeployed() => ClickOnceUtil.IsNetworkDeployed();
 
-        private void Form1_Load(object sender, EventArgs e) { throw new NotImplementedException("gap"); }
-        private void doBeforeFirstActivate() { throw new NotImplementedException("gap"); }
+        /// <summary>
+        /// Start-up up to the first display: settings groups, product version and settings
+        /// upgrade, work directory (the program ends without one), log clean-up, options and the
+        /// SoaScape menu. The database and the registry follow once the window shows.
+        /// </summary>
+        private void Form1_Load(object sender, EventArgs e)
+        {
+            FsB.MasterForm = this;
+            UserSettings = new SettingsX();
+            UserSettings.InitializeSettings(new Dictionary<string, System.Configuration.ApplicationSettingsBase>
+            {
+                { SDEF.CONST.CommonSettings, Properties.Settings.Default },
+                { SDEF.CONST.DbSettings, DatabaseSettings.Default },
+                { SDEF.CONST.RegSettings, RegistrySettings.Default },
+                { SDEF.CONST.ArchiSettings, ArchiSettings.Default },
+                { SDEF.CONST.HiddenSettings, HiddenSettings.Default },
+            }, new List<System.Configuration.ApplicationSettingsBase> { HiddenSettings.Default });
+            ImageListTree = imageList1;
+            ImageListTree2 = imageListX;
+            ImageListDiv = imageList2;
+            // Start-up lines already go to the output box; doOnActivate binds it again later.
+            OutputLog.SET_TEXTBOX(textOutput);
+            processProductDetails();
+            if (!CheckWorkDirectory(Application.ProductName, new List<string> { "LOG", "DOC", "web", "SpecialReports" }))
+            {
+                Close();
+                return;
+            }
+            purgelogDirectory();
+            Unifier.Initialize();
+            initSoaScapeMenu();
+            FsB.LoadFormLayoutFromSettings(this);
+        }
+
+        /// <summary>
+        /// Runs once, when the window first shows: the database (without the dialog if the
+        /// settings allow it), then the API registry.
+        /// </summary>
+        private void doBeforeFirstActivate()
+        {
+            try
+            {
+                getDatabase(trySkipDlg: true);
+            }
+            catch (Exception x)
+            {
+                OutputLog.PROCESS_EXCEPTION_NOTIFY("Error while loading the database", x);
+            }
+            getRegistryAccessAndLoad();
+        }
         private void getPlugins() { throw new NotImplementedException("gap"); }
         private void saveAuthParams() { throw new NotImplementedException("gap"); }
         private void SetDbPublishingFromSettings(bool p0) { throw new NotImplementedException("gap"); }

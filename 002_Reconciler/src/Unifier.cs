@@ -32,8 +32,11 @@ public static class Unifier
     private static bool c_mute = false;
     private static bool c_includeDisabledEndpoints = false;
 
-    [DllImport("user32.dll")]
-    public static extern short GetAsyncKeyState(int vKey); // Getting the status of SHIFT & other keys
+    [DllImport("user32.dll", EntryPoint = "GetAsyncKeyState")]
+    private static extern short getAsyncKeyStateUser32(int vKey);
+    // Getting the status of SHIFT & other keys; without user32 (Mono on Linux) only the Ctrl key (0x11) is read, from Control.ModifierKeys
+    public static short GetAsyncKeyState(int vKey) => Environment.OSVersion.Platform == PlatformID.Win32NT ? getAsyncKeyStateUser32(vKey)
+        : (short)(vKey == 0x11 && (Control.ModifierKeys & Keys.Control) != 0 ? -0x8000 : 0);
 
     public static bool DatabaseNeedsSave { get => c_databaseNeedsSave; }
     public static bool SpecialProcessing { get => c_specials; }

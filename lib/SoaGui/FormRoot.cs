@@ -16,8 +16,27 @@ namespace SoaGui
     public partial class FormRoot : Form
     {
         protected void initializeServiceDomainsCombo(ToolStripComboBox combo) { throw new NotImplementedException("gap"); }
-        protected void MenuSoaScapeClick(object sender, EventArgs e) { throw new NotImplementedException("gap"); }
-        public virtual void CopySoaScapeMenuItems(Form destinationForm, ToolStripDropDownButton targetButton, EventHandler handler, bool removeFirst) { throw new NotImplementedException("gap"); }
+        /// <summary>
+        /// A SoaScape menu item holds the type of the form it opens in its Tag (see
+        /// Form1.initSoaScapeMenu); an item without one (a submenu's parent) opens nothing.
+        /// </summary>
+        protected void MenuSoaScapeClick(object sender, EventArgs e)
+        {
+            Type formType = (sender as ToolStripItem)?.Tag as Type;
+            if (formType == null)
+                return;
+            if (FsB.EnforceForm(formType, out string err) == null)
+                FsB.INFORM_WARNING("Cannot open: " + err);
+        }
+
+        /// <summary>
+        /// The master form holds the SoaScape menu (and overrides this); other forms get it from there.
+        /// </summary>
+        public virtual void CopySoaScapeMenuItems(Form destinationForm, ToolStripDropDownButton targetButton, EventHandler handler, bool removeFirst)
+        {
+            if (FsB.MasterForm != null && FsB.MasterForm != this)
+                FsB.MasterForm.CopySoaScapeMenuItems(destinationForm, targetButton, handler, removeFirst);
+        }
         protected void ReApplyColumnsFiltering(DataGridView grid) { throw new NotImplementedException("gap"); }
         protected void DisplayAssetTree(TreeView tree, AssetTreeDisplayChoice choice, bool p2, bool p3) { throw new NotImplementedException("gap"); }
         protected void DisplayInterconnectionsTree(TreeView tree, ConnectorDisplayChoice choice, Realm realm, ServiceDomainEntity dom) { throw new NotImplementedException("gap"); }
