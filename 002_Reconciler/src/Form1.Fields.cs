@@ -51,6 +51,9 @@ namespace Reconciler
             ImageListTree = imageList1;
             ImageListTree2 = imageListX;
             ImageListDiv = imageList2;
+            FsB.SetBrowserEnvironment(webBrowser1);
+            FsB.SetBrowserEnvironment(webBrowser2);
+            FsB.SetBrowserEnvironment(docBrowser);
             // Start-up lines already go to the output box; doOnActivate binds it again later.
             OutputLog.SET_TEXTBOX(textOutput);
             processProductDetails();

@@ -276,10 +276,17 @@ namespace SoaGui
         }
 
         /// <summary>
-        /// The browsers keep their data in the temp folder, not beside the program.
+        /// The browsers keep their data in the temp folder, not beside the program. Without
+        /// Windows (Mono) the WebView2 engine is missing and painting its control would call
+        /// user32, so the control is hidden.
         /// </summary>
         public static void SetBrowserEnvironment(WebView2 p0)
         {
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+            {
+                p0.Visible = false;
+                return;
+            }
             try
             {
                 if (p0.CoreWebView2 == null)

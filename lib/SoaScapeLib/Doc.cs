@@ -44,6 +44,12 @@ namespace SoaScapeLib
                     OutputLog.LOG("Documentation page not found: " + page, OutputLog.LOG_TYPE.WARNING);
                     return;
                 }
+                if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                {
+                    // WebView2's browser engine exists only on Windows.
+                    OutputLog.LOG("No embedded browser here; the documentation page is " + page, OutputLog.LOG_TYPE.WARNING);
+                    return;
+                }
                 p0.Source = new Uri(Path.GetFullPath(page.Replace('\\', Path.DirectorySeparatorChar)));
             }
             catch (Exception x)

@@ -176,8 +176,9 @@ namespace SoaScapeLib
                 root.AppendChild(groupNode);
                 foreach (SettingsProperty property in group.Value.Properties)
                 {
-                    _ = group.Value[property.Name];  // loads the value
-                    SettingsPropertyValue value = group.Value.PropertyValues[property.Name];
+                    // Serialized from the current value: Mono gives no serialized text for a
+                    // value still at its default.
+                    SettingsPropertyValue value = new SettingsPropertyValue(property) { PropertyValue = group.Value[property.Name] };
                     XmlElement setting = doc.CreateElement("setting");
                     setting.SetAttribute("name", property.Name);
                     setting.InnerText = value?.SerializedValue as string ?? "";

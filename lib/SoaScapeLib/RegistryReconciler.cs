@@ -18,11 +18,43 @@ namespace SoaScapeLib
         public void AddEndpointsToDelete(List<EndpointDB> p0) { throw new NotImplementedException("gap"); }
         public void AddToPendingCommands(List<ReconcileCommand> p0) { throw new NotImplementedException("gap"); }
         public List<ReconcileCommand> DeletedUseCommands { get; set; }
-        public static void EnsureCommandLog(char p0) { throw new NotImplementedException("gap"); }
+        private static string c_commandLogPath;
+        private static char c_commandLogSeparator = ';';
+
+        /// <summary>
+        /// The command log is CommandLog.csv in the LOG directory, its fields separated by p0;
+        /// it is created with a header line when missing.
+        /// </summary>
+        public static void EnsureCommandLog(char p0)
+        {
+            c_commandLogSeparator = p0;
+            c_commandLogPath = Path.Combine(OutputLog.LogDirectoryPath ?? "", "CommandLog.csv");
+            try
+            {
+                if (!File.Exists(c_commandLogPath))
+                    File.WriteAllText(c_commandLogPath, string.Join(p0.ToString(), "Time", "User", "Command") + Environment.NewLine);
+            }
+            catch (Exception x)
+            {
+                OutputLog.PROCESS_EXCEPTION("Cannot create the command log " + c_commandLogPath, x);
+            }
+        }
         public bool Merge(List<EndpointRegistry> p0, bool p1) { throw new NotImplementedException("gap"); }
         public List<ReconcileCommand> NewUseCommands { get; set; }
         public List<ReconcileCommand> PendingCommands { get; set; }
-        public static void WriteToCommandLog(string p0) { throw new NotImplementedException("gap"); }
+        public static void WriteToCommandLog(string p0)
+        {
+            if (c_commandLogPath == null)
+                EnsureCommandLog(c_commandLogSeparator);
+            try
+            {
+                File.AppendAllText(c_commandLogPath, string.Join(c_commandLogSeparator.ToString(), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), Environment.UserName, p0) + Environment.NewLine);
+            }
+            catch (Exception x)
+            {
+                OutputLog.PROCESS_EXCEPTION("Cannot write to the command log " + c_commandLogPath, x);
+            }
+        }
         public void AddDeletedUse(EndpointDB p0, LinkEntity p1) { throw new NotImplementedException("gap"); }
         public ReconcileCommand AddNewUse(EndpointEntity p0, ApplEntity p1, SourcePolicy p2) { throw new NotImplementedException("gap"); }
         public IEnumerable<ReconcileCommand> ExecutedCommands { get; set; }
