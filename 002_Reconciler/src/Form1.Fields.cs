@@ -59,8 +59,8 @@ namespace Reconciler
             processProductDetails();
             if (!CheckWorkDirectory(Application.ProductName, new List<string> { "LOG", "DOC", "web", "SpecialReports" }))
             {
-                Close();
-                return;
+                // Without a work directory the program ends (as the work directory prompt says).
+                Environment.Exit(0);
             }
             purgelogDirectory();
             Unifier.Initialize();
