@@ -22,70 +22,109 @@ namespace SoaGui
         private const string c_caption = "Reconciler";
         private static readonly Color c_highlight = Color.Yellow;
         private static FormSearch c_search;
-
-        public static Color BackColorInactive { get; set; } = Color.LightGray;
-        public static Color BackColorOrange { get; set; } = Color.DarkOrange;
-        public static string BrowsingCaption { get; set; }
-        public static ServiceDomainEntity CurrentServiceDomain { get; set; }
-        public static FormMaster MasterForm { get; set; }
-        public static bool ShowSpecialConsumers { get; set; }
-        public static bool ShowSpecialEndpoints { get; set; }
         public static string WebDirectoryPath { get; private set; }
 
-        #region Messages and prompts
-        public static void INFORM(string text, string caption = null, Form owner = null)
+        public static DataGridViewRow GetDestinationRow(DataGridView p0, DragEventArgs p1)
         {
-            showMessage(text, caption, owner, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            return GetDestinationRow(p0, p1, out _);
         }
 
-        public static void INFORM_WARNING(string text, string caption = null, Form owner = null)
+        public static void AddPolicyNode(EndpointEntity p0, TreeNode p1) { throw new NotImplementedException("gap"); }
+        public static Color BackColorInactive { get; set; } = Color.LightGray;
+        public static Color BackColorOrange { get; set; } = Color.DarkOrange;
+
+        public static void BEEP()
         {
-            showMessage(text, caption, owner, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            System.Media.SystemSounds.Beep.Play();
+        }
+
+        public static List<Entity> BrowsedEntities()
+        {
+            if (c_search == null || c_search.IsDisposed)
+                return new List<Entity>();
+            return highlightedNodes(c_search.Tree).Select(n => n.Tag as Entity).Where(e => e != null).Distinct().ToList();
+        }
+
+        public static string BrowsingCaption { get; set; }
+
+        public static bool CheckFile(string p0)
+        {
+            if (!string.IsNullOrWhiteSpace(p0) && File.Exists(p0))
+                return true;
+            INFORM_WARNING("File does not exist!\r\n" + p0);
+            return false;
+        }
+
+        public static void ClearHighlight(TreeView p0)
+        {
+            if (p0 == null)
+                return;
+            foreach (TreeNode node in allNodes(p0.Nodes).Where(n => n.BackColor == c_highlight))
+                node.BackColor = Color.Empty;
+            p0.Tag = null;
         }
 
         /// <summary>
-        /// For errors that stop what the user is doing.
+        /// A new control of the same type beside the original (same parent), with its text,
+        /// position, size, anchors, font and colours.
         /// </summary>
-        public static void INFORM_BLOCK(string text, string caption = null, Form owner = null)
+        public static Control CloneControl(Control p0)
         {
-            showMessage(text, caption, owner, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+            Control clone = (Control)Activator.CreateInstance(p0.GetType());
+            clone.Text = p0.Text;
+            clone.Bounds = p0.Bounds;
+            clone.Anchor = p0.Anchor;
+            clone.Font = p0.Font;
+            clone.ForeColor = p0.ForeColor;
+            clone.BackColor = p0.BackColor;
+            clone.Enabled = p0.Enabled;
+            clone.Visible = p0.Visible;
+            if (p0 is CheckBox check && clone is CheckBox checkClone)
+                checkClone.Checked = check.Checked;
+            p0.Parent?.Controls.Add(clone);
+            return clone;
         }
 
-        public static DialogResult PROMPT(string text, MessageBoxButtons buttons, string caption = null, Form owner = null)
+        public static ToolStripMenuItem CloneMenuItem(ToolStripMenuItem p0, EventHandler p1)
         {
-            return showMessage(text, caption, owner, buttons, MessageBoxIcon.Question);
-        }
-
-        public static DialogResult PROMPT_WARNING(string text, MessageBoxButtons buttons, string caption = null, Form owner = null)
-        {
-            return showMessage(text, caption, owner, buttons, MessageBoxIcon.Warning);
-        }
-
-        /// <summary>
-        /// Shows the text in a small window at the location; width 0 lets the window take its
-        /// default width.
-        /// </summary>
-        public static void ShowInfoPopup(Form p0, string p1, Point p2, int p3 = 0)
-        {
-            using (Form popup = new Form())
+            ToolStripMenuItem clone = new ToolStripMenuItem(p0.Text, p0.Image)
             {
-                TextBox text = new TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Vertical, Dock = DockStyle.Fill, Text = p1, BackColor = SystemColors.Info };
-                Button close = new Button { Text = "OK", Dock = DockStyle.Bottom, DialogResult = DialogResult.OK };
-                popup.Controls.Add(text);
-                popup.Controls.Add(close);
-                popup.Text = c_caption;
-                popup.FormBorderStyle = FormBorderStyle.SizableToolWindow;
-                popup.StartPosition = FormStartPosition.Manual;
-                popup.Location = p2;
-                popup.Size = new Size(p3 > 0 ? p3 : 450, 250);
-                popup.AcceptButton = close;
-                popup.ShowInTaskbar = false;
-                if (p0 != null && p0.Visible)
-                    popup.ShowDialog(p0);
-                else
-                    popup.ShowDialog();
-            }
+                Name = p0.Name,
+                Tag = p0.Tag,
+                Enabled = p0.Enabled,
+                Available = p0.Available,
+                ToolTipText = p0.ToolTipText,
+                Font = p0.Font,
+                ForeColor = p0.ForeColor,
+                DisplayStyle = p0.DisplayStyle,
+            };
+            if (p1 != null)
+                clone.Click += p1;
+            return clone;
         }
+
+        /// <summary>
+        /// The text that ToolStripItemCollection.Add turns into a separator.
+        /// </summary>
+        public static string CloneMenuSeparator(ToolStripSeparator p0)
+        {
+            return "-";
+        }
+
+        public static void CloseHintsIfActive(Form p0 = null) { throw new NotImplementedException("gap"); }
+
+        /// <summary>
+        /// Closes the browsing window when it belongs to the form (any form when null).
+        /// </summary>
+        public static void CloseSearchIfActive(Form p0)
+        {
+            if (c_search != null && !c_search.IsDisposed && (p0 == null || c_search.Owner == p0))
+                c_search.Close();
+            if (c_search != null && c_search.IsDisposed)
+                c_search = null;
+        }
+
+        public static ServiceDomainEntity CurrentServiceDomain { get; set; }
 
         /// <summary>
         /// A little inside the form's top left corner; for a hidden form, near the top left of
@@ -98,72 +137,92 @@ namespace SoaGui
             return new Point(p0.Left + 60, p0.Top + 90);
         }
 
-        public static void BEEP()
-        {
-            System.Media.SystemSounds.Beep.Play();
-        }
+        public static bool DeleteAll(List<Entity> p0) { throw new NotImplementedException("gap"); }
+        public static FormHints DoHints(Form p0, string p1, Point p2, int p3, bool p4 = false) { throw new NotImplementedException("gap"); }
 
-        private static DialogResult showMessage(string text, string caption, Form owner, MessageBoxButtons buttons, MessageBoxIcon icon)
-        {
-            // Message boxes are shown on the master form's thread, also when asked from a worker
-            // thread (e.g. the registry pipeline).
-            Form master = MasterForm;
-            if (master != null && !master.IsDisposed && master.IsHandleCreated && master.InvokeRequired)
-                return (DialogResult)master.Invoke(new Func<DialogResult>(() => showMessage(text, caption, owner, buttons, icon)));
-            caption ??= c_caption;
-            if (owner != null && !owner.IsDisposed && owner.Visible)
-                return MessageBox.Show(owner, text, caption, buttons, icon);
-            return MessageBox.Show(text, caption, buttons, icon);
-        }
-        #endregion
-
-        #region Work directory, forms and layouts
         /// <summary>
-        /// Creates the missing subdirectories of an existing work directory. False, with the
-        /// reasons in p2, when the work directory is missing or a subdirectory cannot be made; on
-        /// the final attempt (p3) the reasons are also logged.
+        /// Removes the highlighting (and a selection in a grid) of the context menu's control.
         /// </summary>
-        public static bool EnsureWorkSubdirectories(string p0, List<string> p1, out string p2, bool p3)
+        public static void DoMenuDeselect(object p0)
         {
-            p2 = "";
-            if (string.IsNullOrWhiteSpace(p0) || !Directory.Exists(p0))
+            Control control = sourceControl(p0);
+            if (control is TreeView tree)
             {
-                p2 = "The work directory does not exist: " + p0;
+                ClearHighlight(tree);
+                if (c_search != null && c_search.Tree == tree)
+                    CloseSearchIfActive(null);
             }
+            else if (control is DataGridView grid)
+            {
+                grid.ClearSelection();
+            }
+        }
+
+        /// <summary>
+        /// Asks for a text and highlights the nodes of the context menu's tree whose text holds
+        /// it (ignoring case), then opens the browsing window on them.
+        /// </summary>
+        public static void DoMenuFind(object sender, Form form)
+        {
+            if (!(sourceControl(sender) is TreeView tree))
+                return;
+            string text;
+            using (FormTextInput input = new FormTextInput("Find the nodes whose name contains:"))
+            {
+                if (input.ShowDialog(form) != DialogResult.OK || string.IsNullOrWhiteSpace(input.TextInput))
+                    return;
+                text = input.TextInput.Trim();
+            }
+            ClearHighlight(tree);
+            List<TreeNode> found = allNodes(tree.Nodes).Where(n => n.Text.IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0).ToList();
+            if (found.Count == 0)
+            {
+                INFORM("Not found: " + text, null, form);
+                return;
+            }
+            foreach (TreeNode node in found)
+                HightlightNode(node, true);
+            tree.Tag = found.Select(n => n.Tag as Entity).Where(e => e != null).Distinct().ToList();
+            DoMenuFindBrowse(tree, form, "Find: '" + text + "'");
+        }
+
+        /// <summary>
+        /// Opens the browsing window that steps through the highlighted nodes of the tree.
+        /// </summary>
+        public static void DoMenuFindBrowse(TreeView p0, Form p1, string p2 = null)
+        {
+            CloseSearchIfActive(null);
+            if (!highlightedNodes(p0).Any())
+                return;
+            BrowsingCaption = p2 ?? "Highlighted";
+            c_search = new FormSearch(p0, BrowsingCaption);
+            c_search.StartPosition = FormStartPosition.Manual;
+            c_search.Location = DefaultPopupLocation(p1);
+            if (p1 != null)
+                c_search.Show(p1);
             else
-            {
-                foreach (string subdir in p1)
-                {
-                    string path = Path.Combine(p0, subdir);
-                    try
-                    {
-                        Directory.CreateDirectory(path);
-                    }
-                    catch (Exception x)
-                    {
-                        p2 += "Cannot create " + path + ": " + x.Message + " ";
-                    }
-                }
-            }
-            if (p2.Length == 0)
-                return true;
-            if (p3)
-                OutputLog.LOG(p2, OutputLog.LOG_TYPE.ERROR);
-            return false;
+                c_search.Show();
         }
 
         /// <summary>
-        /// The directory of the local web assets; it ends with a separator.
+        /// Inverts the selected rows of a grid, or the checked nodes of a tree with check boxes.
         /// </summary>
-        public static void SetWebDirectoryPath(string p0)
+        public static void DoMenuInvert(object p0)
         {
-            WebDirectoryPath = p0;
+            Control control = sourceControl(p0);
+            if (control is DataGridView grid)
+            {
+                foreach (DataGridViewRow row in grid.Rows)
+                    row.Selected = !row.Selected;
+            }
+            else if (control is TreeView tree && tree.CheckBoxes)
+            {
+                foreach (TreeNode node in allNodes(tree.Nodes))
+                    node.Checked = !node.Checked;
+            }
         }
 
-        public static Icon GetIcon()
-        {
-            return MasterForm?.Icon ?? SystemIcons.Application;
-        }
+        public static Form DoMenuSelectAgents(object sender, Form p1) { throw new NotImplementedException("gap"); }
 
         /// <summary>
         /// Brings the open form of the type to the front, or opens a new one. Null, with the
@@ -201,20 +260,213 @@ namespace SoaGui
         }
 
         /// <summary>
-        /// Keeps the form's bounds and window state among the master form's layouts, under the
-        /// form's type name followed by p1 (forms with several layouts pass a key).
+        /// Creates the missing subdirectories of an existing work directory. False, with the
+        /// reasons in p2, when the work directory is missing or a subdirectory cannot be made; on
+        /// the final attempt (p3) the reasons are also logged.
         /// </summary>
-        public static void SaveFormLayout(Form p0, string p1 = null)
+        public static bool EnsureWorkSubdirectories(string p0, List<string> p1, out string p2, bool p3)
         {
-            if (MasterForm == null)
+            p2 = "";
+            if (string.IsNullOrWhiteSpace(p0) || !Directory.Exists(p0))
+            {
+                p2 = "The work directory does not exist: " + p0;
+            }
+            else
+            {
+                foreach (string subdir in p1)
+                {
+                    string path = Path.Combine(p0, subdir);
+                    try
+                    {
+                        Directory.CreateDirectory(path);
+                    }
+                    catch (Exception x)
+                    {
+                        p2 += "Cannot create " + path + ": " + x.Message + " ";
+                    }
+                }
+            }
+            if (p2.Length == 0)
+                return true;
+            if (p3)
+                OutputLog.LOG(p2, OutputLog.LOG_TYPE.ERROR);
+            return false;
+        }
+
+        public static void ExecuteShell(string p0)
+        {
+            try
+            {
+                System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(p0) { UseShellExecute = true });
+            }
+            catch (Exception x)
+            {
+                OutputLog.PROCESS_EXCEPTION_NOTIFY("Cannot open " + p0, x);
+            }
+        }
+
+        public static void ExpandGrid(DataGridView p0, object p1)
+        {
+            p0.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.DisplayedCells);
+        }
+
+        /// <summary>
+        /// The row under the drop point; p2 holds the column index (X) and row index (Y).
+        /// </summary>
+        public static DataGridViewRow GetDestinationRow(DataGridView p0, DragEventArgs p1, out Point p2)
+        {
+            Point client = p0.PointToClient(new Point(p1.X, p1.Y));
+            DataGridView.HitTestInfo hit = p0.HitTest(client.X, client.Y);
+            p2 = new Point(hit.ColumnIndex, hit.RowIndex);
+            if (hit.RowIndex < 0 || hit.ColumnIndex < 0)
+                return null;
+            return p0.Rows[hit.RowIndex];
+        }
+
+        public static ConnectorDisplayChoice GetDisplayChoiceApi() { throw new NotImplementedException("gap"); }
+
+        public static Icon GetIcon()
+        {
+            return MasterForm?.Icon ?? SystemIcons.Application;
+        }
+
+        /// <summary>
+        /// The tree node the context menu was opened on (the selected node); with p3, the nearest
+        /// node up the branch holding an object of that type. p2 also selects the node found.
+        /// </summary>
+        public static TreeNode GetNodeOnMenuClick(object p0, EventArgs p1, bool p2 = false, Type p3 = null)
+        {
+            TreeView tree = sourceControl(p0) as TreeView;
+            TreeNode node = tree?.SelectedNode;
+            while (node != null && p3 != null && !p3.IsInstanceOfType(node.Tag))
+                node = node.Parent;
+            if (node != null && p2)
+                tree.SelectedNode = node;
+            return node;
+        }
+
+        public static DataGridViewRow GetRowOfEntity(DataGridView p0, HostEntity p1)
+        {
+            return p0.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => r.Tag == p1);
+        }
+
+        /// <summary>
+        /// The entities selected in the control the menu or button acts on: the selected rows of
+        /// a grid, the checked (else the selected) nodes of a tree; null when there is none.
+        /// </summary>
+        public static List<Entity> GetSelectedEntites(object p0)
+        {
+            Control control = sourceControl(p0);
+            if (control is DataGridView grid)
+                return selectedRows(grid).Select(r => r.Tag as Entity).Where(e => e != null).ToList();
+            if (control is TreeView tree)
+            {
+                List<TreeNode> nodes = tree.CheckBoxes ? allNodes(tree.Nodes).Where(n => n.Checked).ToList() : new List<TreeNode>();
+                if (nodes.Count == 0 && tree.SelectedNode != null)
+                    nodes.Add(tree.SelectedNode);
+                return nodes.Select(n => n.Tag as Entity).Where(e => e != null).ToList();
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// The entity of the one selected row; null when none or several rows are selected.
+        /// </summary>
+        public static Entity GetSingleSelectedEntity(DataGridView p0)
+        {
+            List<DataGridViewRow> rows = selectedRows(p0);
+            return rows.Count == 1 ? rows[0].Tag as Entity : null;
+        }
+
+        /// <summary>
+        /// The first node holding an entity of the type.
+        /// </summary>
+        public static TreeNode GetSoaEntityClass(TreeView p0, Type p1)
+        {
+            return allNodes(p0.Nodes).FirstOrDefault(n => n.Tag != null && n.Tag.GetType() == p1);
+        }
+
+        public static TreeNode GetSoaEntityNode(TreeView p0, Entity p1)
+        {
+            if (p0 == null || p1 == null)
+                return null;
+            return allNodes(p0.Nodes).FirstOrDefault(n => n.Tag != null && (ReferenceEquals(n.Tag, p1) || n.Tag.Equals(p1)));
+        }
+
+        public static void GetTreeChoicesFromSettings() { throw new NotImplementedException("gap"); }
+
+        /// <summary>
+        /// Marks every node of the entities; p2 makes them visible, p3 selects the first, p4 also
+        /// expands them. The entities are kept on the tree (Tag) for Find/browse and
+        /// RecoverHighlighted.
+        /// </summary>
+        public static void HightlightEntities(List<Entity> p0, TreeView p1, bool p2 = false, bool p3 = false, bool p4 = false, bool doNotDoBrowsingHints = false)
+        {
+            if (p0 == null || p1 == null)
                 return;
-            StringCollection layouts = MasterForm.GetAllFormsLayouts() ?? new StringCollection();
-            string name = layoutName(p0, p1);
-            removeLayout(layouts, name);
-            Rectangle bounds = p0.WindowState == FormWindowState.Normal ? p0.Bounds : p0.RestoreBounds;
-            FormWindowState state = p0.WindowState == FormWindowState.Maximized ? FormWindowState.Maximized : FormWindowState.Normal;
-            layouts.Add(string.Join("|", name, bounds.X, bounds.Y, bounds.Width, bounds.Height, state));
-            MasterForm.SaveAllFormsLayouts(layouts);
+            TreeNode first = null;
+            foreach (TreeNode node in allNodes(p1.Nodes).Where(n => n.Tag != null && p0.Contains(n.Tag as Entity)).ToList())
+            {
+                HightlightNode(node, p2);
+                if (p4)
+                    node.Expand();
+                first ??= node;
+            }
+            p1.Tag = new List<Entity>(p0);
+            if (p3 && first != null)
+                p1.SelectedNode = first;
+        }
+
+        public static void HightlightNode(TreeNode p0, bool p1 = false)
+        {
+            p0.BackColor = c_highlight;
+            if (p1)
+                p0.EnsureVisible();
+        }
+
+        public static void INFORM(string text, string caption = null, Form owner = null)
+        {
+            showMessage(text, caption, owner, MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        /// <summary>
+        /// For errors that stop what the user is doing.
+        /// </summary>
+        public static void INFORM_BLOCK(string text, string caption = null, Form owner = null)
+        {
+            showMessage(text, caption, owner, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+        }
+
+        public static void INFORM_WARNING(string text, string caption = null, Form owner = null)
+        {
+            showMessage(text, caption, owner, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        }
+
+        public static void InitializeToggle(ToolStripButton p0, bool p1)
+        {
+            SetButtonToggle(p0, p1, null);
+        }
+
+        public static void InsertPolicyKeyNodes(ApplEntity p0, TreeNode p1) { throw new NotImplementedException("gap"); }
+
+        public static bool IsBrowsingActive(Form p0, TreeView p1)
+        {
+            return c_search != null && !c_search.IsDisposed && c_search.Owner == p0 && c_search.Tree == p1;
+        }
+
+        public static bool IsButtonEnabled(ToolStripButton p0)
+        {
+            return p0.Enabled;
+        }
+
+        public static bool IsButtonToggleOn(ToolStripButton p0)
+        {
+            return p0.Checked;
+        }
+
+        public static bool IsTabPageVisible(TabPage p0)
+        {
+            return p0.Parent is TabControl tabs && tabs.SelectedTab == p0;
         }
 
         /// <summary>
@@ -249,18 +501,36 @@ namespace SoaGui
                 p0.WindowState = state;
         }
 
-        private static string layoutName(Form form, string key)
+        public static void LoadLastUsedTreeChoice() { throw new NotImplementedException("gap"); }
+        public static bool LoadSoabrowserDatabase(bool p0, string p1) { throw new NotImplementedException("gap"); }
+        public static FormMaster MasterForm { get; set; }
+
+        public static DialogResult PROMPT(string text, MessageBoxButtons buttons, string caption = null, Form owner = null)
         {
-            return form.GetType().Name + (key ?? "");
+            return showMessage(text, caption, owner, buttons, MessageBoxIcon.Question);
         }
 
-        private static void removeLayout(StringCollection layouts, string name)
+        public static DialogResult PROMPT_WARNING(string text, MessageBoxButtons buttons, string caption = null, Form owner = null)
         {
-            for (int i = layouts.Count - 1; i >= 0; i--)
-            {
-                if (layouts[i] != null && layouts[i].StartsWith(name + "|"))
-                    layouts.RemoveAt(i);
-            }
+            return showMessage(text, caption, owner, buttons, MessageBoxIcon.Warning);
+        }
+
+        public static void PropagateSelectedDomainChange(Form p0, ServiceDomainEntity p1) { throw new NotImplementedException("gap"); }
+        public static void RebuildPropGridForAsset(DataGridView p0) { throw new NotImplementedException("gap"); }
+        public static void RebuildPropGridForPolicy(DataGridView p0) { throw new NotImplementedException("gap"); }
+
+        /// <summary>
+        /// Highlights the entities kept on the tree again after it was rebuilt, or the given ones;
+        /// with a caption the browsing window is opened on them.
+        /// </summary>
+        public static void RecoverHighlighted(TreeView p0, List<Entity> p1 = null, string p2 = null)
+        {
+            List<Entity> entities = p1 ?? p0.Tag as List<Entity>;
+            if (entities == null || entities.Count == 0)
+                return;
+            HightlightEntities(entities, p0);
+            if (p2 != null)
+                DoMenuFindBrowse(p0, p0.FindForm(), p2);
         }
 
         /// <summary>
@@ -273,6 +543,44 @@ namespace SoaGui
             int side = Math.Max(20, (page.ClientSize.Width - p4) / 2);
             p2.Width = side;
             p3.Width = side;
+        }
+
+        /// <summary>
+        /// Keeps the form's bounds and window state among the master form's layouts, under the
+        /// form's type name followed by p1 (forms with several layouts pass a key).
+        /// </summary>
+        public static void SaveFormLayout(Form p0, string p1 = null)
+        {
+            if (MasterForm == null)
+                return;
+            StringCollection layouts = MasterForm.GetAllFormsLayouts() ?? new StringCollection();
+            string name = layoutName(p0, p1);
+            removeLayout(layouts, name);
+            Rectangle bounds = p0.WindowState == FormWindowState.Normal ? p0.Bounds : p0.RestoreBounds;
+            FormWindowState state = p0.WindowState == FormWindowState.Maximized ? FormWindowState.Maximized : FormWindowState.Normal;
+            layouts.Add(string.Join("|", name, bounds.X, bounds.Y, bounds.Width, bounds.Height, state));
+            MasterForm.SaveAllFormsLayouts(layouts);
+        }
+
+        public static void SaveLastUsedTreeChoice() { throw new NotImplementedException("gap"); }
+        public static void SaveTreeDisplayChoices() { throw new NotImplementedException("gap"); }
+
+        /// <summary>
+        /// Selects and shows the entity's node; p2 also expands it, p3 gives the tree the focus.
+        /// Null when the entity is not in the tree.
+        /// </summary>
+        public static TreeNode SelectNodeForEntity(TreeView p0, Entity p1, bool p2 = false, bool p3 = false)
+        {
+            TreeNode node = GetSoaEntityNode(p0, p1);
+            if (node == null)
+                return null;
+            p0.SelectedNode = node;
+            node.EnsureVisible();
+            if (p2)
+                node.Expand();
+            if (p3)
+                p0.Focus();
+            return node;
         }
 
         /// <summary>
@@ -298,103 +606,9 @@ namespace SoaGui
             }
         }
 
-        public static void ExecuteShell(string p0)
-        {
-            try
-            {
-                System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(p0) { UseShellExecute = true });
-            }
-            catch (Exception x)
-            {
-                OutputLog.PROCESS_EXCEPTION_NOTIFY("Cannot open " + p0, x);
-            }
-        }
-
-        public static bool CheckFile(string p0)
-        {
-            if (!string.IsNullOrWhiteSpace(p0) && File.Exists(p0))
-                return true;
-            INFORM_WARNING("File does not exist!\r\n" + p0);
-            return false;
-        }
-        #endregion
-
-        #region Menus, buttons, labels and tab pages
-        public static ToolStripMenuItem CloneMenuItem(ToolStripMenuItem p0, EventHandler p1)
-        {
-            ToolStripMenuItem clone = new ToolStripMenuItem(p0.Text, p0.Image)
-            {
-                Name = p0.Name,
-                Tag = p0.Tag,
-                Enabled = p0.Enabled,
-                Available = p0.Available,
-                ToolTipText = p0.ToolTipText,
-                Font = p0.Font,
-                ForeColor = p0.ForeColor,
-                DisplayStyle = p0.DisplayStyle,
-            };
-            if (p1 != null)
-                clone.Click += p1;
-            return clone;
-        }
-
-        /// <summary>
-        /// The text that ToolStripItemCollection.Add turns into a separator.
-        /// </summary>
-        public static string CloneMenuSeparator(ToolStripSeparator p0)
-        {
-            return "-";
-        }
-
-        /// <summary>
-        /// Adds "Find ..." and "Deselect all" to the context menus of the form's trees that lack them.
-        /// </summary>
-        public static void UpdateContextMenusNew(Form p0, EventHandler p1, EventHandler p2)
-        {
-            foreach (TreeView tree in allControls(p0).OfType<TreeView>())
-            {
-                ContextMenuStrip menu = tree.ContextMenuStrip;
-                if (menu == null || menu.Items.Cast<ToolStripItem>().Any(i => i.Text != null && i.Text.StartsWith("Find")))
-                    continue;
-                if (menu.Items.Count > 0)
-                    menu.Items.Add(new ToolStripSeparator());
-                menu.Items.Add("Find ...", null, p1);
-                menu.Items.Add("Deselect all", null, p2);
-            }
-        }
-
-        /// <summary>
-        /// Red when on, light gray when off.
-        /// </summary>
-        public static void ShowStatus(ToolStripItem p0, bool p1)
-        {
-            p0.BackColor = p1 ? Color.FromArgb(233, 63, 46) : Color.LightGray;
-        }
-
-        public static void ShowRegistryLoaded(ToolStripLabel p0, bool p1)
-        {
-            p0.Enabled = p1;
-            p0.ToolTipText = p1 ? "API Registry loaded" : "API Registry not loaded";
-        }
-
-        public static void InitializeToggle(ToolStripButton p0, bool p1)
-        {
-            SetButtonToggle(p0, p1, null);
-        }
-
-        public static bool IsButtonEnabled(ToolStripButton p0)
-        {
-            return p0.Enabled;
-        }
-
         public static void SetButtonEnabled(ToolStripButton p0, bool p1)
         {
             p0.Enabled = p1;
-        }
-
-        public static bool IsButtonToggleOn(ToolStripButton p0)
-        {
-            return p0.Checked;
         }
 
         /// <summary>
@@ -407,14 +621,61 @@ namespace SoaGui
                 p0.Image = p2.Images[p1 ? 1 : 0];
         }
 
-        public static void ToggleButton(ToolStripButton p0, ImageList p1 = null)
+        /// <summary>
+        /// The directory of the local web assets; it ends with a separator.
+        /// </summary>
+        public static void SetWebDirectoryPath(string p0)
         {
-            SetButtonToggle(p0, !p0.Checked, p1);
+            WebDirectoryPath = p0;
         }
 
-        public static bool IsTabPageVisible(TabPage p0)
+        public static void ShowConsumers(EndpointEntity p0, TreeNode p1, bool p2, bool p3, bool p4, string p5, string p6) { throw new NotImplementedException("gap"); }
+        public static void ShowConsumersBranch(EndpointEntity p0, TreeNode p1, bool p2) { throw new NotImplementedException("gap"); }
+        public static void ShowConsumersBranchFromPolicies(TreeView p0, TreeNode p1, EndpointEntity p2, List<string> p3, bool p4) { throw new NotImplementedException("gap"); }
+        public static void ShowConsumersFromPolicies(TreeView p0, TreeNode p1, EndpointEntity p2, List<string> p3) { throw new NotImplementedException("gap"); }
+        public static void ShowEndpointsRegInTree(TreeNode p0, List<EndpointRegistry> p1, bool p2, ServiceDomainEntity p3, bool p4 = false) { throw new NotImplementedException("gap"); }
+
+        /// <summary>
+        /// Shows the text in a small window at the location; width 0 lets the window take its
+        /// default width.
+        /// </summary>
+        public static void ShowInfoPopup(Form p0, string p1, Point p2, int p3 = 0)
         {
-            return p0.Parent is TabControl tabs && tabs.SelectedTab == p0;
+            using (Form popup = new Form())
+            {
+                TextBox text = new TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Vertical, Dock = DockStyle.Fill, Text = p1, BackColor = SystemColors.Info };
+                Button close = new Button { Text = "OK", Dock = DockStyle.Bottom, DialogResult = DialogResult.OK };
+                popup.Controls.Add(text);
+                popup.Controls.Add(close);
+                popup.Text = c_caption;
+                popup.FormBorderStyle = FormBorderStyle.SizableToolWindow;
+                popup.StartPosition = FormStartPosition.Manual;
+                popup.Location = p2;
+                popup.Size = new Size(p3 > 0 ? p3 : 450, 250);
+                popup.AcceptButton = close;
+                popup.ShowInTaskbar = false;
+                if (p0 != null && p0.Visible)
+                    popup.ShowDialog(p0);
+                else
+                    popup.ShowDialog();
+            }
+        }
+
+        public static void ShowRegistryLoaded(ToolStripLabel p0, bool p1)
+        {
+            p0.Enabled = p1;
+            p0.ToolTipText = p1 ? "API Registry loaded" : "API Registry not loaded";
+        }
+
+        public static bool ShowSpecialConsumers { get; set; }
+        public static bool ShowSpecialEndpoints { get; set; }
+
+        /// <summary>
+        /// Red when on, light gray when off.
+        /// </summary>
+        public static void ShowStatus(ToolStripItem p0, bool p1)
+        {
+            p0.BackColor = p1 ? Color.FromArgb(233, 63, 46) : Color.LightGray;
         }
 
         public static void TabPageVisible(TabPage p0)
@@ -423,248 +684,9 @@ namespace SoaGui
                 tabs.SelectedTab = p0;
         }
 
-        /// <summary>
-        /// The text cut, ending in "...", so that it fits in the width.
-        /// </summary>
-        public static string TruncateForLabel(string p0, int p1, int p2, Font p3)
+        public static void ToggleButton(ToolStripButton p0, ImageList p1 = null)
         {
-            if (string.IsNullOrEmpty(p0) || TextRenderer.MeasureText(p0, p3).Width <= p1)
-                return p0;
-            for (int length = p0.Length - 1; length > 0; length--)
-            {
-                string text = p0.Substring(0, length) + "...";
-                if (TextRenderer.MeasureText(text, p3).Width <= p1)
-                    return text;
-            }
-            return "...";
-        }
-
-        /// <summary>
-        /// A new control of the same type beside the original (same parent), with its text,
-        /// position, size, anchors, font and colours.
-        /// </summary>
-        public static Control CloneControl(Control p0)
-        {
-            Control clone = (Control)Activator.CreateInstance(p0.GetType());
-            clone.Text = p0.Text;
-            clone.Bounds = p0.Bounds;
-            clone.Anchor = p0.Anchor;
-            clone.Font = p0.Font;
-            clone.ForeColor = p0.ForeColor;
-            clone.BackColor = p0.BackColor;
-            clone.Enabled = p0.Enabled;
-            clone.Visible = p0.Visible;
-            if (p0 is CheckBox check && clone is CheckBox checkClone)
-                checkClone.Checked = check.Checked;
-            p0.Parent?.Controls.Add(clone);
-            return clone;
-        }
-        #endregion
-
-        #region Trees: nodes, highlighting, Find and browse
-        public static TreeNode GetSoaEntityNode(TreeView p0, Entity p1)
-        {
-            if (p0 == null || p1 == null)
-                return null;
-            return allNodes(p0.Nodes).FirstOrDefault(n => n.Tag != null && (ReferenceEquals(n.Tag, p1) || n.Tag.Equals(p1)));
-        }
-
-        /// <summary>
-        /// The first node holding an entity of the type.
-        /// </summary>
-        public static TreeNode GetSoaEntityClass(TreeView p0, Type p1)
-        {
-            return allNodes(p0.Nodes).FirstOrDefault(n => n.Tag != null && n.Tag.GetType() == p1);
-        }
-
-        /// <summary>
-        /// Selects and shows the entity's node; p2 also expands it, p3 gives the tree the focus.
-        /// Null when the entity is not in the tree.
-        /// </summary>
-        public static TreeNode SelectNodeForEntity(TreeView p0, Entity p1, bool p2 = false, bool p3 = false)
-        {
-            TreeNode node = GetSoaEntityNode(p0, p1);
-            if (node == null)
-                return null;
-            p0.SelectedNode = node;
-            node.EnsureVisible();
-            if (p2)
-                node.Expand();
-            if (p3)
-                p0.Focus();
-            return node;
-        }
-
-        /// <summary>
-        /// The tree node the context menu was opened on (the selected node); with p3, the nearest
-        /// node up the branch holding an object of that type. p2 also selects the node found.
-        /// </summary>
-        public static TreeNode GetNodeOnMenuClick(object p0, EventArgs p1, bool p2 = false, Type p3 = null)
-        {
-            TreeView tree = sourceControl(p0) as TreeView;
-            TreeNode node = tree?.SelectedNode;
-            while (node != null && p3 != null && !p3.IsInstanceOfType(node.Tag))
-                node = node.Parent;
-            if (node != null && p2)
-                tree.SelectedNode = node;
-            return node;
-        }
-
-        /// <summary>
-        /// Marks every node of the entities; p2 makes them visible, p3 selects the first, p4 also
-        /// expands them. The entities are kept on the tree (Tag) for Find/browse and
-        /// RecoverHighlighted.
-        /// </summary>
-        public static void HightlightEntities(List<Entity> p0, TreeView p1, bool p2 = false, bool p3 = false, bool p4 = false, bool doNotDoBrowsingHints = false)
-        {
-            if (p0 == null || p1 == null)
-                return;
-            TreeNode first = null;
-            foreach (TreeNode node in allNodes(p1.Nodes).Where(n => n.Tag != null && p0.Contains(n.Tag as Entity)).ToList())
-            {
-                HightlightNode(node, p2);
-                if (p4)
-                    node.Expand();
-                first ??= node;
-            }
-            p1.Tag = new List<Entity>(p0);
-            if (p3 && first != null)
-                p1.SelectedNode = first;
-        }
-
-        public static void HightlightNode(TreeNode p0, bool p1 = false)
-        {
-            p0.BackColor = c_highlight;
-            if (p1)
-                p0.EnsureVisible();
-        }
-
-        public static void ClearHighlight(TreeView p0)
-        {
-            if (p0 == null)
-                return;
-            foreach (TreeNode node in allNodes(p0.Nodes).Where(n => n.BackColor == c_highlight))
-                node.BackColor = Color.Empty;
-            p0.Tag = null;
-        }
-
-        /// <summary>
-        /// Highlights the entities kept on the tree again after it was rebuilt, or the given ones;
-        /// with a caption the browsing window is opened on them.
-        /// </summary>
-        public static void RecoverHighlighted(TreeView p0, List<Entity> p1 = null, string p2 = null)
-        {
-            List<Entity> entities = p1 ?? p0.Tag as List<Entity>;
-            if (entities == null || entities.Count == 0)
-                return;
-            HightlightEntities(entities, p0);
-            if (p2 != null)
-                DoMenuFindBrowse(p0, p0.FindForm(), p2);
-        }
-
-        /// <summary>
-        /// Asks for a text and highlights the nodes of the context menu's tree whose text holds
-        /// it (ignoring case), then opens the browsing window on them.
-        /// </summary>
-        public static void DoMenuFind(object sender, Form form)
-        {
-            if (!(sourceControl(sender) is TreeView tree))
-                return;
-            string text;
-            using (FormTextInput input = new FormTextInput("Find the nodes whose name contains:"))
-            {
-                if (input.ShowDialog(form) != DialogResult.OK || string.IsNullOrWhiteSpace(input.TextInput))
-                    return;
-                text = input.TextInput.Trim();
-            }
-            ClearHighlight(tree);
-            List<TreeNode> found = allNodes(tree.Nodes).Where(n => n.Text.IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0).ToList();
-            if (found.Count == 0)
-            {
-                INFORM("Not found: " + text, null, form);
-                return;
-            }
-            foreach (TreeNode node in found)
-                HightlightNode(node, true);
-            tree.Tag = found.Select(n => n.Tag as Entity).Where(e => e != null).Distinct().ToList();
-            DoMenuFindBrowse(tree, form, "Find: '" + text + "'");
-        }
-
-        /// <summary>
-        /// Removes the highlighting (and a selection in a grid) of the context menu's control.
-        /// </summary>
-        public static void DoMenuDeselect(object p0)
-        {
-            Control control = sourceControl(p0);
-            if (control is TreeView tree)
-            {
-                ClearHighlight(tree);
-                if (c_search != null && c_search.Tree == tree)
-                    CloseSearchIfActive(null);
-            }
-            else if (control is DataGridView grid)
-            {
-                grid.ClearSelection();
-            }
-        }
-
-        /// <summary>
-        /// Inverts the selected rows of a grid, or the checked nodes of a tree with check boxes.
-        /// </summary>
-        public static void DoMenuInvert(object p0)
-        {
-            Control control = sourceControl(p0);
-            if (control is DataGridView grid)
-            {
-                foreach (DataGridViewRow row in grid.Rows)
-                    row.Selected = !row.Selected;
-            }
-            else if (control is TreeView tree && tree.CheckBoxes)
-            {
-                foreach (TreeNode node in allNodes(tree.Nodes))
-                    node.Checked = !node.Checked;
-            }
-        }
-
-        /// <summary>
-        /// Opens the browsing window that steps through the highlighted nodes of the tree.
-        /// </summary>
-        public static void DoMenuFindBrowse(TreeView p0, Form p1, string p2 = null)
-        {
-            CloseSearchIfActive(null);
-            if (!highlightedNodes(p0).Any())
-                return;
-            BrowsingCaption = p2 ?? "Highlighted";
-            c_search = new FormSearch(p0, BrowsingCaption);
-            c_search.StartPosition = FormStartPosition.Manual;
-            c_search.Location = DefaultPopupLocation(p1);
-            if (p1 != null)
-                c_search.Show(p1);
-            else
-                c_search.Show();
-        }
-
-        public static bool IsBrowsingActive(Form p0, TreeView p1)
-        {
-            return c_search != null && !c_search.IsDisposed && c_search.Owner == p0 && c_search.Tree == p1;
-        }
-
-        public static List<Entity> BrowsedEntities()
-        {
-            if (c_search == null || c_search.IsDisposed)
-                return new List<Entity>();
-            return highlightedNodes(c_search.Tree).Select(n => n.Tag as Entity).Where(e => e != null).Distinct().ToList();
-        }
-
-        /// <summary>
-        /// Closes the browsing window when it belongs to the form (any form when null).
-        /// </summary>
-        public static void CloseSearchIfActive(Form p0)
-        {
-            if (c_search != null && !c_search.IsDisposed && (p0 == null || c_search.Owner == p0))
-                c_search.Close();
-            if (c_search != null && c_search.IsDisposed)
-                c_search = null;
+            SetButtonToggle(p0, !p0.Checked, p1);
         }
 
         public static TreeNode TreeNodeSoaAsset(TreeNodeCollection p0, Entity p1, string p2, string p3, object p4 = null)
@@ -714,6 +736,66 @@ namespace SoaGui
             if (p3)
                 node.Expand();
             return node;
+        }
+
+        /// <summary>
+        /// The text cut, ending in "...", so that it fits in the width.
+        /// </summary>
+        public static string TruncateForLabel(string p0, int p1, int p2, Font p3)
+        {
+            if (string.IsNullOrEmpty(p0) || TextRenderer.MeasureText(p0, p3).Width <= p1)
+                return p0;
+            for (int length = p0.Length - 1; length > 0; length--)
+            {
+                string text = p0.Substring(0, length) + "...";
+                if (TextRenderer.MeasureText(text, p3).Width <= p1)
+                    return text;
+            }
+            return "...";
+        }
+
+        /// <summary>
+        /// Adds "Find ..." and "Deselect all" to the context menus of the form's trees that lack them.
+        /// </summary>
+        public static void UpdateContextMenusNew(Form p0, EventHandler p1, EventHandler p2)
+        {
+            foreach (TreeView tree in allControls(p0).OfType<TreeView>())
+            {
+                ContextMenuStrip menu = tree.ContextMenuStrip;
+                if (menu == null || menu.Items.Cast<ToolStripItem>().Any(i => i.Text != null && i.Text.StartsWith("Find")))
+                    continue;
+                if (menu.Items.Count > 0)
+                    menu.Items.Add(new ToolStripSeparator());
+                menu.Items.Add("Find ...", null, p1);
+                menu.Items.Add("Deselect all", null, p2);
+            }
+        }
+
+        private static DialogResult showMessage(string text, string caption, Form owner, MessageBoxButtons buttons, MessageBoxIcon icon)
+        {
+            // Message boxes are shown on the master form's thread, also when asked from a worker
+            // thread (e.g. the registry pipeline).
+            Form master = MasterForm;
+            if (master != null && !master.IsDisposed && master.IsHandleCreated && master.InvokeRequired)
+                return (DialogResult)master.Invoke(new Func<DialogResult>(() => showMessage(text, caption, owner, buttons, icon)));
+            caption ??= c_caption;
+            if (owner != null && !owner.IsDisposed && owner.Visible)
+                return MessageBox.Show(owner, text, caption, buttons, icon);
+            return MessageBox.Show(text, caption, buttons, icon);
+        }
+
+        private static string layoutName(Form form, string key)
+        {
+            return form.GetType().Name + (key ?? "");
+        }
+
+        private static void removeLayout(StringCollection layouts, string name)
+        {
+            for (int i = layouts.Count - 1; i >= 0; i--)
+            {
+                if (layouts[i] != null && layouts[i].StartsWith(name + "|"))
+                    layouts.RemoveAt(i);
+            }
         }
 
         private static string entityText(Entity entity, bool verbose)
@@ -823,93 +905,11 @@ namespace SoaGui
                 m_label.Text = (m_index + 1) + " of " + nodes.Count + ": " + nodes[m_index].Text;
             }
         }
-        #endregion
-
-        #region Grids
-        public static DataGridViewRow GetDestinationRow(DataGridView p0, DragEventArgs p1)
-        {
-            return GetDestinationRow(p0, p1, out _);
-        }
-
-        /// <summary>
-        /// The row under the drop point; p2 holds the column index (X) and row index (Y).
-        /// </summary>
-        public static DataGridViewRow GetDestinationRow(DataGridView p0, DragEventArgs p1, out Point p2)
-        {
-            Point client = p0.PointToClient(new Point(p1.X, p1.Y));
-            DataGridView.HitTestInfo hit = p0.HitTest(client.X, client.Y);
-            p2 = new Point(hit.ColumnIndex, hit.RowIndex);
-            if (hit.RowIndex < 0 || hit.ColumnIndex < 0)
-                return null;
-            return p0.Rows[hit.RowIndex];
-        }
-
-        public static DataGridViewRow GetRowOfEntity(DataGridView p0, HostEntity p1)
-        {
-            return p0.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => r.Tag == p1);
-        }
-
-        /// <summary>
-        /// The entity of the one selected row; null when none or several rows are selected.
-        /// </summary>
-        public static Entity GetSingleSelectedEntity(DataGridView p0)
-        {
-            List<DataGridViewRow> rows = selectedRows(p0);
-            return rows.Count == 1 ? rows[0].Tag as Entity : null;
-        }
-
-        /// <summary>
-        /// The entities selected in the control the menu or button acts on: the selected rows of
-        /// a grid, the checked (else the selected) nodes of a tree; null when there is none.
-        /// </summary>
-        public static List<Entity> GetSelectedEntites(object p0)
-        {
-            Control control = sourceControl(p0);
-            if (control is DataGridView grid)
-                return selectedRows(grid).Select(r => r.Tag as Entity).Where(e => e != null).ToList();
-            if (control is TreeView tree)
-            {
-                List<TreeNode> nodes = tree.CheckBoxes ? allNodes(tree.Nodes).Where(n => n.Checked).ToList() : new List<TreeNode>();
-                if (nodes.Count == 0 && tree.SelectedNode != null)
-                    nodes.Add(tree.SelectedNode);
-                return nodes.Select(n => n.Tag as Entity).Where(e => e != null).ToList();
-            }
-            return null;
-        }
-
-        public static void ExpandGrid(DataGridView p0, object p1)
-        {
-            p0.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.DisplayedCells);
-        }
 
         private static List<DataGridViewRow> selectedRows(DataGridView grid)
         {
             return grid.SelectedCells.Cast<DataGridViewCell>().Select(c => c.OwningRow)
                 .Concat(grid.SelectedRows.Cast<DataGridViewRow>()).Distinct().ToList();
         }
-        #endregion
-
-        #region Other areas
-        public static void AddPolicyNode(EndpointEntity p0, TreeNode p1) { throw new NotImplementedException("gap"); }
-        public static void CloseHintsIfActive(Form p0 = null) { throw new NotImplementedException("gap"); }
-        public static bool DeleteAll(List<Entity> p0) { throw new NotImplementedException("gap"); }
-        public static FormHints DoHints(Form p0, string p1, Point p2, int p3, bool p4 = false) { throw new NotImplementedException("gap"); }
-        public static Form DoMenuSelectAgents(object sender, Form p1) { throw new NotImplementedException("gap"); }
-        public static ConnectorDisplayChoice GetDisplayChoiceApi() { throw new NotImplementedException("gap"); }
-        public static void GetTreeChoicesFromSettings() { throw new NotImplementedException("gap"); }
-        public static void InsertPolicyKeyNodes(ApplEntity p0, TreeNode p1) { throw new NotImplementedException("gap"); }
-        public static void LoadLastUsedTreeChoice() { throw new NotImplementedException("gap"); }
-        public static bool LoadSoabrowserDatabase(bool p0, string p1) { throw new NotImplementedException("gap"); }
-        public static void PropagateSelectedDomainChange(Form p0, ServiceDomainEntity p1) { throw new NotImplementedException("gap"); }
-        public static void RebuildPropGridForAsset(DataGridView p0) { throw new NotImplementedException("gap"); }
-        public static void RebuildPropGridForPolicy(DataGridView p0) { throw new NotImplementedException("gap"); }
-        public static void SaveLastUsedTreeChoice() { throw new NotImplementedException("gap"); }
-        public static void SaveTreeDisplayChoices() { throw new NotImplementedException("gap"); }
-        public static void ShowConsumers(EndpointEntity p0, TreeNode p1, bool p2, bool p3, bool p4, string p5, string p6) { throw new NotImplementedException("gap"); }
-        public static void ShowConsumersBranch(EndpointEntity p0, TreeNode p1, bool p2) { throw new NotImplementedException("gap"); }
-        public static void ShowConsumersBranchFromPolicies(TreeView p0, TreeNode p1, EndpointEntity p2, List<string> p3, bool p4) { throw new NotImplementedException("gap"); }
-        public static void ShowConsumersFromPolicies(TreeView p0, TreeNode p1, EndpointEntity p2, List<string> p3) { throw new NotImplementedException("gap"); }
-        public static void ShowEndpointsRegInTree(TreeNode p0, List<EndpointRegistry> p1, bool p2, ServiceDomainEntity p3, bool p4 = false) { throw new NotImplementedException("gap"); }
-        #endregion
     }
 }
