@@ -323,7 +323,7 @@ namespace SoaGui
             return p0.Rows[hit.RowIndex];
         }
 
-        public static ConnectorDisplayChoice GetDisplayChoiceApi() { throw new NotImplementedException("gap"); }
+        public static ConnectorDisplayChoice GetDisplayChoiceApi() => new ConnectorDisplayChoice { ShowingAllInterconnections = false, ShowingApiInterconnections = true };
 
         public static Icon GetIcon()
         {
@@ -393,7 +393,7 @@ namespace SoaGui
             return allNodes(p0.Nodes).FirstOrDefault(n => n.Tag != null && (ReferenceEquals(n.Tag, p1) || n.Tag.Equals(p1)));
         }
 
-        public static void GetTreeChoicesFromSettings() { throw new NotImplementedException("gap"); }
+        public static void GetTreeChoicesFromSettings() => AssetTreeDisplayChoice.UserChoicesFromSettings(MasterForm.GetTreeDisplayChoices2());
 
         /// <summary>
         /// Marks every node of the entities; p2 makes them visible, p3 selects the first, p4 also
@@ -501,7 +501,7 @@ namespace SoaGui
                 p0.WindowState = state;
         }
 
-        public static void LoadLastUsedTreeChoice() { throw new NotImplementedException("gap"); }
+        public static void LoadLastUsedTreeChoice() => AssetTreeDisplayChoice.SetLastUsed(Reconciler.Form1.GetLastUsedTreeChoice());
         public static bool LoadSoabrowserDatabase(bool p0, string p1) { throw new NotImplementedException("gap"); }
         public static FormMaster MasterForm { get; set; }
 
@@ -562,8 +562,8 @@ namespace SoaGui
             MasterForm.SaveAllFormsLayouts(layouts);
         }
 
-        public static void SaveLastUsedTreeChoice() { throw new NotImplementedException("gap"); }
-        public static void SaveTreeDisplayChoices() { throw new NotImplementedException("gap"); }
+        public static void SaveLastUsedTreeChoice() => Reconciler.Form1.SaveLastUsedTreeChoice(AssetTreeDisplayChoice.LastUsed);
+        public static void SaveTreeDisplayChoices() => Reconciler.Form1.SaveTreeDisplayChoices(AssetTreeDisplayChoice.UserChoicesToSettings());
 
         /// <summary>
         /// Selects and shows the entity's node; p2 also expands it, p3 gives the tree the focus.
