@@ -1,22 +1,26 @@
-using System.Collections.Specialized;
-using System.Data;
-using System.Xml;
-using System.Xml.Schema;
-using System.Configuration;
-using System.Security.Cryptography.X509Certificates;
-using ICSharpCode.SharpZipLib.Zip;
-using Microsoft.Web.WebView2.WinForms;
-using SDEF;
-using SoaGui;
-using ApiUseInfo;
-using Reconciler;
-
 namespace SoaScapeLib
 {
+    /// <summary>
+    /// Something that provides and consumes APIs: an application (at any level) or a composite.
+    /// </summary>
     public class AgentEntity : SoaEntity
     {
-        public bool HasDependencies() { throw new NotImplementedException("gap"); }
+        /// <summary>
+        /// Whether anything consumes the agent's APIs or the agent consumes any.
+        /// </summary>
+        public virtual bool HasDependencies()
+        {
+            return false;
+        }
+
+        /// <summary>
+        /// The service domain of a deployment; null on the other levels.
+        /// </summary>
         public ServiceDomainEntity ServiceDomain { get; set; }
-        public List<ServiceEntity> Services { get; set; }
+
+        /// <summary>
+        /// The APIs the agent provides, on its own level.
+        /// </summary>
+        public virtual List<ServiceEntity> Services => new List<ServiceEntity>();
     }
 }

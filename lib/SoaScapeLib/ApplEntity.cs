@@ -1,74 +1,412 @@
-using System.Collections.Specialized;
-using System.Data;
 using System.Xml;
 using System.Xml.Schema;
-using System.Configuration;
-using System.Security.Cryptography.X509Certificates;
-using ICSharpCode.SharpZipLib.Zip;
-using Microsoft.Web.WebView2.WinForms;
-using SDEF;
-using SoaGui;
-using ApiUseInfo;
-using Reconciler;
 
 namespace SoaScapeLib
 {
+    /// <summary>
+    /// An application on one of three levels (EntityRealm): the outline application (belongs to a
+    /// business unit; its Originated are its versions), a version (Origin is the outline, Version
+    /// is set; its Originated are its deployments) and a deployment (Origin is the version,
+    /// ServiceDomain is set, optional Alias and Host). Name, business unit, composite and the
+    /// infrastructure flag are held by the outline and read through from the other levels.
+    /// </summary>
     public class ApplEntity : ComponentEntity
     {
-        public void AddIgnoreConsume(EndpointEntity p0) { throw new NotImplementedException("gap"); }
-        public static void AdjustToString(bool p0) { throw new NotImplementedException("gap"); }
-        public string Alias { get; set; }
-        public string AsString() { throw new NotImplementedException("gap"); }
-        public bool AttachToComposite(CompositeApplEntity p0) { throw new NotImplementedException("gap"); }
-        public string BusinessOwner { get; set; }
-        public BusinessUnitEntity BusinessUnit { get; set; }
-        public void ChangeAliasName(string p0) { throw new NotImplementedException("gap"); }
-        public bool ChangeApplGroupFlag(bool p0) { throw new NotImplementedException("gap"); }
-        public bool CheckIsIgnoringConsume(EndpointEntity p0) { throw new NotImplementedException("gap"); }
-        public CompositeApplEntity Composite { get; set; }
-        public List<ConnectorEntity> Connectors { get; set; }
-        public List<ApplEntity> ConsumedByApplications { get; set; }
-        public List<EndpointEntity> ConsumedEndpoints { get; set; }
-        public List<ServiceEntity> ConsumedServices { get; set; }
-        public List<ApplEntity> DeployedInDomain(ServiceDomainEntity p0) { throw new NotImplementedException("gap"); }
-        public List<ServiceEntity> DeployedServices { get; set; }
-        public void DettachFromComposite() { throw new NotImplementedException("gap"); }
-        public static bool DisplayAddOnProperties { get; set; }
-        public string DisplayName { get; set; }
-        public List<ApplEntity> GetAllDeployed() { throw new NotImplementedException("gap"); }
-        public List<GridEntry> GetGridFieldsDeplVers(bool p0, bool p1) { throw new NotImplementedException("gap"); }
-        public List<Tuple<string, string, string>> GetIgnoredConsumes() { throw new NotImplementedException("gap"); }
-        public static bool HasAddOnProperties { get; set; }
-        public bool HasHostAddressFromService { get; set; }
-        public bool HasServices { get; set; }
+        private BusinessUnitEntity m_businessUnit;
+        private CompositeApplEntity m_composite;
+        private string m_version = "";
+        private bool m_infrastructure;
+        private static bool c_verboseToString;
+        private readonly List<Tuple<string, string, string>> m_ignoredConsumes = new List<Tuple<string, string, string>>();
+
+        public ApplEntity()
+        {
+            EntityRealm = Realm.Outline;
+        }
+
+        #region Levels
+
+        public override string Name
+        {
+            get => IsOutline || OriginAppl == null ? base.Name : Application.Name;
+            set
+            {
+                if (IsOutline || OriginAppl == null) base.Name = value;
+                else Application.Name = value;
+            }
+        }
+
+        public ApplEntity OriginAppl => Origin as ApplEntity;
+        public new List<ApplEntity> Originated => SoaBrowser.c_applications.FindAll(a => a.Origin == this);
+
+        protected override List<SoaEntity> originatedEntities()
+        {
+            return Originated.Cast<SoaEntity>().ToList();
+        }
+
+        /// <summary>
+        /// The outline application.
+        /// </summary>
+        public override ApplEntity Application => IsOutline || OriginAppl == null ? this : OriginAppl.Application;
+
+        public BusinessUnitEntity BusinessUnit
+        {
+            get => IsOutline ? m_businessUnit : Application.BusinessUnit;
+            set => m_businessUnit = value;
+        }
+
+        public OrgEntity Organization => BusinessUnit?.Organization;
+
+        public CompositeApplEntity Composite
+        {
+            get => IsOutline ? m_composite : Application.Composite;
+            set => Application.m_composite = value;
+        }
+
+        public bool Infrastructure
+        {
+            get => IsOutline ? m_infrastructure : Application.Infrastructure;
+            set => Application.m_infrastructure = value;
+        }
+
+        public string Version
+        {
+            get => IsDeployed ? OriginAppl?.Version ?? "" : m_version;
+            set => m_version = value ?? "";
+        }
+
+        public string Alias { get; set; } = "";
+        public string BusinessOwner { get; set; } = "";
         public HostEntity Host { get; set; }
-        public bool Infrastructure { get; set; }
-        public static void InitializeAddOnProperties() { throw new NotImplementedException("gap"); }
-        public bool IsExternal { get; set; }
-        public List<LinkEntity> LinksAsConsumer() { throw new NotImplementedException("gap"); }
-        public List<ServiceEntity> MediatedDeployedServices { get; set; }
-        public static Dictionary<string, string> MergeProperties { get; set; }
-        public void MoveTo(BusinessUnitEntity p0) { throw new NotImplementedException("gap"); }
-        public ApplEntity OriginAppl { get; set; }
-        public new List<ApplEntity> Originated { get; set; }
-        public ServiceEntity OutlineServiceWithName(string p0) { throw new NotImplementedException("gap"); }
-        public List<PolicyKey> PolicyKeys { get; set; }
-        public static bool ProcessPropertySchema(XmlSchema p0) { throw new NotImplementedException("gap"); }
-        public void RebuildApiUseArgs() { throw new NotImplementedException("gap"); }
-        public void RemoveIgnoreConsume(string p0, string p1, string p2) { throw new NotImplementedException("gap"); }
-        public void Rename(string p0) { throw new NotImplementedException("gap"); }
-        public void SetAddOnPropertiesXml(XmlDocument p0) { throw new NotImplementedException("gap"); }
-        public void SetHost(HostEntity p0, bool p1) { throw new NotImplementedException("gap"); }
-        public static bool ShowContactsAsProperties { get; set; }
-        public ApplEntity SpawnReplica(SoaEntity p0, SoaEntity p1, out ApplEntity p2, out ServiceEntity p3) { throw new NotImplementedException("gap"); }
+
+        /// <summary>
+        /// The host was derived from the address of a protected endpoint (SetHost).
+        /// </summary>
+        public bool HasHostAddressFromService { get; set; }
+        public bool IsExternal => Organization != null && !Organization.IsHomeOrganization;
         public List<Tuple<int, int, int>> Tag { get; set; }
-        public string VerboseName2InDomain { get; set; }
-        public string VerboseNameInDomain { get; set; }
-        public string VerboseNameInDomainExtended { get; set; }
-        public string VerboseTreeName { get; set; }
-        public string Version { get; set; }
-        public List<ApplEntity> ConnectedApps() { throw new NotImplementedException("gap"); }
-        public string GetAdminsList(string separator) { throw new NotImplementedException("gap"); }
-        public OrgEntity Organization { get; set; }
+
+        /// <summary>
+        /// This application on the given level (the outline of a deployment, ...).
+        /// </summary>
+        internal ApplEntity AtLevel(Realm level)
+        {
+            ApplEntity appl = this;
+            while (appl != null && appl.EntityRealm != level && appl.EntityRealm != Realm.Outline) appl = appl.OriginAppl;
+            return appl != null && appl.EntityRealm == level ? appl : null;
+        }
+
+        public List<ApplEntity> GetAllDeployed()
+        {
+            if (IsDeployed) return new List<ApplEntity> { this };
+            return Originated.SelectMany(a => a.GetAllDeployed()).ToList();
+        }
+
+        public List<ApplEntity> DeployedInDomain(ServiceDomainEntity dom)
+        {
+            return GetAllDeployed().FindAll(a => a.ServiceDomain == dom);
+        }
+
+        #endregion
+
+        #region Services, consumes, connectors
+
+        public override List<ServiceEntity> Services => SoaBrowser.c_services.FindAll(s => s.Parent == this);
+        public bool HasServices => SoaBrowser.c_services.Exists(s => s.Parent == this);
+        public List<ServiceEntity> DeployedServices => GetAllDeployed().SelectMany(a => a.Services).ToList();
+        public List<ServiceEntity> MediatedDeployedServices => DeployedServices.FindAll(s => s.HasMediatedEndpoints);
+
+        public ServiceEntity OutlineServiceWithName(string name)
+        {
+            return Application.Services.Find(s => s.Name.Equals(name, StringComparison.OrdinalIgnoreCase));
+        }
+
+        /// <summary>
+        /// The consumes of this application and of its lower levels.
+        /// </summary>
+        public List<LinkEntity> LinksAsConsumer()
+        {
+            List<LinkEntity> links = SoaBrowser.c_links.FindAll(l => l.Consumer == this);
+            foreach (ApplEntity appl in Originated) links.AddRange(appl.LinksAsConsumer());
+            return links;
+        }
+
+        public override List<LinkEntity> ConsumedBy => Services.SelectMany(s => s.ConsumedBy).ToList();
+
+        /// <summary>
+        /// The consumed APIs, on this application's level.
+        /// </summary>
+        public List<ServiceEntity> ConsumedServices => LinksAsConsumer().Select(l => l.ConsumedService ?? l.ConsumedEndpoint?.Parent)
+                                                       .Select(s => s?.AtLevel(EntityRealm)).Where(s => s != null).Distinct().ToList();
+
+        public List<EndpointEntity> ConsumedEndpoints => LinksAsConsumer().Select(l => l.ConsumedEndpoint).Where(e => e != null).Distinct().ToList();
+
+        /// <summary>
+        /// The applications (on this application's level) that consume its APIs.
+        /// </summary>
+        public List<ApplEntity> ConsumedByApplications => ConsumedBy.Select(l => l.Consumer?.AtLevel(EntityRealm)).Where(a => a != null).Distinct().ToList();
+
+        public List<ConnectorEntity> Connectors
+        {
+            get
+            {
+                if (IsDeployed) return SoaBrowser.c_connectors.FindAll(c => c.Connections.Exists(t => t.Item1 == this));
+                return GetAllDeployed().SelectMany(a => a.Connectors).Distinct().ToList();
+            }
+        }
+
+        /// <summary>
+        /// Applications on this level that this one consumes, that consume it or that share a
+        /// connector with it.
+        /// </summary>
+        public List<ApplEntity> ConnectedApps()
+        {
+            var apps = new List<ApplEntity>(ConsumedByApplications);
+            apps.AddRange(ConsumedServices.Select(s => s.Parent));
+            foreach (ConnectorEntity conn in Connectors)
+            {
+                apps.AddRange(conn.Connections.Select(t => t.Item1.AtLevel(EntityRealm)));
+            }
+            return apps.Where(a => a != null && a != this).Distinct().ToList();
+        }
+
+        public override bool HasDependencies()
+        {
+            return ConsumedBy.Count > 0 || LinksAsConsumer().Count > 0 || Connectors.Count > 0;
+        }
+
+        public void AddIgnoreConsume(EndpointEntity endpoint)
+        {
+            if (CheckIsIgnoringConsume(endpoint)) return;
+            m_ignoredConsumes.Add(Tuple.Create(endpoint.Intermediary?.Name ?? "", endpoint.IntermediaryGivenId ?? "", endpoint.ResolutionPath ?? ""));
+        }
+
+        /// <summary>
+        /// Whether the consume of the endpoint is excluded: matched by intermediary name and given id
+        /// (case-insensitive) and resolution path.
+        /// </summary>
+        public bool CheckIsIgnoringConsume(EndpointEntity endpoint)
+        {
+            return m_ignoredConsumes.Exists(t => t.Item1.Equals(endpoint.Intermediary?.Name ?? "", StringComparison.OrdinalIgnoreCase)
+                                              && t.Item2.Equals(endpoint.IntermediaryGivenId ?? "", StringComparison.OrdinalIgnoreCase)
+                                              && t.Item3.Equals(endpoint.ResolutionPath ?? ""));
+        }
+
+        public List<Tuple<string, string, string>> GetIgnoredConsumes()
+        {
+            return new List<Tuple<string, string, string>>(m_ignoredConsumes);
+        }
+
+        public void RemoveIgnoreConsume(string intermediary, string id, string resolutionPath)
+        {
+            m_ignoredConsumes.RemoveAll(t => t.Item1.Equals(intermediary, StringComparison.OrdinalIgnoreCase)
+                                          && t.Item2.Equals(id, StringComparison.OrdinalIgnoreCase)
+                                          && t.Item3.Equals(resolutionPath));
+        }
+
+        public List<PolicyKey> PolicyKeys => SoaBrowser.c_policyKeys.FindAll(k => k.Applications.Contains(this));
+
+        public void RebuildApiUseArgs() { throw new NotImplementedException("gap"); }
+        public ApplEntity SpawnReplica(SoaEntity p0, SoaEntity p1, out ApplEntity p2, out ServiceEntity p3) { throw new NotImplementedException("gap"); }
+
+        #endregion
+
+        #region Changes
+
+        public void Rename(string name)
+        {
+            Name = name;
+        }
+
+        public void ChangeAliasName(string alias)
+        {
+            Alias = alias ?? "";
+        }
+
+        public bool ChangeApplGroupFlag(bool p0) { throw new NotImplementedException("gap"); }
+
+        public void MoveTo(BusinessUnitEntity bu)
+        {
+            Application.m_businessUnit = bu;
+        }
+
+        public bool AttachToComposite(CompositeApplEntity composite)
+        {
+            if (Composite == composite) return false;
+            Composite = composite;
+            return true;
+        }
+
+        public void DettachFromComposite()
+        {
+            Composite = null;
+        }
+
+        /// <summary>
+        /// Places the deployment on the host derived from a protected endpoint; an infrastructure
+        /// application makes the host an infrastructure host.
+        /// </summary>
+        public void SetHost(HostEntity host, bool infrastructure)
+        {
+            Host = host;
+            HasHostAddressFromService = true;
+            if (infrastructure) host.Infrastructure = true;
+        }
+
+        public override void Delete()
+        {
+            foreach (ApplEntity appl in Originated) appl.Delete();
+            foreach (ServiceEntity service in Services) service.Delete();
+            foreach (LinkEntity link in SoaBrowser.c_links.FindAll(l => l.Consumer == this)) link.Delete();
+            foreach (PolicyKey key in PolicyKeys) key.RemoveApplication(this);
+            foreach (ConnectorEntity conn in SoaBrowser.c_connectors) conn.Connections.RemoveAll(t => t.Item1 == this);
+            foreach (AdministratorEntity admin in SoaBrowser.c_administrators) admin.ManagedApplications.Remove(this);
+            SoaBrowser.c_applications.Remove(this);
+        }
+
+        #endregion
+
+        #region Add-on properties (from the Excel portfolio)
+
+        public static bool DisplayAddOnProperties { get; set; }
+        public static bool HasAddOnProperties { get; set; }
+        public static Dictionary<string, string> MergeProperties { get; set; }
+        public static bool ShowContactsAsProperties { get; set; }
+
+        /// <summary>
+        /// Extra properties merged from the portfolio spreadsheet, saved with the application.
+        /// </summary>
+        internal XmlDocument AddOnProperties { get; set; }
+
+        public void SetAddOnPropertiesXml(XmlDocument doc)
+        {
+            AddOnProperties = doc;
+        }
+
+        public static void InitializeAddOnProperties() { throw new NotImplementedException("gap"); }
+        public static bool ProcessPropertySchema(XmlSchema p0) { throw new NotImplementedException("gap"); }
+
+        #endregion
+
+        #region Display
+
+        /// <summary>
+        /// Makes ToString give the verbose name (true) or the plain name.
+        /// </summary>
+        public static void AdjustToString(bool verbose)
+        {
+            c_verboseToString = verbose;
+        }
+
+        public override string ToString()
+        {
+            return c_verboseToString ? VerboseName : Name;
+        }
+
+        public override string EntityClassName => IsOutline ? "Application" : IsVersion ? "Application Version" : "Deployed Application";
+
+        private string versionText => string.IsNullOrEmpty(Version) ? "" : " v" + Version;
+        private string aliasText => string.IsNullOrEmpty(Alias) ? "" : " (" + Alias + ")";
+
+        public override string VerboseName => IsOutline ? Name
+                                            : IsVersion ? Name + versionText
+                                            : Name + versionText + " @" + ServiceDomain?.Name + aliasText;
+        public override string VerboseName2 => (BusinessUnit == null ? "" : BusinessUnit.Name + "::") + VerboseName;
+        public string VerboseNameInDomain => Name + versionText + aliasText;
+        public string VerboseName2InDomain => (BusinessUnit == null ? "" : BusinessUnit.Name + "::") + VerboseNameInDomain;
+        public string VerboseNameInDomainExtended => VerboseNameInDomain + (Host == null ? "" : " [" + Host.Name + "]");
+        public string VerboseTreeName => IsOutline ? Name : IsVersion ? "v" + Version : ServiceDomain?.Name + aliasText;
+        public string DisplayName => IsDeployed ? Name + versionText + aliasText : Name + versionText;
+
+        /// <summary>
+        /// One-line description for logs.
+        /// </summary>
+        public string AsString()
+        {
+            return VerboseName2 + (Host == null ? "" : " host: " + Host.Name);
+        }
+
+        public string GetAdminsList(string separator)
+        {
+            return string.Join(separator, GetOwnContacts().ConvertAll(a => a.Name));
+        }
+
+        public override List<SoaEntity> Children => Services.Cast<SoaEntity>().ToList();
+
+        public override string DisplayImageKey()
+        {
+            return IsExternal ? "appl_external" : "appl";
+        }
+
+        internal override IEnumerable<SoaEntity> siblings()
+        {
+            return BusinessUnit == null ? Enumerable.Empty<SoaEntity>() : BusinessUnit.Applications;
+        }
+
+        public override List<GridEntry> GetGridFields(bool verbose = false)
+        {
+            var fields = new List<GridEntry>
+            {
+                new GridEntry("name", "Name", Name, true),
+                new GridEntry("version", "Version", Version, IsVersion),
+            };
+            if (IsDeployed)
+            {
+                fields.Add(new GridEntry("alias", "Alias", Alias, true));
+                fields.Add(new GridEntry("domain", "Service Domain", ServiceDomain?.Name));
+                fields.Add(new GridEntry("host", "Host", Host?.Name));
+            }
+            fields.Add(new GridEntry("businessUnit", "Business Unit", BusinessUnit?.DisplayName));
+            fields.Add(new GridEntry("infrastructure", "Infrastructure", Infrastructure));
+            if (verbose)
+            {
+                fields.Add(new GridEntry("businessOwner", "Business Owner", BusinessOwner, true));
+                fields.Add(new GridEntry("description", "Description", Description, true));
+                fields.Add(new GridEntry("infoURL", "Info URL", InfoURL, true));
+            }
+            if (ShowContactsAsProperties) fields.Add(new GridEntry("contacts", "Contacts", GetAdminsList(", ")));
+            if (DisplayAddOnProperties && AddOnProperties?.DocumentElement != null)
+            {
+                foreach (XmlNode node in AddOnProperties.DocumentElement.ChildNodes)
+                    fields.Add(new GridEntry("addon:" + node.Name, node.Name, node.InnerText));
+            }
+            return fields;
+        }
+
+        protected override bool changeProperty(string key, string value, ref bool redisplay, ref string error)
+        {
+            switch (key)
+            {
+                case "ver":
+                case "version":
+                    if (!IsVersion)
+                    {
+                        error = "Only an application version has a version to change.";
+                        return false;
+                    }
+                    if (string.IsNullOrWhiteSpace(value) || OriginAppl.Originated.Exists(v => v != this && v.Version.Equals(value, StringComparison.OrdinalIgnoreCase)))
+                    {
+                        error = "The version '" + value + "' is empty or already used.";
+                        return false;
+                    }
+                    Version = value;
+                    redisplay = true;
+                    return true;
+                case "alias":
+                    ChangeAliasName(value);
+                    redisplay = true;
+                    return true;
+                case "businessOwner":
+                    BusinessOwner = value;
+                    return true;
+            }
+            return base.changeProperty(key, value, ref redisplay, ref error);
+        }
+
+        internal List<Tuple<string, string, string>> IgnoredConsumes => m_ignoredConsumes;
+
+        public List<GridEntry> GetGridFieldsDeplVers(bool p0, bool p1) { throw new NotImplementedException("gap"); }
+
+        #endregion
     }
 }

@@ -1,25 +1,24 @@
-using System.Collections.Specialized;
-using System.Data;
-using System.Xml;
-using System.Xml.Schema;
-using System.Configuration;
-using System.Security.Cryptography.X509Certificates;
-using ICSharpCode.SharpZipLib.Zip;
-using Microsoft.Web.WebView2.WinForms;
-using SDEF;
-using SoaGui;
-using ApiUseInfo;
-using Reconciler;
-
 namespace SoaScapeLib
 {
+    /// <summary>
+    /// An endpoint kept in the database. While the registry is loaded it is attached to the
+    /// registry endpoint it matches.
+    /// </summary>
     public class EndpointDB : EndpointEntity
     {
         public EndpointRegistry AttachedEndpointRegistry { get; set; }
-        public List<ApplEntity> ConsumedByApplications { get; set; }
+        public bool IsAttached { get; set; }
         public Markings Flags { get; set; }
         public bool InfrastructureService { get; set; }
         public bool IsGatewayEndpoint { get; set; }
-        public bool IsAttached { get; set; }
+        public List<ApplEntity> ConsumedByApplications => ConsumedBy.ConvertAll(l => l.Consumer).Distinct().ToList();
+
+        public override void Delete()
+        {
+            foreach (LinkEntity link in ConsumedBy) link.Delete();
+            SetCascadedTo(null);
+            foreach (EndpointEntity from in CascadedFrom) from.SetCascadedTo(null);
+            SoaBrowser.c_endpoints.Remove(this);
+        }
     }
 }

@@ -1,25 +1,39 @@
-using System.Collections.Specialized;
-using System.Data;
-using System.Xml;
-using System.Xml.Schema;
-using System.Configuration;
-using System.Security.Cryptography.X509Certificates;
-using ICSharpCode.SharpZipLib.Zip;
-using Microsoft.Web.WebView2.WinForms;
-using SDEF;
-using SoaGui;
-using ApiUseInfo;
-using Reconciler;
-
 namespace SoaScapeLib
 {
+    /// <summary>
+    /// The API registry the database is reconciled with (at most one).
+    /// </summary>
     public class RegistryEntity : SoaEntity
     {
-        public List<IntermediaryEntity> AllIntermediaries { get; set; }
-        public string SecurityDomain { get; set; }
-        public string URL { get; set; }
-        public string URL2 { get; set; }
-        public string User { get; set; }
-        public void SetValues(string p0, string p1, string p2, string p3, string p4, string p5) { throw new NotImplementedException("gap"); }
+        /// <summary>
+        /// The registry type (only "SoaScape1" exists).
+        /// </summary>
+        internal string RegistryType { get; set; } = "";
+        public string URL { get; set; } = "";
+        public string URL2 { get; set; } = "";
+        public string User { get; set; } = "";
+        public string SecurityDomain { get; set; } = "";
+
+        /// <summary>
+        /// All intermediaries; the registry reader picks the ones that use the registry.
+        /// </summary>
+        public List<IntermediaryEntity> AllIntermediaries => SoaBrowser.AllIntermediaries;
+
+        public void SetValues(string name, string type, string url, string url2, string user, string securityDomain)
+        {
+            Name = name;
+            RegistryType = type ?? "";
+            URL = url ?? "";
+            URL2 = url2 ?? "";
+            User = user ?? "";
+            SecurityDomain = securityDomain ?? "";
+        }
+
+        public override string EntityClassName => "API Registry";
+
+        public override void Delete()
+        {
+            if (SoaBrowser.CurrentRegistryEntity == this) SoaBrowser.CurrentRegistryEntity = null;
+        }
     }
 }

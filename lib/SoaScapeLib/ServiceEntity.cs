@@ -1,40 +1,174 @@
-using System.Collections.Specialized;
-using System.Data;
-using System.Xml;
-using System.Xml.Schema;
-using System.Configuration;
-using System.Security.Cryptography.X509Certificates;
-using ICSharpCode.SharpZipLib.Zip;
-using Microsoft.Web.WebView2.WinForms;
-using SDEF;
-using SoaGui;
-using ApiUseInfo;
-using Reconciler;
-
 namespace SoaScapeLib
 {
+    /// <summary>
+    /// An API on one of three levels: the outline API (Parent is the outline application), an API
+    /// version (Origin is the outline API, Parent the application version that implements it) and
+    /// a deployed API (Origin is the API version, Parent the deployed application; it carries the
+    /// endpoints, among them one direct endpoint). The name and the infrastructure flag are held by
+    /// the outline API.
+    /// </summary>
     public class ServiceEntity : SoaEntity
     {
-        public ApplEntity ApplicationVersion { get; set; }
+        private string m_version = "";
+        private bool m_infrastructure;
+
+        public ServiceEntity()
+        {
+            EntityRealm = Realm.Outline;
+        }
+
+        public override string Name
+        {
+            get => IsOutline || OriginService == null ? base.Name : OriginService.Name;
+            set
+            {
+                if (IsOutline || OriginService == null) base.Name = value;
+                else OriginService.Name = value;
+            }
+        }
+
+        /// <summary>
+        /// The application on this API's level that provides it.
+        /// </summary>
+        public ApplEntity Parent { get; set; }
+        public ServiceEntity OriginService => Origin as ServiceEntity;
+        public new List<ServiceEntity> Originated => SoaBrowser.c_services.FindAll(s => s.Origin == this);
+
+        protected override List<SoaEntity> originatedEntities()
+        {
+            return Originated.Cast<SoaEntity>().ToList();
+        }
+
+        /// <summary>
+        /// The outline API.
+        /// </summary>
+        public SoaEntity Service => IsOutline || OriginService == null ? this : OriginService.Service;
+        public override ApplEntity Application => Parent?.Application;
+        public ApplEntity ApplicationVersion => IsVersion ? Parent : IsDeployed ? Parent?.OriginAppl : null;
+        public ApplEntity DeployedApplication => IsDeployed ? Parent : null;
+        public ServiceDomainEntity ServiceDomain => IsDeployed ? Parent?.ServiceDomain : null;
+        public List<ServiceEntity> ServiceVersions => IsOutline ? Originated : new List<ServiceEntity>();
+
+        public string Version
+        {
+            get => IsDeployed ? OriginService?.Version ?? "" : m_version;
+            set => m_version = value ?? "";
+        }
+
+        public bool Infrastructure
+        {
+            get => IsOutline || OriginService == null ? m_infrastructure : OriginService.Infrastructure;
+            set
+            {
+                if (IsOutline || OriginService == null) m_infrastructure = value;
+                else OriginService.Infrastructure = value;
+            }
+        }
+
+        /// <summary>
+        /// The info URL a deployed API got from its own source (the registry).
+        /// </summary>
+        public string OwnInfoURL { get; set; } = "";
+
+        /// <summary>
+        /// This API on the given level.
+        /// </summary>
+        internal ServiceEntity AtLevel(Realm level)
+        {
+            ServiceEntity service = this;
+            while (service != null && service.EntityRealm != level && service.EntityRealm != Realm.Outline) service = service.OriginService;
+            return service != null && service.EntityRealm == level ? service : null;
+        }
+
+        public List<EndpointEntity> Endpoints => IsDeployed ? SoaBrowser.c_endpoints.FindAll(e => e.Parent == this).Cast<EndpointEntity>().ToList()
+                                                             : Originated.SelectMany(s => s.Endpoints).ToList();
+        public List<EndpointEntity> MediatedEndpts => Endpoints.FindAll(e => !e.IsDirectEndpoint);
+        public bool HasMediatedEndpoints => Endpoints.Exists(e => !e.IsDirectEndpoint);
+
+        /// <summary>
+        /// Consumes of this API: design-time consumes of a version, runtime consumes of the
+        /// endpoints of a deployed API, and those of the lower levels.
+        /// </summary>
+        public override List<LinkEntity> ConsumedBy
+        {
+            get
+            {
+                if (IsDeployed) return Endpoints.SelectMany(e => e.ConsumedBy).ToList();
+                List<LinkEntity> links = SoaBrowser.c_links.FindAll(l => l.Consumed == this);
+                foreach (ServiceEntity service in Originated) links.AddRange(service.ConsumedBy);
+                return links;
+            }
+        }
+
+        public List<ApplEntity> ConsumedByApplications => ConsumedBy.Select(l => l.Consumer?.AtLevel(EntityRealm)).Where(a => a != null).Distinct().ToList();
+
+        public string NameAndVersion => Name + (string.IsNullOrEmpty(Version) ? "" : " v" + Version);
+        public override string VerboseName => (Parent == null ? "" : Parent.Name + ": ") + NameAndVersion + (IsDeployed ? " @" + ServiceDomain?.Name : "");
+        public string VerboseNameInDomain => (Parent == null ? "" : Parent.VerboseNameInDomain + ": ") + NameAndVersion;
+        public override string EntityClassName => IsOutline ? "API" : IsVersion ? "API Version" : "Deployed API";
+        public override List<SoaEntity> Children => IsDeployed ? Endpoints.Cast<SoaEntity>().ToList() : new List<SoaEntity>();
+
+        public override string DisplayImageKey()
+        {
+            return Parent != null && Parent.IsExternal ? "service_external" : "service";
+        }
+
+        internal override IEnumerable<SoaEntity> siblings()
+        {
+            return Application == null ? Enumerable.Empty<SoaEntity>() : Application.Services;
+        }
+
+        public override List<GridEntry> GetGridFields(bool verbose = false)
+        {
+            var fields = new List<GridEntry>
+            {
+                new GridEntry("name", "Name", Name, true),
+                new GridEntry("version", "Version", Version, IsVersion),
+                new GridEntry("application", "Application", Parent?.DisplayName),
+            };
+            if (IsDeployed) fields.Add(new GridEntry("domain", "Service Domain", ServiceDomain?.Name));
+            fields.Add(new GridEntry("infrastructure", "Infrastructure", Infrastructure));
+            if (verbose)
+            {
+                fields.Add(new GridEntry("description", "Description", Description, true));
+                fields.Add(new GridEntry("infoURL", "Info URL", InfoURL, true));
+                if (IsDeployed) fields.Add(new GridEntry("ownInfoURL", "Own Info URL", OwnInfoURL));
+            }
+            return fields;
+        }
+
+        protected override bool changeProperty(string key, string value, ref bool redisplay, ref string error)
+        {
+            if (key == "ver" || key == "version")
+            {
+                if (!IsVersion)
+                {
+                    error = "Only an API version has a version to change.";
+                    return false;
+                }
+                if (string.IsNullOrWhiteSpace(value) || OriginService.Originated.Exists(v => v != this && v.Version.Equals(value, StringComparison.OrdinalIgnoreCase)))
+                {
+                    error = "The version '" + value + "' is empty or already used.";
+                    return false;
+                }
+                Version = value;
+                redisplay = true;
+                return true;
+            }
+            return base.changeProperty(key, value, ref redisplay, ref error);
+        }
+
+        public override void Delete()
+        {
+            foreach (ServiceEntity service in Originated) service.Delete();
+            foreach (EndpointDB endpoint in SoaBrowser.c_endpoints.FindAll(e => e.Parent == this)) endpoint.Delete();
+            foreach (LinkEntity link in SoaBrowser.c_links.FindAll(l => l.Consumed == this)) link.Delete();
+            SoaBrowser.c_services.Remove(this);
+        }
+
         public void AutoRename() { throw new NotImplementedException("gap"); }
         public bool CanAddEndpoint(EndpointEntity p0, bool p1, out List<string> p2) { throw new NotImplementedException("gap"); }
-        public List<ApplEntity> ConsumedByApplications { get; set; }
-        public ApplEntity DeployedApplication { get; set; }
-        public List<EndpointEntity> Endpoints { get; set; }
-        public bool Infrastructure { get; set; }
-        public List<EndpointEntity> MediatedEndpts { get; set; }
         public bool MoveTo(ApplEntity p0, out string p1) { throw new NotImplementedException("gap"); }
-        public string NameAndVersion { get; set; }
-        public new List<ServiceEntity> Originated { get; set; }
-        public ServiceEntity OriginService { get; set; }
-        public ApplEntity Parent { get; set; }
-        public SoaEntity Service { get; set; }
-        public string VerboseNameInDomain { get; set; }
-        public string Version { get; set; }
-        public bool HasMediatedEndpoints { get; set; }
-        public string OwnInfoURL { get; set; }
-        public ServiceDomainEntity ServiceDomain { get; set; }
-        public List<ServiceEntity> ServiceVersions { get; set; }
         public void UpdateFromEndpoint(EndpointDB p0) { throw new NotImplementedException("gap"); }
     }
 }

@@ -1,18 +1,9 @@
-using System.Collections.Specialized;
-using System.Data;
-using System.Xml;
-using System.Xml.Schema;
-using System.Configuration;
-using System.Security.Cryptography.X509Certificates;
-using ICSharpCode.SharpZipLib.Zip;
-using Microsoft.Web.WebView2.WinForms;
-using SDEF;
-using SoaGui;
-using ApiUseInfo;
-using Reconciler;
-
 namespace SoaScapeLib
 {
+    /// <summary>
+    /// Where the evidence of a runtime consume comes from when it is not a policy: only custom
+    /// actions (tools that generate links) are known.
+    /// </summary>
     public enum SourceLog
     {
         CUSTOM_ACTION,

@@ -1,24 +1,16 @@
-using System.Collections.Specialized;
-using System.Data;
-using System.Xml;
-using System.Xml.Schema;
-using System.Configuration;
-using System.Security.Cryptography.X509Certificates;
-using ICSharpCode.SharpZipLib.Zip;
-using Microsoft.Web.WebView2.WinForms;
-using SDEF;
-using SoaGui;
-using ApiUseInfo;
-using Reconciler;
-
 namespace SoaScapeLib
 {
+    /// <summary>
+    /// Why a runtime consume (LinkEntity) exists; a link may have several sources at once.
+    /// USER_DEFINED must stay 1: FormConnServices tests the masked value against 1.
+    /// </summary>
     [Flags]
     public enum SourcePolicy
     {
-        ApiGateway_AssertAccessOK,
-        CUSTOM,
-        USER_DEFINED,
-        WhiteList,
+        None = 0,
+        USER_DEFINED = 1,
+        WhiteList = 2,
+        ApiGateway_AssertAccessOK = 4,
+        CUSTOM = 8,
     }
 }
