@@ -65,7 +65,24 @@ namespace SoaGui
         public static bool IsTabPageVisible(TabPage p0) { throw new NotImplementedException("gap"); }
         public static void LoadFormLayoutFromSettings(Form p0, string p1 = null, bool p2 = false) { throw new NotImplementedException("gap"); }
         public static void LoadLastUsedTreeChoice() { throw new NotImplementedException("gap"); }
-        public static bool LoadSoabrowserDatabase(bool p0, string p1) { throw new NotImplementedException("gap"); }
+        /// <summary>
+        /// Loads the database file into SoaBrowser; a failure is logged, and with notify also shown.
+        /// </summary>
+        public static bool LoadSoabrowserDatabase(bool notify, string path)
+        {
+            SoaBrowser.SetDbName(path);
+            using (var db = new UtilDB(SoaBrowser.ConnectionString))
+            {
+                if (SoaBrowserProxy.LoadEntireDB(db, out string error))
+                {
+                    OutputLog.LOG("Database loaded: " + path, OutputLog.LOG_TYPE.INFORM);
+                    return true;
+                }
+                if (notify) OutputLog.LOG_NOTIFY("Unable to load the database " + path + "\r\n" + error, OutputLog.LOG_TYPE.ERROR);
+                else OutputLog.LOG("Unable to load the database " + path + ": " + error, OutputLog.LOG_TYPE.ERROR);
+                return false;
+            }
+        }
         public static FormMaster MasterForm { get; set; }
         public static DialogResult PROMPT(string text, MessageBoxButtons buttons, string caption = null, Form owner = null) { throw new NotImplementedException("gap"); }
         public static DialogResult PROMPT_WARNING(string text, MessageBoxButtons buttons, string caption = null, Form owner = null) { throw new NotImplementedException("gap"); }
