@@ -514,16 +514,18 @@ namespace SoaScapeLib
         }
 
         /// <summary>
-        /// Replaces the rows of the table by one row per item.
+        /// Replaces the rows of the table by one row per item (rows without an id are numbered).
         /// </summary>
         private static void writeTable<T>(UtilDB db, string table, IEnumerable<T> items, Action<T, DataRow> fill)
         {
             if (!db.EraseAllRecords(table) || !db.Load("SELECT * FROM " + table + " WHERE 1=0", "id")) throw new Exception(table + ": " + db.LastError);
             DataTable dataTable = db.DataSet.Tables[0];
+            bool numberRows = dataTable.Columns.Contains("id");
             foreach (T item in items)
             {
                 DataRow row = dataTable.NewRow();
                 fill(item, row);
+                if (numberRows && row.IsNull("id")) row["id"] = dataTable.Rows.Count + 1;
                 dataTable.Rows.Add(row);
             }
             if (!db.Save()) throw new Exception(table + ": " + db.LastError);
