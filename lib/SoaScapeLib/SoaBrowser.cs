@@ -689,7 +689,7 @@ namespace SoaScapeLib
         /// </summary>
         public static void Anonymize()
         {
-            anonymizeList(c_organizations.FindAll(o => !o.IsHomeOrganization), "Organization");
+            anonymizeList(c_organizations, "Organization");
             anonymizeList(c_businessUnits, "BusinessUnit");
             anonymizeList(AllApplications, "Application");
             anonymizeList(c_composites, "Composite");
