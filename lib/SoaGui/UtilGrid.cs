@@ -218,6 +218,14 @@ namespace SoaGui
             return System.Text.RegularExpressions.Regex.Replace(key, "([a-z])([A-Z])", "$1 $2");
         }
 
-        public static void PopulateGridRowWithEntity(DataGridView p0, DataGridViewRow p1, ReconcileCommand p2, bool p3) { throw new NotImplementedException("gap"); }
+        /// <summary>
+        /// Refreshes the row of a command shown in a list grid (RedisplayGrid lists commands as
+        /// entities).
+        /// </summary>
+        public static void PopulateGridRowWithEntity(DataGridView grid, DataGridViewRow row, ReconcileCommand command, bool verbose)
+        {
+            row.Tag = command;
+            if ((object)command is Entity entity) setCells(row, entity.GetGridFields(verbose), false);
+        }
     }
 }
