@@ -531,7 +531,8 @@ namespace SoaScapeLib
 
         /// <summary>
         /// Verifies the loaded model; with tryCorrect it also corrects what can be corrected:
-        /// a missing or second home organisation, a missing default hosting environment, duplicate
+        /// versions, deployments and APIs whose origin is gone (removed), a missing or second home
+        /// organisation, a missing default hosting environment, duplicate
         /// application names and versions (renamed), deployed APIs (and direct endpoints) missing
         /// for a deployment, duplicate consumes (merged) and redundant scope list entries. Duplicate
         /// mediated endpoints are only reported; the next registry load removes them, so a restart
@@ -548,6 +549,10 @@ namespace SoaScapeLib
                 correction();
                 save = true;
             }
+            foreach (ApplEntity appl in c_applications.FindAll(a => !a.IsOutline && a.OriginAppl == null))
+                found(appl.EntityClassName + " without its application (deleted when corrected): " + appl.VerboseName, () => appl.Delete());
+            foreach (ServiceEntity service in c_services.FindAll(s => s.Parent == null || (!s.IsOutline && s.OriginService == null)))
+                found(service.EntityClassName + " without its application or API (deleted when corrected): " + service.VerboseName, () => service.Delete());
             List<OrgEntity> homes = c_organizations.FindAll(o => o.IsHomeOrganization);
             if (homes.Count == 0 && c_organizations.Count > 0)
                 found("There is no home organization; " + c_organizations[0].Name + " becomes the home organization", () => c_organizations[0].IsHomeOrganization = true);
