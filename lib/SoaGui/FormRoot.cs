@@ -57,7 +57,7 @@ namespace SoaGui
         public virtual bool UseHintsWindow { get; set; }
         public virtual bool RequiresServiceDomains { get; }
         public virtual bool RequiresRegistryAccess { get; }
-        public virtual ToolStripItem GetDbSaveButton() { throw new NotImplementedException("gap"); }
+        public virtual ToolStripItem GetDbSaveButton() => null;
         public virtual void ForceDomainToShow(ServiceDomainEntity dom) { throw new NotImplementedException("gap"); }
         protected virtual void dataGridViewAny_MouseMove(object sender, MouseEventArgs e) { throw new NotImplementedException("gap"); }
         protected virtual void dataGridViewAny_MouseDown(object sender, MouseEventArgs e) { throw new NotImplementedException("gap"); }

@@ -502,7 +502,24 @@ namespace SoaGui
         }
 
         public static void LoadLastUsedTreeChoice() => AssetTreeDisplayChoice.SetLastUsed(Reconciler.Form1.GetLastUsedTreeChoice());
-        public static bool LoadSoabrowserDatabase(bool p0, string p1) { throw new NotImplementedException("gap"); }
+        /// <summary>
+        /// Loads the database file into SoaBrowser; a failure is logged, and with notify also shown.
+        /// </summary>
+        public static bool LoadSoabrowserDatabase(bool notify, string path)
+        {
+            SoaBrowser.SetDbName(path);
+            using (var db = new UtilDB(SoaBrowser.ConnectionString))
+            {
+                if (SoaBrowserProxy.LoadEntireDB(db, out string error))
+                {
+                    OutputLog.LOG("Database loaded: " + path, OutputLog.LOG_TYPE.INFORM);
+                    return true;
+                }
+                if (notify) OutputLog.LOG_NOTIFY("Unable to load the database " + path + "\r\n" + error, OutputLog.LOG_TYPE.ERROR);
+                else OutputLog.LOG("Unable to load the database " + path + ": " + error, OutputLog.LOG_TYPE.ERROR);
+                return false;
+            }
+        }
         public static FormMaster MasterForm { get; set; }
 
         public static DialogResult PROMPT(string text, MessageBoxButtons buttons, string caption = null, Form owner = null)

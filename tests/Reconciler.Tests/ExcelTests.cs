@@ -38,18 +38,17 @@ namespace Reconciler.Tests
         [Fact]
         public void SaveDataAndExit_CompositesListTheirApplicationsPerNewLineChoice() {
             string dir = TestDirs.Fresh("excel-comps");
-            var comp = new CompositeApplEntity {
-                Name = "Billing", Description = "Invoices",
-                BusinessUnit = new BusinessUnitEntity { Name = "Finance" },
-                Applications = new List<ApplEntity> { new ApplEntity { Name = "A1" }, new ApplEntity { Name = "A2" } }
-            };
+            DatabaseTests.NewDatabase("excel-comps");
+            BusinessUnitEntity bu = SoaBrowser.HomeOrganization.BusinessUnits[0];
+            var comp = SoaBrowser.AddCompositeAppl("Billing", "Invoices", bu, SoaBrowser.AddApplication(bu, "A1", false));
+            Assert.True(SoaBrowser.AddApplication(bu, "A2", false).AttachToComposite(comp));
             var list = new List<ComponentEntity> { comp };
 
             Assert.True(new UtilExcel().SaveDataAndExit(Path.Combine(dir, "nl.xlsx"), list, true, out string error), error);
             Assert.True(new UtilExcel().SaveDataAndExit(Path.Combine(dir, "comma.xlsx"), list, false, out error), error);
 
             DataRow row = read(Path.Combine(dir, "nl.xlsx"), "Application").Rows[0];
-            Assert.Equal(new object[] { "Billing", "Finance", "Invoices", "A1\nA2" }, row.ItemArray);
+            Assert.Equal(new object[] { "Billing", bu.Name, "Invoices", "A1\nA2" }, row.ItemArray);
             Assert.Equal("A1, A2", read(Path.Combine(dir, "comma.xlsx"), "Application").Rows[0]["Applications"]);
         }
 
