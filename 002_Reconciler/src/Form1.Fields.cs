@@ -74,14 +74,7 @@ namespace Reconciler
         /// </summary>
         private void doBeforeFirstActivate()
         {
-            try
-            {
-                getDatabase(trySkipDlg: true);
-            }
-            catch (Exception x)
-            {
-                OutputLog.PROCESS_EXCEPTION_NOTIFY("Error while loading the database", x);
-            }
+            getDatabase(trySkipDlg: true);
             getRegistryAccessAndLoad();
         }
         private void getPlugins()
