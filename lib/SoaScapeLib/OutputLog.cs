@@ -104,7 +104,7 @@ namespace SoaScapeLib
             // Verbose lines are only wanted while debugging is switched on.
             if (type == LOG_TYPE.VERBOSE && !c_debugging)
                 return;
-            string line = (type == LOG_TYPE._OP_ ? "" : type.ToString() + ": ") + text;
+            string line = (type == LOG_TYPE._OP_ ? "" : typeName(type) + ": ") + text;
             lock (c_lock) c_logWriter?.WriteLine(line);
             appendToTextBox(line);
         }
@@ -122,9 +122,9 @@ namespace SoaScapeLib
             MessageBoxIcon icon = type == LOG_TYPE.ERROR || type == LOG_TYPE.Fatal ? MessageBoxIcon.Error
                 : type == LOG_TYPE.WARNING ? MessageBoxIcon.Warning : MessageBoxIcon.Information;
             if (owner != null)
-                MessageBox.Show(owner, text, type.ToString(), MessageBoxButtons.OK, icon);
+                MessageBox.Show(owner, text, typeName(type), MessageBoxButtons.OK, icon);
             else
-                MessageBox.Show(text, type.ToString(), MessageBoxButtons.OK, icon);
+                MessageBox.Show(text, typeName(type), MessageBoxButtons.OK, icon);
         }
 
         public static void LOG_NET_STATUS(string text, AsyncStatus status)
@@ -186,6 +186,18 @@ namespace SoaScapeLib
                 }
             }
             doc.Save(path);
+        }
+
+        // Several spellings name one value; the log shows one name for each.
+        private static string typeName(LOG_TYPE type)
+        {
+            switch (type)
+            {
+                case LOG_TYPE.INFO: return "INFO";
+                case LOG_TYPE.WARNING: return "WARNING";
+                case LOG_TYPE.ERROR: return "ERROR";
+                default: return type.ToString();
+            }
         }
 
         private static string openWriter(string name, out StreamWriter writer)
