@@ -53,6 +53,10 @@ namespace SoaGui
                     dlg.InitialDirectory = Path.GetDirectoryName(current);
                     dlg.FileName = Path.GetFileName(current);
                 }
+                else if (Directory.Exists(FsB.MasterForm.GetWorkDirectory() ?? ""))
+                {
+                    dlg.InitialDirectory = FsB.MasterForm.GetWorkDirectory();
+                }
                 if (dlg.ShowDialog(this) != DialogResult.OK) return false;
                 comboFile.Text = dlg.FileName;
                 return true;

@@ -40,6 +40,8 @@ namespace Reconciler.Tests
             Assert.Equal(new[] { "BusinessActor", "BusinessActor", "ApplicationComponent", "ApplicationComponent", "ApplicationInterface" }, read.Elements.Select(e => e.Type));
             Assert.Equal(new[] { "Composition", "Association", "Association", "Composition", "Serving" }, read.Relationships.Select(r => r.Type));
             Assert.Contains("serving:applicationinterface:customers->applicationcomponent:shop", read.Keys());
+            ArchiRepresentation.TestSerialization();
+            Assert.Empty(ArchiRepresentation.Differences(written, ArchiRepresentation.Read(Path.Combine(Path.GetTempPath(), "ArchiTestSerialization.xml"))));
 
             File.WriteAllText(Path.Combine(dir, "other.xml"), "<model/>");
             Assert.Throws<XmlException>(() => ArchiRepresentation.Read(Path.Combine(dir, "other.xml")));
