@@ -2,6 +2,7 @@
 # Builds the program, the stand-ins and the tests, then runs all tests under Mono (inside Xvfb).
 set -e
 cd "$(dirname "$0")"
+dotnet build stubs/RegistryServer/RegistryServer.csproj -nologo -v q
 dotnet build tests/Reconciler.Tests/Reconciler.Tests.csproj -nologo -v q
 runner=$(find "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net472" -name xunit.console.exe | head -1)
 export MONO_IOMAP=all

@@ -48,7 +48,7 @@ namespace Reconciler.Properties
         }
 
         [System.Configuration.UserScopedSettingAttribute()]
-        [System.Configuration.DefaultSettingValueAttribute("")]
+        [System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8377/")]
         public string PublishingApi
         {
             get => ((string)(this["PublishingApi"]));
