@@ -1,18 +1,8 @@
-using System.Collections.Specialized;
-using System.Data;
-using System.Xml;
-using System.Xml.Schema;
-using System.Configuration;
-using System.Security.Cryptography.X509Certificates;
-using ICSharpCode.SharpZipLib.Zip;
-using Microsoft.Web.WebView2.WinForms;
-using SDEF;
-using SoaGui;
-using ApiUseInfo;
-using Reconciler;
-
 namespace SoaScapeLib
 {
+    /// <summary>
+    /// Commands of SoaScape Web's control/Manage (sent as numbers in the JSON).
+    /// </summary>
     public enum ApiCommandManage
     {
         CHECK_PASSWORD,

@@ -1,22 +1,13 @@
-using System.Collections.Specialized;
-using System.Data;
-using System.Xml;
-using System.Xml.Schema;
-using System.Configuration;
-using System.Security.Cryptography.X509Certificates;
-using ICSharpCode.SharpZipLib.Zip;
-using Microsoft.Web.WebView2.WinForms;
-using SDEF;
-using SoaGui;
-using ApiUseInfo;
-using Reconciler;
-
 namespace SoaScapeLib
 {
+    /// <summary>
+    /// SoaScape Web's answer to the INFO command: the gateway directories present on the server,
+    /// per directory the latest change of its registry files and the time its zip was made.
+    /// </summary>
     public class ApiRegistryInfo
     {
-        public Dictionary<string, DateTime> LatestServiceUpdate { get; set; }
-        public List<string> PresentDataDirectories { get; set; }
-        public Dictionary<string, DateTime> ZipFilesUpdate { get; set; }
+        public List<string> PresentDataDirectories { get; set; } = new List<string>();
+        public Dictionary<string, DateTime> LatestServiceUpdate { get; set; } = new Dictionary<string, DateTime>();
+        public Dictionary<string, DateTime> ZipFilesUpdate { get; set; } = new Dictionary<string, DateTime>();
     }
 }

@@ -1,18 +1,9 @@
-using System.Collections.Specialized;
-using System.Data;
-using System.Xml;
-using System.Xml.Schema;
-using System.Configuration;
-using System.Security.Cryptography.X509Certificates;
-using ICSharpCode.SharpZipLib.Zip;
-using Microsoft.Web.WebView2.WinForms;
-using SDEF;
-using SoaGui;
-using ApiUseInfo;
-using Reconciler;
-
 namespace SoaScapeLib
 {
+    /// <summary>
+    /// Outcome of one NetUtil request: the response text on success, otherwise the HTTP status or
+    /// the error message (callers log it with OutputLog.LOG_NET_STATUS).
+    /// </summary>
     public class AsyncStatus
     {
         public string Response { get; set; }

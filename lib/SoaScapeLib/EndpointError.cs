@@ -1,20 +1,16 @@
-using System.Collections.Specialized;
-using System.Data;
-using System.Xml;
-using System.Xml.Schema;
-using System.Configuration;
-using System.Security.Cryptography.X509Certificates;
-using ICSharpCode.SharpZipLib.Zip;
-using Microsoft.Web.WebView2.WinForms;
-using SDEF;
-using SoaGui;
-using ApiUseInfo;
-using Reconciler;
-
 namespace SoaScapeLib
 {
+    /// <summary>
+    /// Why an endpoint's index.xml did not give a usable endpoint. Values from ConnectionError on
+    /// mean the file could not be read at all (retried by the pipeline); those before it are
+    /// content faults.
+    /// </summary>
     public enum EndpointError
     {
+        None,
+        NoProtectedEndpoint,
+        NoHttpRouting,
         ConnectionError,
+        FormatError,
     }
 }

@@ -1,19 +1,12 @@
-using System.Collections.Specialized;
-using System.Data;
-using System.Xml;
-using System.Xml.Schema;
-using System.Configuration;
-using System.Security.Cryptography.X509Certificates;
-using ICSharpCode.SharpZipLib.Zip;
-using Microsoft.Web.WebView2.WinForms;
-using SDEF;
-using SoaGui;
-using ApiUseInfo;
-using Reconciler;
-
 namespace SoaScapeLib
 {
+    /// <summary>
+    /// Reading of registry files in the current access mode (network, file system or zip), as
+    /// the endpoints use it.
+    /// </summary>
     public interface IRegistryReader
     {
+        bool GetUrl(IntermediaryEntity im, string registryFolder, string filePortion, out string url);
+        bool ReadFile(string path, out string contents);
     }
 }

@@ -13,7 +13,7 @@ using Reconciler;
 
 namespace SoaScapeLib
 {
-    public class IntermediaryEntity : SoaEntity
+    public partial class IntermediaryEntity : SoaEntity
     {
         public List<EndpointDB> EndpointsDB { get; set; }
         public IntermediaryExceptions Exceptions { get; set; }
@@ -35,11 +35,8 @@ namespace SoaScapeLib
         public static List<string> IntermediaryTypes { get; set; }
         public void InvalidateSpecialEndpoints() { throw new NotImplementedException("gap"); }
         public static bool IsIntermediaryHostAddress(ServiceDomainEntity p0, string p1) { throw new NotImplementedException("gap"); }
-        public bool IsUsingRegistry() { throw new NotImplementedException("gap"); }
-        public static bool IsUsingRegistry(string p0) { throw new NotImplementedException("gap"); }
         public void PreparePolicyRouting(out bool p0) { throw new NotImplementedException("gap"); }
         public string Product { get; set; }
-        public string RegistryTreeUrl { get; set; }
         public void Rename(string p0) { throw new NotImplementedException("gap"); }
         public void ReplaceUserDefinedRouting(List<EndpointRegistry> p0, string p1) { throw new NotImplementedException("gap"); }
         public void ResetSpecialConsumers() { throw new NotImplementedException("gap"); }
@@ -47,7 +44,6 @@ namespace SoaScapeLib
         public void SetHost(HostEntity p0) { throw new NotImplementedException("gap"); }
         public void SetMonitorDirectoryName(string p0) { throw new NotImplementedException("gap"); }
         public void SetProduct(string p0) { throw new NotImplementedException("gap"); }
-        public void SetRegistryTreeUrl(string p0) { throw new NotImplementedException("gap"); }
         public XmlDocument XmlDefinition { get; set; }
         public bool AddInfraServiceFromRegistry(EndpointRegistry p0, out string p1) { throw new NotImplementedException("gap"); }
         public bool IsApiGateway { get; set; }

@@ -1,18 +1,9 @@
-using System.Collections.Specialized;
-using System.Data;
-using System.Xml;
-using System.Xml.Schema;
-using System.Configuration;
-using System.Security.Cryptography.X509Certificates;
-using ICSharpCode.SharpZipLib.Zip;
-using Microsoft.Web.WebView2.WinForms;
-using SDEF;
-using SoaGui;
-using ApiUseInfo;
-using Reconciler;
-
 namespace SoaScapeLib
 {
+    /// <summary>
+    /// A command for SoaScape Web's control/Manage, sent as Base64 JSON; Lists holds e.g.
+    /// "gateways" with the gateway directory names.
+    /// </summary>
     public class NetCommandManage
     {
         public ApiCommandManage Command { get; set; }

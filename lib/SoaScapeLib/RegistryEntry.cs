@@ -1,25 +1,28 @@
-using System.Collections.Specialized;
-using System.Data;
-using System.Xml;
-using System.Xml.Schema;
-using System.Configuration;
-using System.Security.Cryptography.X509Certificates;
-using ICSharpCode.SharpZipLib.Zip;
-using Microsoft.Web.WebView2.WinForms;
-using SDEF;
-using SoaGui;
-using ApiUseInfo;
-using Reconciler;
-
 namespace SoaScapeLib
 {
+    /// <summary>
+    /// A node of the registry tree: a folder or a file, with its link (url, path or zip entry).
+    /// </summary>
     public class RegistryEntry
     {
-        public RegistryEntry(bool p0) { throw new NotImplementedException("gap"); }
-        public void AddChild(RegistryEntry p0) { throw new NotImplementedException("gap"); }
-        public List<RegistryEntry> DirChildren { get; set; }
-        public List<RegistryEntry> FileChildren { get; set; }
-        public string Link { get; set; }
+        private readonly bool m_isDirectory;
+
+        public RegistryEntry(bool isDirectory)
+        {
+            m_isDirectory = isDirectory;
+        }
+
         public string Name { get; set; }
+        public string Link { get; set; }
+        public List<RegistryEntry> DirChildren { get; } = new List<RegistryEntry>();
+        public List<RegistryEntry> FileChildren { get; } = new List<RegistryEntry>();
+
+        public void AddChild(RegistryEntry child)
+        {
+            if (child.m_isDirectory)
+                DirChildren.Add(child);
+            else
+                FileChildren.Add(child);
+        }
     }
 }

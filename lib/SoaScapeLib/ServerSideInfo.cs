@@ -1,21 +1,11 @@
-using System.Collections.Specialized;
-using System.Data;
-using System.Xml;
-using System.Xml.Schema;
-using System.Configuration;
-using System.Security.Cryptography.X509Certificates;
-using ICSharpCode.SharpZipLib.Zip;
-using Microsoft.Web.WebView2.WinForms;
-using SDEF;
-using SoaGui;
-using ApiUseInfo;
-using Reconciler;
-
 namespace SoaScapeLib
 {
+    /// <summary>
+    /// SoaScape Web's answer to a command such as CREATE: success and the server's messages.
+    /// </summary>
     public class ServerSideInfo
     {
-        public List<string> Response { get; set; }
         public bool Status { get; set; }
+        public List<string> Response { get; set; } = new List<string>();
     }
 }

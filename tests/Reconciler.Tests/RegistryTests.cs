@@ -1,0 +1,156 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Xml;
+using SoaScapeLib;
+using SoaScapeReg;
+using Xunit;
+
+namespace Reconciler.Tests
+{
+    public class RegistryTests
+    {
+        static readonly string c_repo = findRepo();
+        static readonly string c_sample = Path.Combine(c_repo, "stubs", "RegistryServer", "sample");
+
+        static string findRepo()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "test.sh")))
+                dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
+            return dir;
+        }
+
+        /// <summary>The registry stand-in on a free loopback port, stopped on Dispose.</summary>
+        sealed class StandIn : IDisposable
+        {
+            readonly Process m_process;
+            public string Url { get; }
+
+            public StandIn(string user = null, string password = null)
+            {
+                TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+                l.Start();
+                int port = ((IPEndPoint)l.LocalEndpoint).Port;
+                l.Stop();
+                Url = "http://127.0.0.1:" + port + "/";
+                string exe = Path.Combine(c_repo, "stubs", "RegistryServer", "bin", "Debug", "net48", "RegistryServer.exe");
+                m_process = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\" {port} \"{c_sample}\" {user} {password}")
+                    { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
+                ManualResetEventSlim listening = new ManualResetEventSlim();
+                m_process.OutputDataReceived += (s, e) => { if (e.Data != null && e.Data.StartsWith("Listening")) listening.Set(); };
+                m_process.ErrorDataReceived += (s, e) => { };
+                m_process.BeginOutputReadLine();
+                m_process.BeginErrorReadLine();
+                if (!listening.Wait(20000))
+                {
+                    Dispose();
+                    throw new TimeoutException("The registry stand-in did not start");
+                }
+            }
+
+            public void Dispose()
+            {
+                m_process.Kill();
+                m_process.WaitForExit();
+            }
+        }
+
+        static IntermediaryEntity gateway(string dirName)
+        {
+            XmlDocument xml = new XmlDocument();
+            xml.LoadXml("<definition><intermediary><directoryName>" + dirName + "</directoryName><ignoredEndpoints/><ignoredConsumers/></intermediary></definition>");
+            return new IntermediaryEntity { Name = dirName, XmlDefinition = xml, IntermediaryType = "WSGateway", IsApiGateway = true,
+                ServiceDomain = new ServiceDomainEntity { Name = "SD" } };
+        }
+
+        /// <summary>A registry with the two sample gateways, opened for discovery.</summary>
+        static (IntermediaryEntity, IntermediaryEntity) openRegistry(string location, RegistryAccessType type, RegistryReader reader)
+        {
+            IntermediaryEntity gw1 = gateway("gateway1"), gw2 = gateway("gateway2");
+            SoaBrowser.AllIntermediaries = new List<IntermediaryEntity> { gw1, gw2 };
+            SoaBrowser.CurrentRegistryEntity = new RegistryEntity { Name = "Registry", URL = location, AllIntermediaries = SoaBrowser.AllIntermediaries };
+            Assert.True(RegistryAccessor.GetNewRegistry(location, type));
+            Assert.True(reader.OpenForDiscovering(out List<string> messages, false), string.Join(", ", messages));
+            return (gw1, gw2);
+        }
+
+        static string read(RegistryReader reader, IntermediaryEntity im, string folder, string file)
+        {
+            Assert.True(reader.OpenForReading(im, out List<string> messages), string.Join(", ", messages));
+            Assert.True(reader.GetUrl(im, folder, file, out string url));
+            return reader.ReadFile(url, out string contents) ? contents : null;
+        }
+
+        [Fact]
+        public void FileSystem_DiscoversGatewaysAndReadsEndpointFiles()
+        {
+            using (RegistryReader reader = new RegistryReader(new SoaScapeAuth("url")))
+            {
+                var (gw1, gw2) = openRegistry(c_sample, RegistryAccessType.FileSystem, reader);
+                Assert.True(Directory.Exists(gw2.RegistryTreeUrl));
+                Assert.Contains("<id>1001</id>", read(reader, gw1, "1001/", "index.xml"));
+                Assert.Null(read(reader, gw1, "1004/", "index.xml"));
+            }
+        }
+
+        [Fact]
+        public void Network_ListsAndReadsThroughTheStandIn()
+        {
+            using (StandIn server = new StandIn())
+            using (RegistryReader reader = new RegistryReader(new SoaScapeAuth("url")))
+            {
+                var (gw1, gw2) = openRegistry(server.Url, RegistryAccessType.Network, reader);
+                Assert.Equal(server.Url + "data/gateway2/web/", gw2.RegistryTreeUrl);
+                XmlDocument listing = NetUtil.GetDirectoryContents(gw1.RegistryTreeUrl, RegistryReader.HttpClientWebDAV);
+                Assert.Equal(6, listing.DocumentElement.ChildNodes.Count);   // web/ itself, 1001..1004, OLD
+                Assert.Contains("<route>", read(reader, gw1, "1003/", "policybase64.xml"));
+                Assert.Null(read(reader, gw1, "1004/", "index.xml"));
+            }
+        }
+
+        [Fact]
+        public void DownloadedFiles_ReadsTheGatewayZipFromTheStandIn()
+        {
+            using (StandIn server = new StandIn())
+            using (RegistryReader reader = new RegistryReader(new SoaScapeAuth("url")))
+            {
+                RegistryAccessor.GetNewRegistry(server.Url, RegistryAccessType.DownloadedFiles);
+                string zip = Path.Combine(RegistryAccessor.CompressedRegistryPath, "gateway1.zip");
+                AsyncStatus status = new AsyncStatus();
+                Assert.True(NetUtil.DownloadFile(server.Url + "control/Registry?gatewayDirName=gateway1",
+                    NetUtil.GetHttpClient(server.Url, new SoaScapeAuth("web"), true), zip, status), status.Response);
+
+                var (gw1, gw2) = openRegistry(server.Url, RegistryAccessType.DownloadedFiles, reader);
+                Assert.Equal(zip, gw1.RegistryTreeUrl);
+                RegistryEntry root = new RegistryEntry(true) { Link = zip };
+                UtilZip.GetAllEntries(zip, root, RegistryAccessor.Password4Zips);
+                Assert.Equal(new[] { "1001/", "1002/", "1003/", "1004/", "OLD/" }, root.DirChildren.ConvertAll(e => e.Link));
+                Assert.Contains("<id>1002</id>", read(reader, gw1, "1002/", "index.xml"));
+                Assert.True(File.Exists(RegistryAccessor.GetUriFromLink("1002/index.html", zip).LocalPath));
+            }
+        }
+
+        [Fact]
+        public void WrongPasswordAndUnknownGateway_AreRefused()
+        {
+            using (StandIn server = new StandIn("reg", "secret"))
+            {
+                SoaScapeAuth auth = new SoaScapeAuth("web") { UserId = "reg" };
+                auth.SetPassword("wrong");
+                AsyncStatus status = new AsyncStatus();
+                Assert.False(NetUtil.Get(server.Url + "data/", NetUtil.GetHttpClient(server.Url, auth, true), status));
+                Assert.StartsWith("401", status.Response);
+
+                auth.SetPassword("secret");
+                Assert.False(NetUtil.DownloadFile(server.Url + "control/Registry?gatewayDirName=nosuch",
+                    NetUtil.GetHttpClient(server.Url, auth, true), Path.GetTempFileName(), status));
+                Assert.StartsWith("404", status.Response);
+            }
+        }
+    }
+}
