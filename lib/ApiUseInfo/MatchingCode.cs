@@ -1,19 +1,16 @@
-using System.Collections.Specialized;
-using System.Data;
-using System.Xml;
-using System.Xml.Schema;
-using System.Configuration;
-using System.Security.Cryptography.X509Certificates;
-using ICSharpCode.SharpZipLib.Zip;
-using Microsoft.Web.WebView2.WinForms;
-using SDEF;
-using SoaScapeLib;
-using SoaGui;
-using Reconciler;
-
 namespace ApiUseInfo
 {
+    /// <summary>
+    /// One step of matching an application against a policy's restrictions.
+    /// </summary>
     public enum MatchingCode
     {
+        Unrestricted,
+        AddressMatch,
+        RangeMatch,
+        CertificateMatch,
+        KeyMatch,
+        Ignored,
+        NoMatch,
     }
 }

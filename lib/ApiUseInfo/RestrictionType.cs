@@ -1,18 +1,9 @@
-using System.Collections.Specialized;
-using System.Data;
-using System.Xml;
-using System.Xml.Schema;
-using System.Configuration;
-using System.Security.Cryptography.X509Certificates;
-using ICSharpCode.SharpZipLib.Zip;
-using Microsoft.Web.WebView2.WinForms;
-using SDEF;
-using SoaScapeLib;
-using SoaGui;
-using Reconciler;
-
 namespace ApiUseInfo
 {
+    /// <summary>
+    /// Kinds of access restriction in a policy (the "type" of a policybase64.xml restriction) and
+    /// of policy keys.
+    /// </summary>
     public enum RestrictionType
     {
         apikey,
@@ -23,7 +14,7 @@ namespace ApiUseInfo
         governance,
         ipaddr,
         iprange,
-        IpRange,
+        IpRange = iprange,
         oauthv2,
         Route,
         token,

@@ -1,19 +1,19 @@
-using System.Collections.Specialized;
-using System.Data;
-using System.Xml;
-using System.Xml.Schema;
-using System.Configuration;
-using System.Security.Cryptography.X509Certificates;
-using ICSharpCode.SharpZipLib.Zip;
-using Microsoft.Web.WebView2.WinForms;
-using SDEF;
-using SoaScapeLib;
-using SoaGui;
-using Reconciler;
-
 namespace ApiUseInfo
 {
+    /// <summary>
+    /// What kinds of restriction make up a policy's whitelist.
+    /// </summary>
+    [Flags]
     public enum WhitelistFlag
     {
+        None = 0,
+        IpAddress = 1,
+        IpRange = 2,
+        Certificate = 4,
+        ApiKey = 8,
+        Token = 16,
+        Basic = 32,
+        OAuth = 64,
+        Route = 128,
     }
 }

@@ -8,7 +8,7 @@ namespace SoaScapeLib
     public enum EndpointError
     {
         None,
-        NoProtectedEndpoint,
+        NoResolutionPath,
         NoHttpRouting,
         ConnectionError,
         FormatError,

@@ -79,11 +79,11 @@ namespace Reconciler.Tests
             return (gw1, gw2);
         }
 
-        static string read(RegistryReader reader, IntermediaryEntity im, string folder, string file)
+        static EndpointRegistry load(RegistryReader reader, IntermediaryEntity im, string folder, out EndpointError error)
         {
             Assert.True(reader.OpenForReading(im, out List<string> messages), string.Join(", ", messages));
-            Assert.True(reader.GetUrl(im, folder, file, out string url));
-            return reader.ReadFile(url, out string contents) ? contents : null;
+            EndpointRegistry ep = new EndpointRegistry(folder, im, false);
+            return ep.LoadFromRegistry(reader, out error, true) ? ep : null;
         }
 
         [Fact]
@@ -93,8 +93,13 @@ namespace Reconciler.Tests
             {
                 var (gw1, gw2) = openRegistry(c_sample, RegistryAccessType.FileSystem, reader);
                 Assert.True(Directory.Exists(gw2.RegistryTreeUrl));
-                Assert.Contains("<id>1001</id>", read(reader, gw1, "1001/", "index.xml"));
-                Assert.Null(read(reader, gw1, "1004/", "index.xml"));
+                EndpointRegistry ep = load(reader, gw1, "1001/", out EndpointError error);
+                Assert.Equal(("1001", "/orders", "orders.backend.local", "/orders"), (ep.IntermediaryGivenId, ep.ResolutionPath, ep.HostReference, ep.CleanProtectedEndpointButHost));
+                ApiUseInfo.EndpointAccessInfo policy = ep.LoadRestrictionsFromPolicy(reader, null);
+                Assert.Equal("ipaddr(10.1.1.10) OR Certificate(CN=shop-client)", policy.RuleDef());
+                Assert.Equal(ep.ProtectedEndpoint, policy.InferredProtectedEndpoint);
+                Assert.Null(load(reader, gw1, "1004/", out error));
+                Assert.Equal(EndpointError.ConnectionError, error);
             }
         }
 
@@ -108,8 +113,11 @@ namespace Reconciler.Tests
                 Assert.Equal(server.Url + "data/gateway2/web/", gw2.RegistryTreeUrl);
                 XmlDocument listing = NetUtil.GetDirectoryContents(gw1.RegistryTreeUrl, RegistryReader.HttpClientWebDAV);
                 Assert.Equal(6, listing.DocumentElement.ChildNodes.Count);   // web/ itself, 1001..1004, OLD
-                Assert.Contains("<route>", read(reader, gw1, "1003/", "policybase64.xml"));
-                Assert.Null(read(reader, gw1, "1004/", "index.xml"));
+                EndpointRegistry ep = load(reader, gw1, "1003/", out EndpointError error);
+                ApiUseInfo.EndpointAccessInfo policy = ep.LoadRestrictionsFromPolicy(reader, null);
+                Assert.Equal(new[] { "https://pay-a.backend.local/payments", "https://pay-b.backend.local/payments" }, policy.MultipleHttpRoutings);
+                Assert.Null(policy.InferredProtectedEndpoint);
+                Assert.Null(load(reader, gw1, "1004/", out error));
             }
         }
 
@@ -130,7 +138,9 @@ namespace Reconciler.Tests
                 RegistryEntry root = new RegistryEntry(true) { Link = zip };
                 UtilZip.GetAllEntries(zip, root, RegistryAccessor.Password4Zips);
                 Assert.Equal(new[] { "1001/", "1002/", "1003/", "1004/", "OLD/" }, root.DirChildren.ConvertAll(e => e.Link));
-                Assert.Contains("<id>1002</id>", read(reader, gw1, "1002/", "index.xml"));
+                EndpointRegistry ep = load(reader, gw1, "1002/", out EndpointError error);
+                Assert.Equal(("/customers", "/customers"), (ep.CleanResolutionPath, ep.CleanProtectedEndpointButHost));
+                Assert.Equal(ApiUseInfo.RestrictionType.iprange, ep.LoadRestrictionsFromPolicy(reader, null).Restrictions[0].Kind);
                 Assert.True(File.Exists(RegistryAccessor.GetUriFromLink("1002/index.html", zip).LocalPath));
             }
         }
