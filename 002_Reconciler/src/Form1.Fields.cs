@@ -33,10 +33,43 @@ namespace Reconciler
         private void Form1_Load(object sender, EventArgs e) { throw new NotImplementedException("gap"); }
         private void doBeforeFirstActivate() { throw new NotImplementedException("gap"); }
         private void getPlugins() { throw new NotImplementedException("gap"); }
-        private void saveAuthParams() { throw new NotImplementedException("gap"); }
+        /// <summary>
+        /// NetUtil has stored the authentications; the SoaScape Web URL the dialog may have changed
+        /// is saved with the settings.
+        /// </summary>
+        private void saveAuthParams()
+        {
+            Properties.Settings.Default.Save();
+            OutputLog.LOG("Authentication parameters saved: " + string.Join(", ", NetUtil.GetAuthentications().Keys));
+        }
         private void SetDbPublishingFromSettings(bool p0) { throw new NotImplementedException("gap"); }
-        private void webView_BasicAuthenticationRequested(object sender, Microsoft.Web.WebView2.Core.CoreWebView2BasicAuthenticationRequestedEventArgs e) { throw new NotImplementedException("gap"); }
-        private void webView_ClientCertificateRequested(object sender, Microsoft.Web.WebView2.Core.CoreWebView2ClientCertificateRequestedEventArgs e) { throw new NotImplementedException("gap"); }
+        /// <summary>
+        /// The registry preview signs on with the registry credentials (basic authentication).
+        /// </summary>
+        private void webView_BasicAuthenticationRequested(object sender, Microsoft.Web.WebView2.Core.CoreWebView2BasicAuthenticationRequestedEventArgs e)
+        {
+            if (m_authentication == null || m_authentication.IntegratedAuth)
+                return;
+            e.Response.UserName = string.IsNullOrWhiteSpace(m_authentication.Domain) ? m_authentication.UserId : m_authentication.Domain + "\\" + m_authentication.UserId;
+            e.Response.Password = m_authentication.GetPassword(out bool stored);
+        }
+        /// <summary>
+        /// The registry preview offers the registry client certificate when the server asks.
+        /// </summary>
+        private void webView_ClientCertificateRequested(object sender, Microsoft.Web.WebView2.Core.CoreWebView2ClientCertificateRequestedEventArgs e)
+        {
+            if (m_authentication == null || !m_authentication.UseCertificate)
+                return;
+            foreach (Microsoft.Web.WebView2.Core.CoreWebView2ClientCertificate certificate in e.MutuallyTrustedCertificates)
+            {
+                if (certificate.ToX509Certificate2().Thumbprint.Equals(m_authentication.CertThumbPrint, StringComparison.OrdinalIgnoreCase))
+                {
+                    e.SelectedCertificate = certificate;
+                    e.Handled = true;
+                    return;
+                }
+            }
+        }
 
         private System.ComponentModel.Container components;
         private System.Windows.Forms.ToolStrip toolStrip1;

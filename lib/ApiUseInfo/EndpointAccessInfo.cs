@@ -6,12 +6,13 @@ namespace ApiUseInfo
     /// An endpoint's access policy read from its policybase64.xml:
     /// &lt;policy&gt;&lt;restriction type="ipaddr|iprange|Certificate|apikey|..."&gt;value&lt;/restriction&gt;...
     /// &lt;route&gt;http(s) url of the protected endpoint&lt;/route&gt;...&lt;/policy&gt;.
-    /// One route is the inferred protected endpoint; several are multiple HTTP routings.
+    /// One HTTP route is the inferred protected endpoint; several are multiple HTTP routings.
     /// </summary>
     public class EndpointAccessInfo
     {
         public List<(RestrictionType Kind, string Value)> Restrictions { get; } = new List<(RestrictionType Kind, string Value)>();
         public List<string> Routes { get; } = new List<string>();
+        public List<string> OtherRoutes { get; } = new List<string>();
         public List<string> Warnings { get; } = new List<string>();
 
         public bool HasRestrictions => Restrictions.Count > 0;
@@ -43,7 +44,10 @@ namespace ApiUseInfo
             {
                 string route = e.InnerText.Trim();
                 if (!route.StartsWith("http://", StringComparison.OrdinalIgnoreCase) && !route.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
+                {
+                    info.OtherRoutes.Add(route);
                     info.Warnings.Add("non-HTTP routing '" + route + "'");
+                }
                 else if (!info.Routes.Contains(route, StringComparer.OrdinalIgnoreCase))
                     info.Routes.Add(route);
             }

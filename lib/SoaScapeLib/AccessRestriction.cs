@@ -1,20 +1,25 @@
-using System.Collections.Specialized;
-using System.Data;
-using System.Xml;
-using System.Xml.Schema;
-using System.Configuration;
-using System.Security.Cryptography.X509Certificates;
-using ICSharpCode.SharpZipLib.Zip;
-using Microsoft.Web.WebView2.WinForms;
-using SDEF;
-using SoaGui;
 using ApiUseInfo;
-using Reconciler;
 
 namespace SoaScapeLib
 {
+    /// <summary>
+    /// Display names of the restriction kinds.
+    /// </summary>
     public static class AccessRestriction
     {
-        public static Dictionary<RestrictionType, string> RestrictionNames { get; set; }
+        public static Dictionary<RestrictionType, string> RestrictionNames { get; } = new Dictionary<RestrictionType, string>
+        {
+            { RestrictionType.apikey, "API KEYS" },
+            { RestrictionType.authorization, "AUTHORIZATIONS" },
+            { RestrictionType.basic, "BASIC AUTHENTICATION" },
+            { RestrictionType.Certificate, "CERTIFICATES" },
+            { RestrictionType.combo_certificate, "CERTIFICATES" },
+            { RestrictionType.governance, "GOVERNANCE" },
+            { RestrictionType.ipaddr, "IP ADDRESSES" },
+            { RestrictionType.iprange, "IP RANGES" },
+            { RestrictionType.oauthv2, "OAUTH 2" },
+            { RestrictionType.Route, "ROUTES" },
+            { RestrictionType.token, "TOKENS" },
+        };
     }
 }

@@ -170,10 +170,45 @@ namespace SoaScapeLib
                 Flags |= Markings.NO_PROTECTED_URL;
         }
 
-        public void AddAltRoutingFromPolicy(EndpointAccessInfo p0) { throw new NotImplementedException("gap"); }
-        public void AttachToEndpointDB(EndpointDB p0) { throw new NotImplementedException("gap"); }
-        public void RelinkToDbAndDettach() { throw new NotImplementedException("gap"); }
-        public void BeginServiceNameEdit() { throw new NotImplementedException("gap"); }
-        public void CancelServiceNameEdit() { throw new NotImplementedException("gap"); }
+        /// <summary>
+        /// A policy without an HTTP route marks the endpoint as routed otherwise.
+        /// </summary>
+        public void AddAltRoutingFromPolicy(EndpointAccessInfo accessInfo)
+        {
+            if (accessInfo.Routes.Count == 0)
+                Flags |= accessInfo.OtherRoutes.Count > 0 ? Markings.NON_STANDARD_HTTP_ROUTING : Markings.NO_HTTP_ROUTING;
+        }
+
+        public void AttachToEndpointDB(EndpointDB endpointDB)
+        {
+            AttachedEndpointDB = endpointDB;
+            IsAttached = true;
+            endpointDB.AttachedEndpointRegistry = this;
+            endpointDB.IsAttached = true;
+        }
+
+        /// <summary>
+        /// Undoes the attachment on both sides.
+        /// </summary>
+        public void RelinkToDbAndDettach()
+        {
+            if (AttachedEndpointDB != null)
+            {
+                AttachedEndpointDB.AttachedEndpointRegistry = null;
+                AttachedEndpointDB.IsAttached = false;
+            }
+            AttachedEndpointDB = null;
+            IsAttached = false;
+        }
+
+        public void BeginServiceNameEdit()
+        {
+            m_serviceNameBeforeEdit = ServiceNameByUser;
+        }
+
+        public void CancelServiceNameEdit()
+        {
+            ServiceNameByUser = m_serviceNameBeforeEdit;
+        }
     }
 }

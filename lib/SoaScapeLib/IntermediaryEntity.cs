@@ -22,31 +22,18 @@ namespace SoaScapeLib
         public List<AdministratorEntity> GetAllProviderAdmins() { throw new NotImplementedException("gap"); }
         public List<ApplEntity> GetAllProviders() { throw new NotImplementedException("gap"); }
         public string GetMonitorDirectoryName() { throw new NotImplementedException("gap"); }
-        public Dictionary<string, string> GetSpecialConsumerIpAddrs() { throw new NotImplementedException("gap"); }
-        public List<Tuple<string, string>> GetSpecialConsumerTuples() { throw new NotImplementedException("gap"); }
-        public List<Tuple<string, string, string, string, bool>> GetSpecialEndpoints(List<EndpointRegistry> p0) { throw new NotImplementedException("gap"); }
-        public List<Tuple<string, string, string, string, bool>> GetSpecialEndpointsErr() { throw new NotImplementedException("gap"); }
-        public List<Tuple<string, string, string, string, bool>> GetSpecialEndpointTuples() { throw new NotImplementedException("gap"); }
-        public List<EndpointRegistry> GetUserResolvedRoutings(List<EndpointRegistry> p0) { throw new NotImplementedException("gap"); }
-        public List<Tuple<string, string, string, string, string>> GetUserRoutingTuples() { throw new NotImplementedException("gap"); }
         public HostEntity Host { get; set; }
         public ApplEntity InfraComponent { get; set; }
         public string IntermediaryType { get; set; }
         public static List<string> IntermediaryTypes { get; set; }
-        public void InvalidateSpecialEndpoints() { throw new NotImplementedException("gap"); }
         public static bool IsIntermediaryHostAddress(ServiceDomainEntity p0, string p1) { throw new NotImplementedException("gap"); }
-        public void PreparePolicyRouting(out bool p0) { throw new NotImplementedException("gap"); }
         public string Product { get; set; }
         public void Rename(string p0) { throw new NotImplementedException("gap"); }
-        public void ReplaceUserDefinedRouting(List<EndpointRegistry> p0, string p1) { throw new NotImplementedException("gap"); }
-        public void ResetSpecialConsumers() { throw new NotImplementedException("gap"); }
         public ServiceDomainEntity ServiceDomain { get; set; }
         public void SetHost(HostEntity p0) { throw new NotImplementedException("gap"); }
         public void SetMonitorDirectoryName(string p0) { throw new NotImplementedException("gap"); }
         public void SetProduct(string p0) { throw new NotImplementedException("gap"); }
         public XmlDocument XmlDefinition { get; set; }
-        public bool AddInfraServiceFromRegistry(EndpointRegistry p0, out string p1) { throw new NotImplementedException("gap"); }
         public bool IsApiGateway { get; set; }
-        public void SetExceptions(List<EndpointRegistry> p0) { throw new NotImplementedException("gap"); }
     }
 }

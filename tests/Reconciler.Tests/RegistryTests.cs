@@ -162,5 +162,31 @@ namespace Reconciler.Tests
                 Assert.StartsWith("404", status.Response);
             }
         }
+
+        [Fact]
+        public void LoadPolicies_CountsUnreadablePoliciesAndAUserRoutingResolvesTwoRoutings()
+        {
+            using (RegistryReader reader = new RegistryReader(new SoaScapeAuth("url")))
+            {
+                var (gw1, gw2) = openRegistry(c_sample, RegistryAccessType.FileSystem, reader);
+                SoaBrowser.AllServiceDomains = new List<ServiceDomainEntity> { gw1.ServiceDomain };
+                gw2.ServiceDomain = gw1.ServiceDomain;
+                ApiRegistry registry = RegistryAccessor.CurrentRegistry;
+                foreach (string folder in new[] { "1001/", "1003/", "1004/", "OLD/" })
+                    registry.AddSkeletalEndpoint(gw1, folder);
+                registry.LoadPolicies(null, false, (n, s) => true);
+                Assert.Equal((1, true), (registry.PolicyReadFailures, registry.PoliciesLoaded));   // 1004 has none; OLD/ is skipped
+
+                EndpointRegistry ep = registry.EndpointsInDomain(gw1.ServiceDomain).Find(e => e.IntermediaryGivenId == "1003");
+                List<string> routings = ((EndpointPolicy)ep.Tag).AccessInfo.MultipleHttpRoutings;
+                gw1.SetExceptions(registry.EndpointsInDomain(gw1.ServiceDomain));
+                Assert.False(gw1.Exceptions.VerifyMultipleRoutings(ep, routings, out bool save));
+                ep.SetProtectedEndpoint(routings[1]);
+                gw1.ReplaceUserDefinedRouting(new List<EndpointRegistry> { ep }, "test");
+                ep.SetProtectedEndpoint(routings[0]);
+                Assert.True(gw1.Exceptions.VerifyMultipleRoutings(ep, routings, out save));
+                Assert.Equal("https://pay-b.backend.local/payments", ep.ProtectedEndpoint);
+            }
+        }
     }
 }
