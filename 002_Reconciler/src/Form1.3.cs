@@ -727,7 +727,7 @@ namespace Reconciler
                 string path = (string)treeView1.SelectedNode.Tag;
                 // The Tag path must end with a separator, because the file name is appended
                 // directly; e.g. "C:\\pol\\" gives "C:\\pol\\index.xml".
-                webBrowser2.Source = new Uri(path + @"index.xml");
+                webBrowser2.Source = RegistryAccessor.AccessType == RegistryAccessType.USE_DOWNLOADED_FILES ? RegistryAccessor.GetUriFromLink(path + @"index.xml", getIntermediaryNode(treeView1.SelectedNode).Tag as string) : new Uri(path + @"index.xml");
             }
         }
 
@@ -736,7 +736,7 @@ namespace Reconciler
             if (treeView1.SelectedNode.ImageIndex == 2)
             {
                 string path = (string)treeView1.SelectedNode.Tag;
-                webBrowser2.Source = new Uri(path + @"policybase64.xml");
+                webBrowser2.Source = RegistryAccessor.AccessType == RegistryAccessType.USE_DOWNLOADED_FILES ? RegistryAccessor.GetUriFromLink(path + @"policybase64.xml", getIntermediaryNode(treeView1.SelectedNode).Tag as string) : new Uri(path + @"policybase64.xml");
             }
         }
 
