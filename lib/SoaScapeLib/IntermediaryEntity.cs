@@ -8,7 +8,7 @@ namespace SoaScapeLib
     /// holds directoryName (the gateway's folder in the API registry) next to the
     /// ignoredEndpoints and ignoredConsumers lists.
     /// </summary>
-    public class IntermediaryEntity : SoaEntity
+    public partial class IntermediaryEntity : SoaEntity
     {
         private const string ApiGatewayType = "WSGateway";
 
@@ -161,19 +161,5 @@ namespace SoaScapeLib
             SoaBrowser.c_intermediaries.Remove(this);
         }
 
-        public bool AddInfraServiceFromRegistry(EndpointRegistry p0, out string p1) { throw new NotImplementedException("gap"); }
-        public Dictionary<string, string> GetSpecialConsumerIpAddrs() { throw new NotImplementedException("gap"); }
-        public List<Tuple<string, string>> GetSpecialConsumerTuples() { throw new NotImplementedException("gap"); }
-        public List<Tuple<string, string, string, string, bool>> GetSpecialEndpoints(List<EndpointRegistry> p0) { throw new NotImplementedException("gap"); }
-        public List<Tuple<string, string, string, string, bool>> GetSpecialEndpointsErr() { throw new NotImplementedException("gap"); }
-        public List<Tuple<string, string, string, string, bool>> GetSpecialEndpointTuples() { throw new NotImplementedException("gap"); }
-        public List<EndpointRegistry> GetUserResolvedRoutings(List<EndpointRegistry> p0) { throw new NotImplementedException("gap"); }
-        public List<Tuple<string, string, string, string, string>> GetUserRoutingTuples() { throw new NotImplementedException("gap"); }
-        public void InvalidateSpecialEndpoints() { throw new NotImplementedException("gap"); }
-        public void PreparePolicyRouting(out bool p0) { throw new NotImplementedException("gap"); }
-        public void ReplaceUserDefinedRouting(List<EndpointRegistry> p0, string p1) { throw new NotImplementedException("gap"); }
-        public void ResetSpecialConsumers() { throw new NotImplementedException("gap"); }
-        public void SetExceptions(List<EndpointRegistry> p0) { throw new NotImplementedException("gap"); }
-        public void SetRegistryTreeUrl(string p0) { throw new NotImplementedException("gap"); }
     }
 }
