@@ -3,6 +3,7 @@
 set -e
 cd "$(dirname "$0")"
 dotnet build stubs/Layer7Plugin/Layer7Plugin.csproj -nologo -v q
+dotnet build stubs/LogImporter/LogImporter.csproj -nologo -v q
 dotnet build tests/Reconciler.Tests/Reconciler.Tests.csproj -nologo -v q
 runner=$(find "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net472" -name xunit.console.exe | head -1)
 export MONO_IOMAP=all

@@ -134,8 +134,7 @@ namespace ServiceUseLog {
 
     private static void linkImportAndProcessRecords() {
       foreach ( var p in c_processRecords ) {
-        // The Find result is discarded, so this loop links nothing.
-        c_importRecords.Find( i => i.IdDB ==p.ImportRecordDbId );
+        p.LinkTo( c_importRecords.Find( i => i.IdDB ==p.ImportRecordDbId ) );
       }
     }
 

@@ -13,7 +13,7 @@ using Reconciler;
 
 namespace SoaScapeLib
 {
-    public class ReconcileCommand
+    public class ReconcileCommand : Entity
     {
         public ApplEntity[] AppCandidates { get; set; }
         public ApplEntity ArgApplication { get; set; }
@@ -30,6 +30,7 @@ namespace SoaScapeLib
         public static bool IsSpecificAdd(object p0) { throw new NotImplementedException("gap"); }
         public string LastError { get; set; }
         public bool MajorUpdate { get; set; }
+        public SourcePolicy PolicySource { get; set; }
         public string Rationale() { throw new NotImplementedException("gap"); }
         public void SetSourceURL(string p0) { throw new NotImplementedException("gap"); }
         public void UndoFinalizeAdd() { throw new NotImplementedException("gap"); }

@@ -17,7 +17,7 @@ namespace SoaScapeLib
     {
         public void AddEndpointsToDelete(List<EndpointDB> p0) { throw new NotImplementedException("gap"); }
         public void AddToPendingCommands(List<ReconcileCommand> p0) { throw new NotImplementedException("gap"); }
-        public List<ReconcileCommand> DeletedUseCommands { get; set; }
+        public List<ReconcileCommand> DeletedUseCommands { get; set; } = new List<ReconcileCommand>();
         private static string c_commandLogPath;
         private static char c_commandLogSeparator = ';';
 
@@ -40,7 +40,11 @@ namespace SoaScapeLib
             }
         }
         public bool Merge(List<EndpointRegistry> p0, bool p1) { throw new NotImplementedException("gap"); }
-        public List<ReconcileCommand> NewUseCommands { get; set; }
+
+        /// <summary>
+        /// Candidate uses (from policies, logs or the user) waiting to be queued or decided.
+        /// </summary>
+        public List<ReconcileCommand> NewUseCommands { get; set; } = new List<ReconcileCommand>();
         public List<ReconcileCommand> PendingCommands { get; set; }
         public static void WriteToCommandLog(string p0)
         {
@@ -56,14 +60,46 @@ namespace SoaScapeLib
             }
         }
         public void AddDeletedUse(EndpointDB p0, LinkEntity p1) { throw new NotImplementedException("gap"); }
-        public ReconcileCommand AddNewUse(EndpointEntity p0, ApplEntity p1, SourcePolicy p2) { throw new NotImplementedException("gap"); }
+
+        /// <summary>
+        /// A candidate use of endpoint p0 by the deployed application p1 because of source p2. Null
+        /// when p1 already consumes p0; a use that is already a candidate keeps its command. A
+        /// co-hosted application needs the user's decision, since the host's address does not tell
+        /// which of its applications invoked the endpoint.
+        /// </summary>
+        public ReconcileCommand AddNewUse(EndpointEntity p0, ApplEntity p1, SourcePolicy p2)
+        {
+            if (p0.ConsumedBy.Exists(l => l.Consumer == p1)) return null;
+            ReconcileCommand command = NewUseCommands.Find(c => c.Endpoint == p0 && c.ArgApplication == p1);
+            if (command != null) return command;
+            command = new ReconcileCommand
+            {
+                CommandType = ReconcileCommand.Type.AssignEndpoint,
+                CommandName = "NEW USE",
+                Name = "NEW USE: " + p1.VerboseNameInDomain + " --> " + p0.LongName,
+                Endpoint = p0,
+                ArgApplication = p1,
+                PolicySource = p2,
+                UserDecisionsRequired = p1.Host != null && p1.Host.Applications.Count > 1,
+            };
+            NewUseCommands.Add(command);
+            return command;
+        }
         public IEnumerable<ReconcileCommand> ExecutedCommands { get; set; }
         public void ExecutePendingCommands() { throw new NotImplementedException("gap"); }
         public void ExecuteSingleCommand(ReconcileCommand p0) { throw new NotImplementedException("gap"); }
         public void InitializeConflate() { throw new NotImplementedException("gap"); }
         public void purgeExecutedCommands() { throw new NotImplementedException("gap"); }
         public void PurgePendingCommands() { throw new NotImplementedException("gap"); }
-        public void PurgePolicyCommands() { throw new NotImplementedException("gap"); }
+
+        /// <summary>
+        /// Drops the candidate new and deleted uses, so that a new resolution starts afresh.
+        /// </summary>
+        public void PurgePolicyCommands()
+        {
+            NewUseCommands.Clear();
+            DeletedUseCommands.Clear();
+        }
         public void RetrieveAllDbEndpoints() { throw new NotImplementedException("gap"); }
     }
 }

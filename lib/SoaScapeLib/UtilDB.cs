@@ -46,6 +46,9 @@ namespace SoaScapeLib
                 if (!string.IsNullOrEmpty(key) && table.Columns.Contains(key))
                 {
                     table.PrimaryKey = new[] { table.Columns[key] };
+                    // Rows may be added before their id is set, or with none: SQLite numbers an
+                    // INTEGER PRIMARY KEY left null (the log database writers rely on both).
+                    DataSet.EnforceConstraints = false;
                 }
                 return true;
             }
