@@ -45,7 +45,7 @@ namespace SoaScapeLib
         /// Candidate uses (from policies, logs or the user) waiting to be queued or decided.
         /// </summary>
         public List<ReconcileCommand> NewUseCommands { get; set; } = new List<ReconcileCommand>();
-        public List<ReconcileCommand> PendingCommands { get; set; }
+        public List<ReconcileCommand> PendingCommands { get; set; } = new List<ReconcileCommand>();
         public static void WriteToCommandLog(string p0)
         {
             if (c_commandLogPath == null)
@@ -85,7 +85,7 @@ namespace SoaScapeLib
             NewUseCommands.Add(command);
             return command;
         }
-        public IEnumerable<ReconcileCommand> ExecutedCommands { get; set; }
+        public IEnumerable<ReconcileCommand> ExecutedCommands { get; set; } = new List<ReconcileCommand>();
         public void ExecutePendingCommands() { throw new NotImplementedException("gap"); }
         public void ExecuteSingleCommand(ReconcileCommand p0) { throw new NotImplementedException("gap"); }
         public void InitializeConflate() { throw new NotImplementedException("gap"); }
