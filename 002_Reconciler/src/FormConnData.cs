@@ -135,9 +135,9 @@ namespace Reconciler
         // Data Connector check
         protected override void doDataConnCheck_Click()
         {
-            // A defined connector whose Originated list is empty has no runtime implementation;
-            // these are passed on as suspects.
-            List<Entity> suspects = SoaBrowser.AllConnectors.FindAll(c => c.Originated.Count == 0).Cast<Entity>().ToList();
+            // A defined connector (no service domain) whose Originated list is empty has no
+            // runtime implementation; these are passed on as suspects.
+            List<Entity> suspects = SoaBrowser.AllConnectors.FindAll(c => c.ServiceDomain == null && c.Originated.Count == 0).Cast<Entity>().ToList();
             this.processSuspects(suspects, "Defined connectors without a runtime implementation", "",
                 "such Connectors.", true, true, false); // hide properties and clear views
         }
@@ -274,6 +274,7 @@ namespace Reconciler
             if (frmEdit.DialogResult != DialogResult.OK) return;
             // refresh connector name
             node.Text = (node.Tag as ConnectorEntity).Name;
+            this.databaseSaveNeeded(true);
         }
 
         // event handler for find in left tree

@@ -341,14 +341,14 @@ namespace SoaScapeLib
         }
 
         /// <summary>
-        /// An application version consumes an API version (design time). An existing consume is
-        /// returned as it is.
+        /// An application version consumes an API version (design time); the user declares it, so
+        /// its source is USER_DEFINED. An existing consume is returned as it is.
         /// </summary>
         public static LinkEntity AddDesignTimeUse(ApplEntity consumer, ServiceEntity serviceVersion)
         {
             LinkEntity link = c_links.Find(l => l.Consumer == consumer && l.Consumed == serviceVersion);
             if (link != null) return link;
-            link = new LinkEntity(consumer, serviceVersion, SourcePolicy.None);
+            link = new LinkEntity(consumer, serviceVersion, SourcePolicy.USER_DEFINED);
             c_links.Add(link);
             return link;
         }
