@@ -120,12 +120,12 @@ namespace SoaGui
                 FsB.ClearHighlight(treeLeft);
                 FsB.ClearHighlight(treeRight);
             }
-            OutputLog.LOG(title + ": " + suspects.Count, OutputLog.LOG_TYPE.INFO);
             if (suspects.Count == 0)
             {
                 FsB.INFORM("There are no " + noneText, null, this);
                 return;
             }
+            textOutput.AppendText(title + ": " + suspects.Count + Environment.NewLine);
             if (!string.IsNullOrEmpty(comment))
                 textOutput.AppendText(comment + Environment.NewLine);
             foreach (Entity suspect in suspects)
@@ -145,13 +145,13 @@ namespace SoaGui
         /// applications, their versions (realization) or their deployments in each chosen domain
         /// (runtime, under a node per domain), with their APIs, endpoints and consumes when the
         /// choice lists them. The choice hides external units and applications and generic ones.
-        /// Policies (showPolicies) are not part of this tree; expand expands the top nodes.
+        /// Policies (showPolicies) are not part of this tree; expand expands the two top levels.
         /// </summary>
         protected new void DisplayAssetTree(TreeView tree, AssetTreeDisplayChoice choice, bool showPolicies, bool expand)
         {
             Realm realm = choice.PathSwitch;
             tree.BeginUpdate();
-            tree.Nodes.Clear();
+            clearTree(tree);
             if (realm == Realm.RUNTIME)
             {
                 IEnumerable<ServiceDomainEntity> doms = choice.DomainsChoice.Count == 0 ? SoaBrowser.AllServiceDomains : choice.DomainsChoice.Where(d => d != null);
@@ -168,7 +168,11 @@ namespace SoaGui
             if (expand)
             {
                 foreach (TreeNode node in tree.Nodes)
+                {
                     node.Expand();
+                    foreach (TreeNode child in node.Nodes)
+                        child.Expand();
+                }
             }
             tree.EndUpdate();
         }
@@ -233,7 +237,7 @@ namespace SoaGui
         protected void DisplayConnectorsTree(TreeView tree, AssetTreeDisplayChoice choice, bool runtime)
         {
             tree.BeginUpdate();
-            tree.Nodes.Clear();
+            clearTree(tree);
             foreach (ConnType type in c_connTypes)
             {
                 TreeNode typeNode = new TreeNode(connTypeText(type)) { Tag = type, ImageKey = "empty", SelectedImageKey = "empty" };
@@ -328,6 +332,16 @@ namespace SoaGui
                 string consumed = link.ConsumedService != null ? link.ConsumedService.VerboseName : link.ConsumedEndpoint.VerboseName;
                 FsB.TreeNodeSoaAssetAlt(node, link, "=> " + consumed);
             }
+        }
+
+        // A tree is rebuilt: the properties shown under it are gone too.
+        private void clearTree(TreeView tree)
+        {
+            tree.Nodes.Clear();
+            DataGridView grid = tree == treeLeft ? gridSelectedLeft : tree == treeRight ? gridSelectedRight : null;
+            if (grid == null) return;
+            grid.Rows.Clear();
+            (tree == treeLeft ? treeSelectedLeft : treeSelectedRight).Nodes.Clear();
         }
 
         // The consumes, consumers and connectors of the selected entity.
