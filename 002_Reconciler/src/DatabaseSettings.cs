@@ -1,7 +1,7 @@
 namespace Reconciler
 {
     // User settings of the group this class holds (see SDEF.CONST for the group names).
-    public sealed partial class DatabaseSettings : System.Configuration.ApplicationSettingsBase
+    public sealed partial class DatabaseSettings : Reconciler.SettingsGroup
     {
         private static DatabaseSettings defaultInstance = ((DatabaseSettings)(System.Configuration.ApplicationSettingsBase.Synchronized(new DatabaseSettings())));
 

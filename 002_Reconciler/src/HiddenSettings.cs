@@ -1,7 +1,7 @@
 namespace Reconciler
 {
     // User settings of the group this class holds (see SDEF.CONST for the group names).
-    public sealed partial class HiddenSettings : System.Configuration.ApplicationSettingsBase
+    public sealed partial class HiddenSettings : Reconciler.SettingsGroup
     {
         private static HiddenSettings defaultInstance = ((HiddenSettings)(System.Configuration.ApplicationSettingsBase.Synchronized(new HiddenSettings())));
 

@@ -1,7 +1,7 @@
 namespace Reconciler
 {
     // User settings of the group this class holds (see SDEF.CONST for the group names).
-    public sealed partial class RegistrySettings : System.Configuration.ApplicationSettingsBase
+    public sealed partial class RegistrySettings : Reconciler.SettingsGroup
     {
         private static RegistrySettings defaultInstance = ((RegistrySettings)(System.Configuration.ApplicationSettingsBase.Synchronized(new RegistrySettings())));
 

@@ -1,7 +1,7 @@
 namespace Reconciler.Properties
 {
     // User settings of the group this class holds (see SDEF.CONST for the group names).
-    public sealed partial class Settings : System.Configuration.ApplicationSettingsBase
+    public sealed partial class Settings : Reconciler.SettingsGroup
     {
         private static Settings defaultInstance = ((Settings)(System.Configuration.ApplicationSettingsBase.Synchronized(new Settings())));
 
