@@ -64,6 +64,7 @@ namespace Reconciler
             }
             purgelogDirectory();
             Unifier.Initialize();
+            SetDbPublishingFromSettings(false);
             initSoaScapeMenu();
             FsB.LoadFormLayoutFromSettings(this);
         }
@@ -91,7 +92,17 @@ namespace Reconciler
             Properties.Settings.Default.Save();
             OutputLog.LOG("Authentication parameters saved: " + string.Join(", ", NetUtil.GetAuthentications().Keys));
         }
-        private void SetDbPublishingFromSettings(bool p0) { throw new NotImplementedException("gap"); }
+        /// <summary>
+        /// The database is published under the publishing name and directory of the database
+        /// settings (an empty name publishes under the file name); inform logs them.
+        /// </summary>
+        private void SetDbPublishingFromSettings(bool inform)
+        {
+            DbComparator.PublishingName = DatabaseSettings.Default.PublishingName;
+            DbComparator.PublishingDirectoryUrl = DatabaseSettings.Default.PublishingDirectoryUrl;
+            if (inform)
+                OutputLog.LOG("Database publishing: name \"" + DbComparator.PublishingName + "\", directory " + DbComparator.PublishingDirectoryUrl);
+        }
         /// <summary>
         /// The registry preview signs on with the registry credentials (basic authentication).
         /// </summary>

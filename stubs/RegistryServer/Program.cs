@@ -5,7 +5,7 @@
 //   GET      /data/...          the registry files (index.xml, policybase64.xml, index.html)
 //   GET      /control/Manage?commBase64=<Base64 JSON {Command, Lists}>   CHECK_PASSWORD, INFO, CREATE
 //   GET      /control/Registry?gatewayDirName=<dir>   zip (password "bla") of data/<dir>/web/
-//   GET      /control/CreateReports?idx=1|2           a text answer
+//   the database publishing calls (UploadDatabase, PublishedDatabase, CreateReports): Publishing.cs
 // Usage: mono RegistryServer.exe <port> [<registryFolder> [<user> <password>]]
 // The folder defaults to sample/ beside the project; with user and password every request needs
 // them as basic authentication. Zips are kept in %TEMP%/RegistryServer_<port>/.
@@ -73,6 +73,8 @@ namespace RegistryServer
                     return;
                 }
                 string path = Uri.UnescapeDataString(req.Url.AbsolutePath);
+                if (Publishing.Handle(ctx, path))
+                    return;
                 if (req.HttpMethod == "PROPFIND")
                     propfind(ctx, path);
                 else if (req.HttpMethod != "GET")
@@ -81,8 +83,6 @@ namespace RegistryServer
                     manage(ctx);
                 else if (path.Equals("/control/Registry", StringComparison.OrdinalIgnoreCase))
                     registryZip(ctx);
-                else if (path.Equals("/control/CreateReports", StringComparison.OrdinalIgnoreCase))
-                    reply(ctx, 200, "text/plain", "Stand-in: reports job " + req.QueryString["idx"] + " done");
                 else
                     getFile(ctx, path);
             }
