@@ -200,7 +200,7 @@ namespace SoaScapeRep
             forEachUnit(sb, shown, new[] { "Application", "Versions", "Deployments", "Contacts", "Description" }, (s, appl) =>
                 row(s, "<a id=\"" + enc(appl.Name) + "\"></a>" + enc(appl.Name),
                        enc(string.Join(", ", appl.Originated.Select(v => v.Version))),
-                       enc(string.Join(", ", appl.GetAllDeployed().Where(inDomain).Select(d => d.VerboseTreeName + " (" + d.Version + ")"))),
+                       enc(string.Join(", ", appl.GetAllDeployed().Where(inDomain).Select(d => d.VerboseTreeName + " (v" + d.Version + ")"))),
                        enc(appl.GetAdminsList(", ")),
                        enc(appl.Description)));
         }

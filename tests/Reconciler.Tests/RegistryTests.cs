@@ -26,7 +26,7 @@ namespace Reconciler.Tests
         }
 
         /// <summary>The registry stand-in on a free loopback port, stopped on Dispose.</summary>
-        sealed class StandIn : IDisposable
+        internal sealed class StandIn : IDisposable
         {
             readonly Process m_process;
             public string Url { get; }
