@@ -55,9 +55,17 @@ namespace SoaScapeLib
                     OutputLog.LOG_NET_STATUS("Could not read the published database information (" + url + "): ", stat);
                     return false;
                 }
-                PublishedDb info = JsonSerializer.Deserialize<PublishedDb>(stat.Response, new JsonSerializerOptions { PropertyNameCaseInsensitive = true });
-                ServerDbName = info?.Name ?? "";
-                ServerDbDate = info?.Date ?? "";
+                try
+                {
+                    PublishedDb info = JsonSerializer.Deserialize<PublishedDb>(stat.Response, new JsonSerializerOptions { PropertyNameCaseInsensitive = true });
+                    ServerDbName = info?.Name ?? "";
+                    ServerDbDate = info?.Date ?? "";
+                }
+                catch (JsonException ex)
+                {
+                    OutputLog.PROCESS_EXCEPTION("Unexpected published database information from " + url, ex);
+                    return false;
+                }
             }
             return !string.IsNullOrWhiteSpace(ServerDbName);
         }
