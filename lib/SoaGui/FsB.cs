@@ -137,7 +137,29 @@ namespace SoaGui
             return new Point(p0.Left + 60, p0.Top + 90);
         }
 
-        public static bool DeleteAll(List<Entity> p0) { throw new NotImplementedException("gap"); }
+        /// <summary>
+        /// Deletes the entities (with what depends on them), logging each; true when any was
+        /// deleted. A failure is logged and the others are still deleted.
+        /// </summary>
+        public static bool DeleteAll(List<Entity> p0)
+        {
+            bool deleted = false;
+            foreach (Entity entity in p0)
+            {
+                try
+                {
+                    string text = (entity as SoaEntity)?.VerboseName ?? entity.Name;
+                    entity.Delete();
+                    deleted = true;
+                    OutputLog.LOG("Deleted " + entity.EntityClassName + ": " + text, OutputLog.LOG_TYPE.INFO);
+                }
+                catch (Exception x)
+                {
+                    OutputLog.PROCESS_EXCEPTION("Could not delete " + entity.Name, x, false);
+                }
+            }
+            return deleted;
+        }
         public static FormHints DoHints(Form p0, string p1, Point p2, int p3, bool p4 = false) { throw new NotImplementedException("gap"); }
 
         /// <summary>
@@ -222,7 +244,44 @@ namespace SoaGui
             }
         }
 
-        public static Form DoMenuSelectAgents(object sender, Form p1) { throw new NotImplementedException("gap"); }
+        /// <summary>
+        /// "Advanced Dependencies": a list of the agents around the one the menu was opened on
+        /// (an application with the applications it is connected with, a composite with its
+        /// applications, otherwise every application); the ticked ones are shown together in
+        /// FormGraphic2. The caller shows the returned list.
+        /// </summary>
+        public static Form DoMenuSelectAgents(object sender, Form p1)
+        {
+            Entity selected = GetNodeOnMenuClick(sender, null)?.Tag as Entity;
+            List<Entity> agents;
+            if (selected is ApplEntity appl)
+            {
+                agents = new List<Entity> { appl };
+                List<ApplEntity> connected = appl.ConnectedApps();
+                connected.Sort();
+                agents.AddRange(connected);
+            }
+            else if (selected is CompositeApplEntity comp)
+                agents = comp.Applications.Cast<Entity>().ToList();
+            else
+            {
+                List<ApplEntity> all = SoaBrowser.AllApplications;
+                all.Sort();
+                agents = all.Cast<Entity>().ToList();
+            }
+            FormList list = new FormList(null, agents, "ADVANCED DEPENDENCIES", true, true, null);
+            list.InfoText = "Tick the applications whose dependencies are to be shown together.";
+            list.Owner = p1;
+            list.FormClosed += (s, e) =>
+            {
+                List<AgentEntity> chosen = list.SelectedEntities.OfType<AgentEntity>().ToList();
+                if (list.DialogResult != DialogResult.OK || chosen.Count == 0)
+                    return;
+                ServiceDomainEntity dom = chosen[0].EntityRealm == Realm.Deployed ? chosen[0].ServiceDomain : null;
+                new FormGraphic2(chosen, chosen[0].EntityRealm, dom) { Owner = p1 }.Show();
+            };
+            return list;
+        }
 
         /// <summary>
         /// Brings the open form of the type to the front, or opens a new one. Null, with the
@@ -532,7 +591,21 @@ namespace SoaGui
             return showMessage(text, caption, owner, buttons, MessageBoxIcon.Warning);
         }
 
-        public static void PropagateSelectedDomainChange(Form p0, ServiceDomainEntity p1) { throw new NotImplementedException("gap"); }
+        /// <summary>
+        /// The domain chosen in one window becomes the current domain and is shown in the other
+        /// open windows that have a domain choice.
+        /// </summary>
+        public static void PropagateSelectedDomainChange(Form p0, ServiceDomainEntity p1)
+        {
+            if (p1 == null)
+                return;
+            CurrentServiceDomain = p1;
+            foreach (FormRoot form in Application.OpenForms.OfType<FormRoot>().ToList())
+            {
+                if (form != p0 && !form.IsDisposed)
+                    form.ForceDomainToShow(p1);
+            }
+        }
         public static void RebuildPropGridForAsset(DataGridView p0) { throw new NotImplementedException("gap"); }
         public static void RebuildPropGridForPolicy(DataGridView p0) { throw new NotImplementedException("gap"); }
 

@@ -223,7 +223,16 @@ namespace SoaScapeLib
             Alias = alias ?? "";
         }
 
-        public bool ChangeApplGroupFlag(bool p0) { throw new NotImplementedException("gap"); }
+        /// <summary>
+        /// Marks the application as generic, i.e. standing for a group of applications (e.g. "all
+        /// browsers"); the flag is held by the outline application.
+        /// </summary>
+        public bool ChangeApplGroupFlag(bool generic)
+        {
+            LastError = "";
+            Application.Generic = generic;
+            return true;
+        }
 
         public void MoveTo(BusinessUnitEntity bu)
         {
@@ -269,7 +278,17 @@ namespace SoaScapeLib
         #region Add-on properties (from the Excel portfolio)
 
         public static bool DisplayAddOnProperties { get; set; }
-        public static bool HasAddOnProperties { get; set; }
+        /// <summary>
+        /// Whether any application or composite carries properties merged from the spreadsheet.
+        /// </summary>
+        public static bool HasAddOnProperties => SoaBrowser.c_applications.Exists(a => a.AddOnProperties?.DocumentElement != null)
+                                              || SoaBrowser.c_composites.Exists(c => c.AddOnProperties?.DocumentElement != null);
+
+        /// <summary>
+        /// The spreadsheet columns of the merge ("soascape:Name", "soascape:BusinessUnit",
+        /// "soascape:Description" to a column name), read from the enriched schema by
+        /// ProcessPropertySchema. The business unit maps to "" when it is not identified.
+        /// </summary>
         public static Dictionary<string, string> MergeProperties { get; set; }
         public static bool ShowContactsAsProperties { get; set; }
 
@@ -283,8 +302,35 @@ namespace SoaScapeLib
             AddOnProperties = doc;
         }
 
-        public static void InitializeAddOnProperties() { throw new NotImplementedException("gap"); }
-        public static bool ProcessPropertySchema(XmlSchema p0) { throw new NotImplementedException("gap"); }
+        /// <summary>
+        /// Removes the merged spreadsheet properties of all applications and composites.
+        /// </summary>
+        public static void InitializeAddOnProperties()
+        {
+            foreach (ApplEntity appl in SoaBrowser.c_applications) appl.AddOnProperties = null;
+            foreach (CompositeApplEntity comp in SoaBrowser.c_composites) comp.AddOnProperties = null;
+            MergeProperties = null;
+        }
+
+        /// <summary>
+        /// Takes the merge mapping from the soascape:FieldsToMerge annotation of the enriched
+        /// spreadsheet schema (ExcelReconciler.InitializeAndEnrichSchema) into MergeProperties;
+        /// false, logged, when the name or description column is not mapped.
+        /// </summary>
+        public static bool ProcessPropertySchema(XmlSchema schema)
+        {
+            var properties = new Dictionary<string, string>();
+            var merge = new Dictionary<string, string>();
+            XmlUtil.ExtractPropertyInfoFromSchema(schema, properties, merge);
+            if (!merge.ContainsKey("soascape:Name") || !merge.ContainsKey("soascape:Description"))
+            {
+                OutputLog.LOG("--The spreadsheet schema does not map the application name and description columns", OutputLog.LOG_TYPE.ERROR);
+                return false;
+            }
+            if (!merge.ContainsKey("soascape:BusinessUnit")) merge["soascape:BusinessUnit"] = "";
+            MergeProperties = merge;
+            return true;
+        }
 
         #endregion
 
@@ -405,7 +451,37 @@ namespace SoaScapeLib
 
         internal List<Tuple<string, string, string>> IgnoredConsumes => m_ignoredConsumes;
 
-        public List<GridEntry> GetGridFieldsDeplVers(bool p0, bool p1) { throw new NotImplementedException("gap"); }
+        /// <summary>
+        /// The fields of the versions grid: name, version, business unit, the generic (group)
+        /// flag, one deployment flag per service domain (key "deploy:" + domain name; a version
+        /// deployed more than once in a domain cannot be changed there; a deployment shows its own
+        /// domain) and the API versions; verbose adds the description.
+        /// </summary>
+        public List<GridEntry> GetGridFieldsDeplVers(bool verbose, bool useNewLine)
+        {
+            var fields = new List<GridEntry>
+            {
+                new GridEntry("name", "Name", Name, true),
+                new GridEntry("version", "Version", Version, IsVersion),
+                new GridEntry("businessUnit", "Business Unit", BusinessUnit?.DisplayName),
+                new GridEntry("applGroup", "Generic", Application.Generic, IsVersion),
+            };
+            List<ServiceDomainEntity> domains = SoaBrowser.AllServiceDomains;
+            domains.Sort();
+            foreach (ServiceDomainEntity dom in domains)
+            {
+                if (IsDeployed)
+                    fields.Add(new GridEntry("deploy:" + dom.Name, dom.Name, dom == ServiceDomain ? (Alias.Length == 0 ? "Yes" : Alias) : ""));
+                else
+                {
+                    int count = DeployedInDomain(dom).Count;
+                    fields.Add(new GridEntry("deploy:" + dom.Name, dom.Name, count > 0, IsVersion && count <= 1));
+                }
+            }
+            fields.Add(new GridEntry("apis", "APIs", string.Join(useNewLine ? "\n" : ", ", Services.ConvertAll(s => s.NameAndVersion))));
+            if (verbose) fields.Add(new GridEntry("description", "Description", Description, true));
+            return fields;
+        }
 
         #endregion
     }

@@ -166,9 +166,62 @@ namespace SoaScapeLib
             SoaBrowser.c_services.Remove(this);
         }
 
-        public void AutoRename() { throw new NotImplementedException("gap"); }
+        /// <summary>
+        /// Names an API that has none: after the service name its endpoints give, else after its
+        /// application ("Billing API"), numbered when the name is taken ("Billing API 2").
+        /// </summary>
+        public void AutoRename()
+        {
+            ServiceEntity outline = (ServiceEntity)Service;
+            string baseName = outline.Endpoints.Select(e => e.ServiceName).FirstOrDefault(n => !string.IsNullOrWhiteSpace(n))
+                              ?? (outline.Parent?.Name ?? "") + " API";
+            string name = baseName;
+            for (int i = 2; !outline.MayChangeNameTo(name); i++) name = baseName + " " + i;
+            outline.Name = name;
+        }
         public bool CanAddEndpoint(EndpointEntity p0, bool p1, out List<string> p2) { throw new NotImplementedException("gap"); }
-        public bool MoveTo(ApplEntity p0, out string p1) { throw new NotImplementedException("gap"); }
+        /// <summary>
+        /// Moves the API with its versions and deployed APIs to another application: each API
+        /// version goes to the application version with the same version, each deployed API to
+        /// that version's deployment in the same domain (same alias first). Nothing is moved when
+        /// a counterpart is missing or the name is taken; info tells what happened.
+        /// </summary>
+        public bool MoveTo(ApplEntity appl, out string info)
+        {
+            ServiceEntity outline = (ServiceEntity)Service;
+            ApplEntity target = appl.Application;
+            if (target.Services.Exists(s => s != outline && outline.Name != null && outline.Name.Equals(s.Name, StringComparison.OrdinalIgnoreCase)))
+            {
+                info = "Not moved: " + target.Name + " has an API named " + outline.Name + " already.";
+                return false;
+            }
+            var moves = new List<Tuple<ServiceEntity, ApplEntity>> { Tuple.Create(outline, target) };
+            foreach (ServiceEntity version in outline.Originated)
+            {
+                ApplEntity targetVersion = target.Originated.Find(v => v.Version.Equals(version.Parent?.Version ?? "", StringComparison.OrdinalIgnoreCase));
+                if (targetVersion == null)
+                {
+                    info = "Not moved: " + target.Name + " has no version " + version.Parent?.Version + " for " + version.VerboseName + ".";
+                    return false;
+                }
+                moves.Add(Tuple.Create(version, targetVersion));
+                foreach (ServiceEntity deployed in version.Originated)
+                {
+                    List<ApplEntity> inDomain = targetVersion.Originated.FindAll(d => d.ServiceDomain == deployed.ServiceDomain);
+                    ApplEntity targetDeployment = inDomain.Find(d => d.Alias.Equals(deployed.Parent?.Alias ?? "", StringComparison.OrdinalIgnoreCase)) ?? inDomain.FirstOrDefault();
+                    if (targetDeployment == null)
+                    {
+                        info = "Not moved: " + targetVersion.VerboseName + " is not deployed in " + deployed.ServiceDomain?.Name + " for " + deployed.VerboseName + ".";
+                        return false;
+                    }
+                    moves.Add(Tuple.Create(deployed, targetDeployment));
+                }
+            }
+            string from = outline.Parent?.Name;
+            foreach (var move in moves) move.Item1.Parent = move.Item2;
+            info = "API " + outline.Name + " moved from " + from + " to " + target.Name + " (" + (moves.Count - 1) + " versions and deployed APIs with it)";
+            return true;
+        }
         public void UpdateFromEndpoint(EndpointDB p0) { throw new NotImplementedException("gap"); }
     }
 }
