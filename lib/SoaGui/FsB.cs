@@ -301,6 +301,12 @@ namespace SoaGui
             {
                 if (created)
                     form = (FormRoot)Activator.CreateInstance(p0);
+                if (created && form.RequiresServiceDomains && SoaBrowser.AllServiceDomains.Count == 0)
+                {
+                    p1 = p0.Name + " needs a service domain: add one with Registry > Configure Infrastructure";
+                    form.Dispose();
+                    return null;
+                }
                 if (form.WindowState == FormWindowState.Minimized)
                     form.WindowState = FormWindowState.Normal;
                 form.Show();

@@ -34,8 +34,8 @@ namespace SoaScapeLib
         // (declared before GenericChoices, which is built from it).
         public static readonly List<Tuple<Realm, Type>> SelectableEntities = new List<Tuple<Realm, Type>>
         {
-            Tuple.Create(Realm.ENTERPRISE_ARCH, typeof(ApplEntity)),
-            Tuple.Create(Realm.ENTERPRISE_ARCH, typeof(ServiceEntity)),
+            Tuple.Create(Realm.Outline, typeof(ApplEntity)),
+            Tuple.Create(Realm.Outline, typeof(ServiceEntity)),
             Tuple.Create(Realm.REALIZATION, typeof(ApplEntity)),
             Tuple.Create(Realm.REALIZATION, typeof(ServiceEntity)),
             Tuple.Create(Realm.REALIZATION, typeof(LinkEntity)),
@@ -113,12 +113,12 @@ namespace SoaScapeLib
         {
             AssetTreeDisplayChoice assetDown = new AssetTreeDisplayChoice("Asset Down");
             assetDown.EntitiesToShow.AddRange(SelectableEntities);
-            assetDown.PathSwitch = Realm.ENTERPRISE_ARCH;
+            assetDown.PathSwitch = Realm.Outline;
             assetDown.ShowCompositeOrApps = true;
 
             AssetTreeDisplayChoice outline = new AssetTreeDisplayChoice("Outline");
-            outline.EntitiesToShow.AddRange(SelectableEntities.FindAll(e => e.Item1 == Realm.ENTERPRISE_ARCH));
-            outline.PathSwitch = Realm.ENTERPRISE_ARCH;
+            outline.EntitiesToShow.AddRange(SelectableEntities.FindAll(e => e.Item1 == Realm.Outline));
+            outline.PathSwitch = Realm.Outline;
 
             AssetTreeDisplayChoice realization = new AssetTreeDisplayChoice("Realization (Versions)");
             realization.EntitiesToShow.AddRange(SelectableEntities.FindAll(e => e.Item1 == Realm.REALIZATION));

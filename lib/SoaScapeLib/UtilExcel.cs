@@ -1,4 +1,5 @@
 using System.Data;
+using System.Xml;
 using ClosedXML.Excel;
 
 namespace SoaScapeLib
@@ -125,6 +126,23 @@ namespace SoaScapeLib
             }
             if (hasComps)
                 dt.Columns.Add("Applications");
+            // the merged spreadsheet properties, one column each, when they are displayed
+            List<string> addOns = new List<string>();
+            if (ApplEntity.DisplayAddOnProperties)
+            {
+                foreach (XmlDocument doc in components.Select(addOnProperties).Where(d => d?.DocumentElement != null))
+                {
+                    foreach (XmlNode node in doc.DocumentElement.ChildNodes)
+                    {
+                        string column = System.Xml.XmlConvert.DecodeName(node.LocalName);
+                        if (node.NodeType == XmlNodeType.Element && !addOns.Contains(column) && !dt.Columns.Contains(column))
+                        {
+                            addOns.Add(column);
+                            dt.Columns.Add(column);
+                        }
+                    }
+                }
+            }
 
             foreach (ComponentEntity component in components)
             {
@@ -143,10 +161,25 @@ namespace SoaScapeLib
                     if (comp.Applications != null)
                         dr["Applications"] = string.Join(separator, comp.Applications.Select(a => a.Name));
                 }
+                XmlDocument properties = addOnProperties(component);
+                if (addOns.Count > 0 && properties?.DocumentElement != null)
+                {
+                    foreach (XmlNode node in properties.DocumentElement.ChildNodes)
+                    {
+                        string column = System.Xml.XmlConvert.DecodeName(node.LocalName);
+                        if (node.NodeType == XmlNodeType.Element && addOns.Contains(column))
+                            dr[column] = node.InnerText;
+                    }
+                }
                 dt.Rows.Add(dr);
             }
 
             return SaveDataAndExit(fileName, dt, out error);
+        }
+
+        private static XmlDocument addOnProperties(ComponentEntity component)
+        {
+            return component is ApplEntity appl ? appl.AddOnProperties : (component as CompositeApplEntity)?.AddOnProperties;
         }
     }
 }
