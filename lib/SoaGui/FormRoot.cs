@@ -125,7 +125,11 @@ namespace SoaGui
                 else
                 {
                     foreach (TreeNode orgNode in tree.Nodes)
+                    {
                         orgNode.Expand();
+                        foreach (TreeNode buNode in orgNode.Nodes)
+                            buNode.Expand();
+                    }
                 }
                 if (selected != null)
                 {

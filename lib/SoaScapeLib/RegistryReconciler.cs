@@ -61,7 +61,15 @@ namespace SoaScapeLib
         public void ExecutePendingCommands() { throw new NotImplementedException("gap"); }
         public void ExecuteSingleCommand(ReconcileCommand p0) { throw new NotImplementedException("gap"); }
         public void InitializeConflate() { throw new NotImplementedException("gap"); }
-        public void purgeExecutedCommands() { throw new NotImplementedException("gap"); }
+        /// <summary>
+        /// After a database save the executed commands are done with: they leave the executed and
+        /// the pending lists.
+        /// </summary>
+        public void purgeExecutedCommands()
+        {
+            ExecutedCommands = new List<ReconcileCommand>();
+            PendingCommands?.RemoveAll(c => c.Executed);
+        }
         public void PurgePendingCommands() { throw new NotImplementedException("gap"); }
         public void PurgePolicyCommands() { throw new NotImplementedException("gap"); }
         public void RetrieveAllDbEndpoints() { throw new NotImplementedException("gap"); }
