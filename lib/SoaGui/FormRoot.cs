@@ -603,6 +603,8 @@ namespace SoaGui
                         hidden.Add(grid.Columns[i].Name);
                 }
                 m_hiddenColumns[grid] = hidden;
+                if (p0 is ToolStripButton button)
+                    button.Text = hidden.Count == 0 ? "All Columns (no filter)" : hidden.Count + " Columns hidden";
             }
             ReApplyColumnsFiltering(grid);
         }

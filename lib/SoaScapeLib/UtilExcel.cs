@@ -40,12 +40,14 @@ namespace SoaScapeLib
         /// Returns the used range of the named sheet as a table of text: the first row gives the
         /// column names (an empty header gets DataTable's "ColumnN"), every further row that is
         /// not empty gives a row, each cell as Excel displays it. Throws when there is no such
-        /// sheet.
+        /// sheet. The table is the only one of a DataSet.
         /// </summary>
         public DataTable GetData(string sheetName)
         {
             IXLWorksheet sheet = m_workbook.Worksheet(sheetName);
             DataTable dt = new DataTable(sheetName);
+            // the merge takes the table's schema and XML from its DataSet
+            new DataSet().Tables.Add(dt);
             IXLRange range = sheet.RangeUsed();
             if (range == null)
                 return dt;
