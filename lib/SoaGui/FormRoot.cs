@@ -22,6 +22,7 @@ namespace SoaGui
         private TabPage m_draggedTab;
         private Rectangle m_dragBox = Rectangle.Empty;
         private int m_dragRowIndex = -1;
+        private bool m_drillInPolicies;
 
         /// <summary>
         /// The service domains by name, sorted; the combo's items are the names (getCurrentDomain
@@ -203,8 +204,67 @@ namespace SoaGui
                 tree.EndUpdate();
             }
         }
-        protected void DisplayApiDrillInTree(TreeView tree, ServiceDomainEntity dom, bool p2, Filter filter) { throw new NotImplementedException("gap"); }
-        protected void RedisplayDrillInAppNode(TreeNode node, ApplEntity appl, ServiceDomainEntity dom, Filter filter) { throw new NotImplementedException("gap"); }
+        /// <summary>
+        /// The applications deployed in the domain (on hosts the hosting filter lets pass), each
+        /// drilled in: its versions, their deployments in the domain, the deployed APIs with their
+        /// endpoints and, with showPolicies, the policy keys identifying the deployment.
+        /// </summary>
+        protected void DisplayApiDrillInTree(TreeView tree, ServiceDomainEntity dom, bool showPolicies, Filter filter)
+        {
+            m_drillInPolicies = showPolicies;
+            tree.Nodes.Clear();
+            foreach (ApplEntity appl in SoaBrowser.AllApplications.FindAll(a => drillInDeployments(a, dom, filter).Count > 0)
+                                                                  .OrderBy(a => a.VerboseName2, StringComparer.OrdinalIgnoreCase))
+            {
+                RedisplayDrillInAppNode(FsB.TreeNodeSoaAssetAlt(tree, appl, appl.VerboseName2), appl, dom, filter);
+            }
+            if (tree.Nodes.Count == 0)
+                tree.Nodes.Add("No applications deployed in " + dom?.Name + (filter == null ? "" : " (" + filter + ")"));
+        }
+
+        /// <summary>
+        /// Builds the node of an application (outline or deployment; without one given, the
+        /// node's own) again, as DisplayApiDrillInTree shows it.
+        /// </summary>
+        protected void RedisplayDrillInAppNode(TreeNode node, ApplEntity appl, ServiceDomainEntity dom, Filter filter)
+        {
+            appl ??= node.Tag as ApplEntity;
+            if (appl == null)
+                return;
+            node.Nodes.Clear();
+            if (appl.IsDeployed)
+            {
+                node.Text = appl.VerboseNameInDomainExtended;
+                drillInDeployment(node, appl);
+                return;
+            }
+            node.Text = appl.Application.VerboseName2;
+            List<ApplEntity> deployments = drillInDeployments(appl.Application, dom, filter);
+            foreach (ApplEntity version in appl.Application.Originated.FindAll(v => deployments.Exists(d => d.OriginAppl == v)).OrderBy(v => v.Version))
+            {
+                TreeNode versionNode = FsB.TreeNodeSoaAssetAlt(node, version, "v" + version.Version);
+                foreach (ApplEntity deployment in deployments.FindAll(d => d.OriginAppl == version))
+                    drillInDeployment(FsB.TreeNodeSoaAssetAlt(versionNode, deployment, deployment.VerboseNameInDomainExtended), deployment);
+            }
+        }
+
+        private void drillInDeployment(TreeNode node, ApplEntity deployment)
+        {
+            foreach (ServiceEntity service in deployment.Services.OrderBy(s => s.Name))
+            {
+                TreeNode serviceNode = FsB.TreeNodeSoaAssetAlt(node, service, service.NameAndVersion);
+                foreach (EndpointEntity endpoint in service.Endpoints)
+                    FsB.TreeNodeSoaAssetAlt(serviceNode, endpoint, endpoint.IsDirectEndpoint ? "direct: " + endpoint.Name : endpoint.LongName);
+            }
+            if (m_drillInPolicies)
+                policyKeyNodes(node, deployment);
+        }
+
+        private static List<ApplEntity> drillInDeployments(ApplEntity appl, ServiceDomainEntity dom, Filter filter)
+        {
+            return appl.DeployedInDomain(dom).FindAll(d => filter == null || filter.Selection == null
+                || filter.Selection.Contains(d.Host?.HostingEnv) == filter.Inclusion);
+        }
 
         /// <summary>
         /// The branch of an application under the parent node: the levels the choice shows
