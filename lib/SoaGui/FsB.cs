@@ -22,6 +22,7 @@ namespace SoaGui
         private const string c_caption = "Reconciler";
         private static readonly Color c_highlight = Color.Yellow;
         private static FormSearch c_search;
+        private static FormHints c_hints;
         public static string WebDirectoryPath { get; private set; }
 
         public static DataGridViewRow GetDestinationRow(DataGridView p0, DragEventArgs p1)
@@ -111,7 +112,16 @@ namespace SoaGui
             return "-";
         }
 
-        public static void CloseHintsIfActive(Form p0 = null) { throw new NotImplementedException("gap"); }
+        /// <summary>
+        /// Closes the hints window when it belongs to the form (any form when null).
+        /// </summary>
+        public static void CloseHintsIfActive(Form p0 = null)
+        {
+            if (c_hints != null && !c_hints.IsDisposed && (p0 == null || c_hints.Owner == p0))
+                c_hints.Close();
+            if (c_hints != null && c_hints.IsDisposed)
+                c_hints = null;
+        }
 
         /// <summary>
         /// Closes the browsing window when it belongs to the form (any form when null).
@@ -138,7 +148,43 @@ namespace SoaGui
         }
 
         public static bool DeleteAll(List<Entity> p0) { throw new NotImplementedException("gap"); }
-        public static FormHints DoHints(Form p0, string p1, Point p2, int p3, bool p4 = false) { throw new NotImplementedException("gap"); }
+        /// <summary>
+        /// Shows the text in the hints window of the form: an open one keeps its place, a new one
+        /// opens at the offset from the form's top left corner; width -1 (or 0) is the default
+        /// width. With p4 the hints window takes the focus, otherwise the form keeps it.
+        /// </summary>
+        public static FormHints DoHints(Form p0, string p1, Point p2, int p3, bool p4 = false)
+        {
+            if (c_hints == null || c_hints.IsDisposed || c_hints.Owner != p0)
+            {
+                CloseHintsIfActive(null);
+                c_hints = new FormHints
+                {
+                    Text = "Hints",
+                    FormBorderStyle = FormBorderStyle.SizableToolWindow,
+                    ShowInTaskbar = false,
+                    StartPosition = FormStartPosition.Manual,
+                    Location = p0 == null ? p2 : new Point(p0.Left + p2.X, p0.Top + p2.Y),
+                    Size = new Size(500, 400),
+                };
+                c_hints.Controls.Add(new TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, WordWrap = false, Dock = DockStyle.Fill, BackColor = SystemColors.Info });
+            }
+            if (p3 > 0)
+                c_hints.Width = p3;
+            c_hints.Controls.OfType<TextBox>().First().Text = p1;
+            if (!c_hints.Visible)
+            {
+                if (p0 != null && p0.Visible)
+                    c_hints.Show(p0);
+                else
+                    c_hints.Show();
+            }
+            if (p4)
+                c_hints.Activate();
+            else
+                p0?.Activate();
+            return c_hints;
+        }
 
         /// <summary>
         /// Removes the highlighting (and a selection in a grid) of the context menu's control.
@@ -533,8 +579,26 @@ namespace SoaGui
         }
 
         public static void PropagateSelectedDomainChange(Form p0, ServiceDomainEntity p1) { throw new NotImplementedException("gap"); }
-        public static void RebuildPropGridForAsset(DataGridView p0) { throw new NotImplementedException("gap"); }
-        public static void RebuildPropGridForPolicy(DataGridView p0) { throw new NotImplementedException("gap"); }
+        /// <summary>
+        /// Lays the property grid out for an entity: a read-only Property and a Value column.
+        /// </summary>
+        public static void RebuildPropGridForAsset(DataGridView p0)
+        {
+            p0.Rows.Clear();
+            p0.Columns.Clear();
+            p0.Columns.Add("property", "Property");
+            p0.Columns.Add("value", "Value");
+            p0.Columns[0].ReadOnly = true;
+        }
+
+        /// <summary>
+        /// Empties the property grid for a policy, which UtilGrid.PopulateWhitelistDataGrid lays out.
+        /// </summary>
+        public static void RebuildPropGridForPolicy(DataGridView p0)
+        {
+            p0.Rows.Clear();
+            p0.Columns.Clear();
+        }
 
         /// <summary>
         /// Highlights the entities kept on the tree again after it was rebuilt, or the given ones;
@@ -650,7 +714,23 @@ namespace SoaGui
         public static void ShowConsumersBranch(EndpointEntity p0, TreeNode p1, bool p2) { throw new NotImplementedException("gap"); }
         public static void ShowConsumersBranchFromPolicies(TreeView p0, TreeNode p1, EndpointEntity p2, List<string> p3, bool p4) { throw new NotImplementedException("gap"); }
         public static void ShowConsumersFromPolicies(TreeView p0, TreeNode p1, EndpointEntity p2, List<string> p3) { throw new NotImplementedException("gap"); }
-        public static void ShowEndpointsRegInTree(TreeNode p0, List<EndpointRegistry> p1, bool p2, ServiceDomainEntity p3, bool p4 = false) { throw new NotImplementedException("gap"); }
+        /// <summary>
+        /// A node for each registry endpoint under the node (sorted; endpoints of another domain
+        /// than p3 show their domain); with p2 the endpoint's policy is a node under it. p4
+        /// expands the node.
+        /// </summary>
+        public static void ShowEndpointsRegInTree(TreeNode p0, List<EndpointRegistry> p1, bool p2, ServiceDomainEntity p3, bool p4 = false)
+        {
+            foreach (EndpointRegistry ep in p1.Distinct().OrderBy(e => e.LongName, StringComparer.OrdinalIgnoreCase))
+            {
+                string text = ep.LongName + (p3 != null && ep.ServiceDomain != p3 ? " [" + ep.ServiceDomain?.Name + "]" : "");
+                TreeNode epNode = TreeNodeSoaAssetAlt(p0, ep, text);
+                if (p2 && ep.Policy != null)
+                    TreeNodeSoaAssetAlt(epNode, ep.Policy, "Policy: " + UtilString.UpTo(ep.Policy.RuleText(), 120));
+            }
+            if (p4)
+                p0.Expand();
+        }
 
         /// <summary>
         /// Shows the text in a small window at the location; width 0 lets the window take its
@@ -772,14 +852,29 @@ namespace SoaGui
         }
 
         /// <summary>
-        /// Adds "Find ..." and "Deselect all" to the context menus of the form's trees that lack them.
+        /// The "Find ..." and "Deselect ..." items of the form's context menus (those of its
+        /// controls and those it shows itself) get the form's handlers; a tree's context menu
+        /// without them gets both items.
         /// </summary>
         public static void UpdateContextMenusNew(Form p0, EventHandler p1, EventHandler p2)
         {
-            foreach (TreeView tree in allControls(p0).OfType<TreeView>())
+            IEnumerable<ContextMenuStrip> menus = p0.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public)
+                .Where(f => typeof(ContextMenuStrip).IsAssignableFrom(f.FieldType)).Select(f => f.GetValue(p0) as ContextMenuStrip)
+                .Concat(allControls(p0).Select(c => c.ContextMenuStrip)).Where(m => m != null).Distinct();
+            foreach (ContextMenuStrip menu in menus.ToList())
             {
-                ContextMenuStrip menu = tree.ContextMenuStrip;
-                if (menu == null || menu.Items.Cast<ToolStripItem>().Any(i => i.Text != null && i.Text.StartsWith("Find")))
+                bool hasFind = false;
+                foreach (ToolStripMenuItem item in menu.Items.OfType<ToolStripMenuItem>())
+                {
+                    if (item.Text != null && item.Text.StartsWith("Find"))
+                    {
+                        item.Click += p1;
+                        hasFind = true;
+                    }
+                    else if (item.Text != null && item.Text.StartsWith("Deselect"))
+                        item.Click += p2;
+                }
+                if (hasFind || !allControls(p0).OfType<TreeView>().Any(t => t.ContextMenuStrip == menu))
                     continue;
                 if (menu.Items.Count > 0)
                     menu.Items.Add(new ToolStripSeparator());

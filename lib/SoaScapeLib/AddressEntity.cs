@@ -62,8 +62,53 @@ namespace SoaScapeLib
             SoaBrowser.c_addresses.Remove(this);
         }
 
-        public void ConvertToDNS() { throw new NotImplementedException("gap"); }
-        public void ConvertToIP() { throw new NotImplementedException("gap"); }
-        public bool VerifyCorrectIp() { throw new NotImplementedException("gap"); }
+        /// <summary>
+        /// An address listed as an IP address that is not written as one (see VerifyCorrectIp)
+        /// gets the DNS name the address resolves to; without one it stays and the reason is
+        /// logged.
+        /// </summary>
+        public void ConvertToDNS()
+        {
+            try
+            {
+                string name = Dns.GetHostEntry(Address.Trim()).HostName;
+                if (string.IsNullOrWhiteSpace(name) || IPAddress.TryParse(name, out _))
+                {
+                    OutputLog.LOG("No DNS name found for the address " + Address, OutputLog.LOG_TYPE.WARNING);
+                    return;
+                }
+                OutputLog.LOG("Address " + Address + " converted to the DNS name " + name);
+                Address = name;
+            }
+            catch (Exception x)
+            {
+                OutputLog.LOG("No DNS name found for the address " + Address + ": " + x.Message, OutputLog.LOG_TYPE.WARNING);
+            }
+        }
+
+        /// <summary>
+        /// An address listed as a DNS name that is a correct IP address is written as one.
+        /// </summary>
+        public void ConvertToIP()
+        {
+            if (!VerifyCorrectIp()) return;
+            string ip = IPAddress.Parse(Address.Trim()).ToString();
+            OutputLog.LOG("Address '" + Address + "' converted to the IP address " + ip);
+            Address = ip;
+        }
+
+        /// <summary>
+        /// An IPv4 address written as four decimal numbers 0-255, or an IPv6 address.
+        /// IPAddress.TryParse also reads "10.1" or "0x0A.0.0.1" as IPv4 addresses.
+        /// </summary>
+        public bool VerifyCorrectIp()
+        {
+            string text = (Address ?? "").Trim();
+            if (!IPAddress.TryParse(text, out IPAddress ip)) return false;
+            if (ip.AddressFamily == System.Net.Sockets.AddressFamily.InterNetworkV6) return text.Contains(":");
+            string[] parts = text.Split('.');
+            return parts.Length == 4 && parts.All(p => p.Length > 0 && p.Length <= 3 && p.All(char.IsDigit) && int.Parse(p) <= 255
+                                                       && (p.Length == 1 || p[0] != '0'));
+        }
     }
 }

@@ -147,9 +147,90 @@ namespace SoaScapeLib
             SoaBrowser.c_hosts.Remove(this);
         }
 
-        public bool JoinHost(HostEntity p0, out string p1) { throw new NotImplementedException("gap"); }
-        public bool MayAbsorbHost(HostEntity p0, out string p1) { throw new NotImplementedException("gap"); }
-        public bool MayBeDeleted(out string p0) { throw new NotImplementedException("gap"); }
-        public bool TryAddApplicationClean(ApplEntity p0, out bool p1, out string p2) { throw new NotImplementedException("gap"); }
+        /// <summary>
+        /// This host takes over the other host's addresses, applications and intermediaries; the
+        /// other host is then deleted.
+        /// </summary>
+        public bool JoinHost(HostEntity other, out string error)
+        {
+            if (!MayAbsorbHost(other, out error)) return false;
+            foreach (AddressEntity address in other.Addresses) address.Host = this;
+            foreach (ApplEntity appl in other.Applications) appl.Host = this;
+            foreach (IntermediaryEntity im in SoaBrowser.c_intermediaries.FindAll(i => i.Host == other)) im.Host = this;
+            if (other.Infrastructure) Infrastructure = true;
+            if (string.IsNullOrWhiteSpace(Description)) Description = other.Description;
+            other.Deleting = true;
+            other.Delete();
+            other.Deleting = false;
+            return true;
+        }
+
+        /// <summary>
+        /// Another host of the same domain may be joined into this one when both or neither serve
+        /// the infrastructure.
+        /// </summary>
+        public bool MayAbsorbHost(HostEntity other, out string error)
+        {
+            error = "";
+            if (other == null || other == this)
+                error = "A host cannot absorb itself.";
+            else if (other.ServiceDomain != ServiceDomain)
+                error = "The host " + other.Name + " belongs to another service domain (" + other.ServiceDomain?.Name + ").";
+            else if (Deleting || other.Deleting)
+                error = "One of the hosts is being deleted.";
+            else if (IsInfrastructureHost != other.IsInfrastructureHost)
+                error = (IsInfrastructureHost ? Name : other.Name) + " is an infrastructure host (gateway), "
+                      + (IsInfrastructureHost ? other.Name : Name) + " is not.";
+            return error.Length == 0;
+        }
+
+        /// <summary>
+        /// A host may be deleted while it runs no application and serves no intermediary or
+        /// infrastructure; the reason is given otherwise.
+        /// </summary>
+        public bool MayBeDeleted(out string reason)
+        {
+            List<string> reasons = new List<string>();
+            if (Applications.Count > 0)
+                reasons.Add("it hosts the application(s) " + string.Join(", ", Applications.ConvertAll(a => a.VerboseNameInDomain)));
+            List<IntermediaryEntity> intermediaries = SoaBrowser.c_intermediaries.FindAll(i => i.Host == this);
+            if (intermediaries.Count > 0)
+                reasons.Add("it hosts the intermediary " + string.Join(", ", intermediaries.ConvertAll(i => i.Name)));
+            else if (Infrastructure)
+                reasons.Add("it is an infrastructure host");
+            reason = string.Join("; ", reasons);
+            return reasons.Count == 0;
+        }
+
+        /// <summary>
+        /// Places a deployed application of the host's domain on this host when nothing speaks
+        /// against it. hasIp: the application is on the host that the address of its protected
+        /// endpoint gives; only then may the user still enforce the move (AddDeployedApplication).
+        /// </summary>
+        public bool TryAddApplicationClean(ApplEntity appl, out bool hasIp, out string message)
+        {
+            hasIp = false;
+            message = "";
+            if (!appl.IsDeployed || appl.ServiceDomain != ServiceDomain)
+            {
+                message = appl.VerboseName + " is not deployed in " + ServiceDomain?.Name + ".";
+                return false;
+            }
+            if (appl.Host == this)
+            {
+                message = appl.VerboseNameInDomain + " is already assigned to " + Name + ".";
+                return false;
+            }
+            if (appl.Host != null && appl.HasHostAddressFromService)
+            {
+                hasIp = true;
+                message = appl.VerboseNameInDomain + " is assigned to the host " + appl.Host.VerboseNameInDomain
+                        + " by the address of its protected endpoint.";
+                return false;
+            }
+            appl.Host = this;
+            appl.HasHostAddressFromService = false;
+            return true;
+        }
     }
 }

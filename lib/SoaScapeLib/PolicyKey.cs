@@ -67,7 +67,44 @@ namespace SoaScapeLib
             SoaBrowser.c_policyKeys.Remove(this);
         }
 
-        public Dictionary<ApplEntity, string> GetPossibleAssocs(int p0, ServiceDomainEntity p1, string p2) { throw new NotImplementedException("gap"); }
-        public void PrepareForRebuild() { throw new NotImplementedException("gap"); }
+        /// <summary>
+        /// Applications (on the key's level) the key may identify, with the reasons joined by the
+        /// separator: they consume an endpoint of the domain whose policy names the key, or their
+        /// name is part of the key. Applications already associated are left out; at most max.
+        /// </summary>
+        public Dictionary<ApplEntity, string> GetPossibleAssocs(int max, ServiceDomainEntity dom, string separator)
+        {
+            var reasons = new Dictionary<ApplEntity, List<string>>();
+            void add(ApplEntity appl, string reason)
+            {
+                if (appl == null || m_applications.Contains(appl)) return;
+                if (!reasons.TryGetValue(appl, out List<string> list)) reasons[appl] = list = new List<string>();
+                if (!list.Contains(reason)) list.Add(reason);
+            }
+            foreach (EndpointRegistry source in Sources.FindAll(e => dom == null || e.ServiceDomain == dom))
+            {
+                EndpointDB endpoint = source.AttachedEndpointDB;
+                if (endpoint == null) continue;
+                foreach (ApplEntity consumer in endpoint.ConsumedByApplications)
+                    add(consumer?.AtLevel(EntityRealm), "consumes " + endpoint.LongName);
+            }
+            List<ApplEntity> named = EntityRealm == Realm.Outline ? SoaBrowser.AllApplications
+                                   : EntityRealm == Realm.REALIZATION ? SoaBrowser.AllApplVersions
+                                   : SoaBrowser.AllDeployedApplications.FindAll(a => dom == null || a.ServiceDomain == dom);
+            foreach (ApplEntity appl in named)
+            {
+                if (appl.Name != null && appl.Name.Length > 2 && (Identification ?? "").IndexOf(appl.Name, StringComparison.OrdinalIgnoreCase) >= 0)
+                    add(appl, "the key contains the name '" + appl.Name + "'");
+            }
+            return reasons.Take(max).ToDictionary(r => r.Key, r => string.Join(separator, r.Value));
+        }
+
+        /// <summary>
+        /// Before the registry is read again: the sources are filled anew.
+        /// </summary>
+        public void PrepareForRebuild()
+        {
+            Sources = new List<EndpointRegistry>();
+        }
     }
 }
