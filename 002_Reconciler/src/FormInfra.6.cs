@@ -434,7 +434,7 @@ namespace Reconciler
           return;
         }
         HostingEntity h = e.Node.Tag as HostingEntity;
-        h.Rename(e.Node.Text.Trim());
+        h.Rename((e.Label ?? e.Node.Text).Trim());
         Unifier.DatabaseSaveNeeded();
         // The trailing spaces are appended to the displayed label only; the entity keeps the
         // trimmed name passed to Rename.
