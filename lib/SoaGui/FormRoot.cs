@@ -40,6 +40,8 @@ namespace SoaGui
         protected void ReApplyColumnsFiltering(DataGridView grid) { throw new NotImplementedException("gap"); }
         protected void DisplayAssetTree(TreeView tree, AssetTreeDisplayChoice choice, bool p2, bool p3) { throw new NotImplementedException("gap"); }
         protected void DisplayInterconnectionsTree(TreeView tree, ConnectorDisplayChoice choice, Realm realm, ServiceDomainEntity dom) { throw new NotImplementedException("gap"); }
+        protected void DisplayApiDrillInTree(TreeView tree, ServiceDomainEntity dom, bool p2, Filter filter) { throw new NotImplementedException("gap"); }
+        protected void RedisplayDrillInAppNode(TreeNode node, ApplEntity appl, ServiceDomainEntity dom, Filter filter) { throw new NotImplementedException("gap"); }
         protected TreeNode ApplBranch(ApplEntity appl, AssetTreeDisplayChoice choice, TreeNode node, bool p3, bool p4) { throw new NotImplementedException("gap"); }
         protected void DeployedSvcsBranch(TreeNode node, AssetTreeDisplayChoice choice, ApplEntity appl, bool p3, bool p4) { throw new NotImplementedException("gap"); }
         protected void checkAllSpan(TreeView tree, TreeNode node, bool check) { throw new NotImplementedException("gap"); }
