@@ -35,6 +35,9 @@ namespace SoaGui
             domains.Sort();
             foreach (ServiceDomainEntity dom in domains)
                 combo.Items.Add(dom.Name);
+            // The combo ends with its final selection: the current domain, else the first.
+            if (combo.Items.Count > 0)
+                combo.SelectedIndex = Math.Max(0, combo.Items.IndexOf(FsB.CurrentServiceDomain?.Name ?? ""));
         }
         /// <summary>
         /// A SoaScape menu item holds the type of the form it opens in its Tag (see
