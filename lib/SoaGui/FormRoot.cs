@@ -47,7 +47,20 @@ namespace SoaGui
         protected void checkAllSpan(TreeView tree, TreeNode node, bool check) { throw new NotImplementedException("gap"); }
         protected Realm getRealm(string text) { throw new NotImplementedException("gap"); }
         protected void HideCheckBox(TreeNode node) { throw new NotImplementedException("gap"); }
-        protected AssetTreeDisplayChoice GetDisplayChoice4Commands() { throw new NotImplementedException("gap"); }
+
+        /// <summary>
+        /// The tree of a registry command shows the whole runtime: versions, deployments, their
+        /// APIs, endpoints and consumes, in every domain.
+        /// </summary>
+        protected AssetTreeDisplayChoice GetDisplayChoice4Commands()
+        {
+            AssetTreeDisplayChoice choice = new AssetTreeDisplayChoice("commands");
+            choice.EntitiesToShow.Add(Tuple.Create(Realm.Outline, typeof(ApplEntity)));
+            choice.EntitiesToShow.Add(Tuple.Create(Realm.REALIZATION, typeof(ApplEntity)));
+            choice.EntitiesToShow.AddRange(AssetTreeDisplayChoice.SelectableEntities.FindAll(e => e.Item1 == Realm.RUNTIME));
+            choice.PathSwitch = Realm.RUNTIME;
+            return choice;
+        }
         protected Point HintsOffset { get; set; }
         protected void HighlightVerGridRow(ApplEntity appl, DataGridViewRow row) { throw new NotImplementedException("gap"); }
         protected void processGridValueChanged(DataGridView grid, DataGridViewCellEventArgs e) { throw new NotImplementedException("gap"); }

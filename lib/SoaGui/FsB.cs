@@ -22,6 +22,7 @@ namespace SoaGui
         private const string c_caption = "Reconciler";
         private static readonly Color c_highlight = Color.Yellow;
         private static FormSearch c_search;
+        private static FormHints c_hints;
         public static string WebDirectoryPath { get; private set; }
 
         public static DataGridViewRow GetDestinationRow(DataGridView p0, DragEventArgs p1)
@@ -111,7 +112,16 @@ namespace SoaGui
             return "-";
         }
 
-        public static void CloseHintsIfActive(Form p0 = null) { throw new NotImplementedException("gap"); }
+        /// <summary>
+        /// Closes the hints window when it belongs to the form (any form when null).
+        /// </summary>
+        public static void CloseHintsIfActive(Form p0 = null)
+        {
+            if (c_hints != null && !c_hints.IsDisposed && (p0 == null || c_hints.Owner == p0))
+                c_hints.Close();
+            if (c_hints != null && c_hints.IsDisposed)
+                c_hints = null;
+        }
 
         /// <summary>
         /// Closes the browsing window when it belongs to the form (any form when null).
@@ -138,7 +148,30 @@ namespace SoaGui
         }
 
         public static bool DeleteAll(List<Entity> p0) { throw new NotImplementedException("gap"); }
-        public static FormHints DoHints(Form p0, string p1, Point p2, int p3, bool p4 = false) { throw new NotImplementedException("gap"); }
+        /// <summary>
+        /// Shows the hints p1 for the form p0 in the one hints window, at the screen location p2
+        /// (Point.Empty: the default popup place) with the width p3 (not above 0: the window's
+        /// own); p4 lets the window take the focus, otherwise the form keeps it.
+        /// </summary>
+        public static FormHints DoHints(Form p0, string p1, Point p2, int p3, bool p4 = false)
+        {
+            if (c_hints == null || c_hints.IsDisposed)
+                c_hints = new FormHints();
+            c_hints.HintsText = p1;
+            c_hints.ActivateOnShow = p4;
+            c_hints.Location = p2 == Point.Empty ? DefaultPopupLocation(p0) : p2;
+            if (p3 > 0)
+                c_hints.Width = p3;
+            if (!c_hints.Visible)
+                c_hints.Show(p0);
+            else
+            {
+                c_hints.Owner = p0;
+                if (p4)
+                    c_hints.Activate();
+            }
+            return c_hints;
+        }
 
         /// <summary>
         /// Removes the highlighting (and a selection in a grid) of the context menu's control.
@@ -533,8 +566,25 @@ namespace SoaGui
         }
 
         public static void PropagateSelectedDomainChange(Form p0, ServiceDomainEntity p1) { throw new NotImplementedException("gap"); }
-        public static void RebuildPropGridForAsset(DataGridView p0) { throw new NotImplementedException("gap"); }
-        public static void RebuildPropGridForPolicy(DataGridView p0) { throw new NotImplementedException("gap"); }
+        /// <summary>
+        /// Empties a grid that showed a policy, for the property rows of an entity
+        /// (UtilGrid.PopulatePropertyGrid sets the columns).
+        /// </summary>
+        public static void RebuildPropGridForAsset(DataGridView p0)
+        {
+            p0.Rows.Clear();
+            p0.Columns.Clear();
+        }
+
+        /// <summary>
+        /// Empties a grid that showed an entity, for a policy (UtilGrid.PopulateWhitelistDataGrid
+        /// sets the columns).
+        /// </summary>
+        public static void RebuildPropGridForPolicy(DataGridView p0)
+        {
+            p0.Rows.Clear();
+            p0.Columns.Clear();
+        }
 
         /// <summary>
         /// Highlights the entities kept on the tree again after it was rebuilt, or the given ones;

@@ -207,7 +207,78 @@ namespace SoaScapeLib
         public List<PolicyKey> PolicyKeys => SoaBrowser.c_policyKeys.FindAll(k => k.Applications.Contains(this));
 
         public void RebuildApiUseArgs() { throw new NotImplementedException("gap"); }
-        public ApplEntity SpawnReplica(SoaEntity p0, SoaEntity p1, out ApplEntity p2, out ServiceEntity p3) { throw new NotImplementedException("gap"); }
+
+        private static ApplEntity c_replica;
+
+        /// <summary>
+        /// A replica of this application (its outline) with its versions, deployments, APIs,
+        /// endpoints and consumes, on which a command can be previewed without touching the
+        /// inventory; p2 and p3 are the replicas of the deployed application p0 and the API p1. The
+        /// replica is part of the model only until the current user action is done (the tree
+        /// showing it is built by then); the one before is removed first.
+        /// </summary>
+        public ApplEntity SpawnReplica(SoaEntity p0, SoaEntity p1, out ApplEntity p2, out ServiceEntity p3)
+        {
+            removeReplica();
+            Dictionary<SoaEntity, SoaEntity> replicas = new Dictionary<SoaEntity, SoaEntity>();
+            ApplEntity outline = Application;
+            ApplEntity replica = (ApplEntity)outline.MemberwiseClone();
+            replicas[outline] = replica;
+            foreach (ApplEntity version in outline.Originated)
+            {
+                ApplEntity versionReplica = (ApplEntity)version.MemberwiseClone();
+                versionReplica.Origin = replica;
+                replicas[version] = versionReplica;
+                foreach (ApplEntity deployment in version.Originated)
+                {
+                    ApplEntity deploymentReplica = (ApplEntity)deployment.MemberwiseClone();
+                    deploymentReplica.Origin = versionReplica;
+                    replicas[deployment] = deploymentReplica;
+                }
+            }
+            foreach (ServiceEntity service in outline.Services)
+            {
+                ServiceEntity serviceReplica = new ServiceEntity { Name = service.Name, Parent = replica, Infrastructure = service.Infrastructure, Description = service.Description, InfoURL = service.InfoURL };
+                replicas[service] = serviceReplica;
+                foreach (ServiceEntity version in service.Originated)
+                {
+                    ServiceEntity versionReplica = new ServiceEntity { EntityRealm = Realm.REALIZATION, Origin = serviceReplica, Parent = (ApplEntity)replicas[version.Parent], Version = version.Version };
+                    replicas[version] = versionReplica;
+                    foreach (ServiceEntity deployed in version.Originated)
+                    {
+                        ServiceEntity deployedReplica = new ServiceEntity { EntityRealm = Realm.Deployed, Origin = versionReplica, Parent = (ApplEntity)replicas[deployed.Parent], OwnInfoURL = deployed.OwnInfoURL };
+                        replicas[deployed] = deployedReplica;
+                        foreach (EndpointEntity endpoint in deployed.Endpoints)
+                        {
+                            EndpointDB endpointReplica = new EndpointDB { Parent = deployedReplica, Intermediary = endpoint.Intermediary, ServiceDomain = endpoint.ServiceDomain, IsDirectEndpoint = endpoint.IsDirectEndpoint };
+                            ReconcileCommand.CopyRegistryData(endpoint, endpointReplica);
+                            endpointReplica.Name = endpoint.Name;
+                            replicas[endpoint] = endpointReplica;
+                        }
+                    }
+                }
+            }
+            List<LinkEntity> consumes = SoaBrowser.c_links.FindAll(l => l.Consumer != null && replicas.ContainsKey(l.Consumer));
+            foreach (var pair in replicas)
+            {
+                if (pair.Value is ApplEntity appl) SoaBrowser.c_applications.Add(appl);
+                else if (pair.Value is ServiceEntity service) SoaBrowser.c_services.Add(service);
+                else if (pair.Value is EndpointDB endpoint) SoaBrowser.c_endpoints.Add(endpoint);
+            }
+            foreach (LinkEntity link in consumes)
+                SoaBrowser.c_links.Add(new LinkEntity((ApplEntity)replicas[link.Consumer], link.Consumed, link.RelationSourcePolicy));
+            c_replica = replica;
+            SynchronizationContext.Current?.Post(_ => removeReplica(), null);
+            p2 = p0 != null && replicas.TryGetValue(p0, out SoaEntity applReplica) ? (ApplEntity)applReplica : null;
+            p3 = p1 != null && replicas.TryGetValue(p1, out SoaEntity serviceReplica2) ? serviceReplica2 as ServiceEntity : null;
+            return replica;
+        }
+
+        private static void removeReplica()
+        {
+            c_replica?.Delete();
+            c_replica = null;
+        }
 
         #endregion
 

@@ -55,10 +55,18 @@ namespace SoaScapeLib
         public string ServiceName { get; set; } = "";
         public string ServiceNameByUser { get; set; } = "";
         public string ServiceNameFromWSDL { get; set; } = "";
-        public string ChosenServiceName { get; set; }
-        public string CurrentServiceName { get; set; }
+
+        /// <summary>
+        /// The name the user gave the endpoint's API, else the registry's service name.
+        /// </summary>
+        public string ChosenServiceName => string.IsNullOrWhiteSpace(ServiceNameByUser) ? ServiceName : ServiceNameByUser;
+
+        /// <summary>
+        /// The name of the API the endpoint belongs to, else the registry's service name.
+        /// </summary>
+        public string CurrentServiceName => Parent?.Name ?? ServiceName;
         public bool IsServiceNameFromWSDL { get; set; }
-        public List<string> MultipleServiceNames { get; set; }
+        public List<string> MultipleServiceNames { get; set; } = new List<string>();
         public string TargetNamespace { get; set; } = "";
         public bool IsSoap { get; set; }
         public bool IsEnabled { get; set; } = true;

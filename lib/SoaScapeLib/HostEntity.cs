@@ -147,8 +147,39 @@ namespace SoaScapeLib
             SoaBrowser.c_hosts.Remove(this);
         }
 
-        public bool JoinHost(HostEntity p0, out string p1) { throw new NotImplementedException("gap"); }
-        public bool MayAbsorbHost(HostEntity p0, out string p1) { throw new NotImplementedException("gap"); }
+
+        /// <summary>
+        /// Takes over the addresses, applications and intermediaries of the host p0, which is then
+        /// deleted; p1 tells why a join is refused (see MayAbsorbHost).
+        /// </summary>
+        public bool JoinHost(HostEntity p0, out string p1)
+        {
+            if (!MayAbsorbHost(p0, out p1))
+                return false;
+            foreach (AddressEntity address in p0.Addresses) address.Host = this;
+            foreach (ApplEntity appl in p0.Applications) appl.Host = this;
+            foreach (IntermediaryEntity im in SoaBrowser.c_intermediaries.FindAll(i => i.Host == p0)) im.Host = this;
+            if (p0.Infrastructure) Infrastructure = true;
+            p0.Delete();
+            OutputLog.LOG("Host " + p0.Name + " joined to " + Name);
+            return true;
+        }
+
+        /// <summary>
+        /// Another host of the same domain may be joined to this one when both or neither serve the
+        /// infrastructure; p1 gives the reason of a refusal.
+        /// </summary>
+        public bool MayAbsorbHost(HostEntity p0, out string p1)
+        {
+            p1 = "";
+            if (p0 == null || p0 == this)
+                p1 = "A host cannot be joined with itself.";
+            else if (p0.ServiceDomain != ServiceDomain)
+                p1 = "The hosts " + Name + " and " + p0.Name + " belong to different service domains.";
+            else if (p0.IsInfrastructureHost != IsInfrastructureHost)
+                p1 = "Only one of the hosts " + Name + " and " + p0.Name + " serves the infrastructure.";
+            return p1.Length == 0;
+        }
         public bool MayBeDeleted(out string p0) { throw new NotImplementedException("gap"); }
         public bool TryAddApplicationClean(ApplEntity p0, out bool p1, out string p2) { throw new NotImplementedException("gap"); }
     }

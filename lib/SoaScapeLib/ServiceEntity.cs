@@ -167,7 +167,38 @@ namespace SoaScapeLib
         }
 
         public void AutoRename() { throw new NotImplementedException("gap"); }
-        public bool CanAddEndpoint(EndpointEntity p0, bool p1, out List<string> p2) { throw new NotImplementedException("gap"); }
+
+        /// <summary>
+        /// Whether the endpoint may be added to this deployed API: the API must be deployed in the
+        /// endpoint's domain and not have the endpoint already; unless p1 (ignore inconsistency)
+        /// the endpoint's service name must also be the API's name. The reasons go to p2.
+        /// </summary>
+        public bool CanAddEndpoint(EndpointEntity p0, bool p1, out List<string> p2)
+        {
+            p2 = new List<string>();
+            if (!IsDeployed)
+                p2.Add("An endpoint can only be added to a deployed API, not to " + VerboseName + ".");
+            else if (ServiceDomain != p0.ServiceDomain)
+                p2.Add("The API " + VerboseName + " is not deployed in the endpoint's service domain " + p0.ServiceDomain?.Name + ".");
+            if (Endpoints.Exists(e => e != p0 && e.Intermediary == p0.Intermediary && !e.IsDirectEndpoint && e.IntermediaryGivenId.Equals(p0.IntermediaryGivenId)))
+                p2.Add("The API " + VerboseName + " already has the endpoint " + p0.LongName + ".");
+            if (!p1 && !string.IsNullOrEmpty(p0.ChosenServiceName) && !p0.ChosenServiceName.Equals(Name, StringComparison.OrdinalIgnoreCase))
+                p2.Add("The endpoint's API name '" + p0.ChosenServiceName + "' is not the name of the API '" + Name + "'.");
+            return p2.Count == 0;
+        }
+
+        /// <summary>
+        /// The name is held by the outline API, so it is checked there (against the other APIs of
+        /// the application).
+        /// </summary>
+        public override bool MayChangeNameTo(string name)
+        {
+            if (IsOutline || OriginService == null)
+                return base.MayChangeNameTo(name);
+            bool may = Service.MayChangeNameTo(name);
+            LastError = Service.LastError;
+            return may;
+        }
         public bool MoveTo(ApplEntity p0, out string p1) { throw new NotImplementedException("gap"); }
         public void UpdateFromEndpoint(EndpointDB p0) { throw new NotImplementedException("gap"); }
     }

@@ -706,6 +706,15 @@ namespace SoaScapeLib
 
         #endregion
 
-        public static void ProcessCommandForPreview(ReconcileCommand p0, ApplEntity p1, ServiceEntity p2, out EndpointDB p3) { throw new NotImplementedException("gap"); }
+        /// <summary>
+        /// Runs the add command p0 on replicas (ApplEntity.SpawnReplica): p1 the deployed
+        /// application, p2 the API; p3 is the endpoint the add made (null when refused).
+        /// </summary>
+        public static void ProcessCommandForPreview(ReconcileCommand p0, ApplEntity p1, ServiceEntity p2, out EndpointDB p3)
+        {
+            p3 = p0.ApplyAdd(p1, p2, true);
+            if (p3 == null)
+                OutputLog.LOG("Preview of " + p0.Name + " failed: " + p0.LastError, OutputLog.LOG_TYPE.WARNING);
+        }
     }
 }
