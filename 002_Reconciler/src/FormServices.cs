@@ -94,7 +94,7 @@ namespace Reconciler
             UtilGrid.RedisplayGrid(gridCommands, commands.Cast<Entity>().ToList(), false, true);
             List<ReconcileCommand> executed = dom == null ? new List<ReconcileCommand>() : dom.Reconciler.ExecutedCommands.ToList();
             UtilGrid.RedisplayGrid(gridExecuted, executed.Cast<Entity>().ToList(), false, true);
-            textRationale.Text = "";
+            gridCommands_SelectionChanged(gridCommands, EventArgs.Empty);
             if (!SoaBrowser.IsRegistryLoaded)
                 statusLabel.Text = "The API Registry is not loaded (Registry > Load API Registry).";
             else

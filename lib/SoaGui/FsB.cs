@@ -170,6 +170,8 @@ namespace SoaGui
                 if (p4)
                     c_hints.Activate();
             }
+            // Over its owner also where the window manager stacks an owned window below a modal one.
+            c_hints.BringToFront();
             return c_hints;
         }
 
