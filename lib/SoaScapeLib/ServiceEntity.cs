@@ -179,7 +179,24 @@ namespace SoaScapeLib
             for (int i = 2; !outline.MayChangeNameTo(name); i++) name = baseName + " " + i;
             outline.Name = name;
         }
-        public bool CanAddEndpoint(EndpointEntity p0, bool p1, out List<string> p2) { throw new NotImplementedException("gap"); }
+        /// <summary>
+        /// Whether the endpoint may be added to this deployed API: the API must be deployed in the
+        /// endpoint's domain and not have the endpoint already; unless p1 (ignore inconsistency)
+        /// the endpoint's service name must also be the API's name. The reasons go to p2.
+        /// </summary>
+        public bool CanAddEndpoint(EndpointEntity p0, bool p1, out List<string> p2)
+        {
+            p2 = new List<string>();
+            if (!IsDeployed)
+                p2.Add("An endpoint can only be added to a deployed API, not to " + VerboseName + ".");
+            else if (ServiceDomain != p0.ServiceDomain)
+                p2.Add("The API " + VerboseName + " is not deployed in the endpoint's service domain " + p0.ServiceDomain?.Name + ".");
+            if (Endpoints.Exists(e => e != p0 && e.Intermediary == p0.Intermediary && !e.IsDirectEndpoint && e.IntermediaryGivenId.Equals(p0.IntermediaryGivenId)))
+                p2.Add("The API " + VerboseName + " already has the endpoint " + p0.LongName + ".");
+            if (!p1 && !string.IsNullOrEmpty(p0.ChosenServiceName) && !p0.ChosenServiceName.Equals(Name, StringComparison.OrdinalIgnoreCase))
+                p2.Add("The endpoint's API name '" + p0.ChosenServiceName + "' is not the name of the API '" + Name + "'.");
+            return p2.Count == 0;
+        }
         /// <summary>
         /// Moves the API with its versions and deployed APIs to another application: each API
         /// version goes to the application version with the same version, each deployed API to
@@ -221,6 +238,18 @@ namespace SoaScapeLib
             foreach (var move in moves) move.Item1.Parent = move.Item2;
             info = "API " + outline.Name + " moved from " + from + " to " + target.Name + " (" + (moves.Count - 1) + " versions and deployed APIs with it)";
             return true;
+        }
+        /// <summary>
+        /// The name is held by the outline API, so it is checked there (against the other APIs of
+        /// the application).
+        /// </summary>
+        public override bool MayChangeNameTo(string name)
+        {
+            if (IsOutline || OriginService == null)
+                return base.MayChangeNameTo(name);
+            bool may = Service.MayChangeNameTo(name);
+            LastError = Service.LastError;
+            return may;
         }
         public void UpdateFromEndpoint(EndpointDB p0) { throw new NotImplementedException("gap"); }
     }
