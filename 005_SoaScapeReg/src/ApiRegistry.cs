@@ -979,7 +979,7 @@ namespace SoaScapeReg
             dom.Reconciler.PurgePolicyCommands();
             foreach (var eporec in SoaBrowser.PoliciesDictionary[dom])
             {
-                if (eporec.Endpoint.IsAttached)
+                if (eporec.Endpoint != null && eporec.Endpoint.IsAttached)
                 {
                     foreach (var namedApp in eporec.UnregisteredUse)
                     {
@@ -997,7 +997,7 @@ namespace SoaScapeReg
                 }
                 else
                 {
-                    OutputLog.LOG("   Not yet in the SoaScape database: " + eporec.Endpoint.VerboseName, OutputLog.LOG_TYPE.VERBOSE);
+                    OutputLog.LOG("   Not yet in the SoaScape database: " + (eporec.Endpoint?.VerboseName ?? eporec.Name), OutputLog.LOG_TYPE.VERBOSE);
                 }
             }
 

@@ -29,7 +29,16 @@ namespace SoaGui
             return GetDestinationRow(p0, p1, out _);
         }
 
-        public static void AddPolicyNode(EndpointEntity p0, TreeNode p1) { throw new NotImplementedException("gap"); }
+        /// <summary>
+        /// A node of the endpoint's access policy (Tag: the EndpointPolicy, whose whitelist the
+        /// property grids show) under the parent.
+        /// </summary>
+        public static void AddPolicyNode(EndpointEntity p0, TreeNode p1)
+        {
+            EndpointPolicy policy = p0.Policy ?? p0.Tag as EndpointPolicy;
+            string text = policy == null ? "NO ACCESS POLICY" : "ACCESS POLICY: " + policy.RuleText();
+            p1.Nodes.Add(new TreeNode(text) { Tag = policy, ImageKey = "policy", SelectedImageKey = "policy" });
+        }
         public static Color BackColorInactive { get; set; } = Color.LightGray;
         public static Color BackColorOrange { get; set; } = Color.DarkOrange;
 
@@ -447,7 +456,24 @@ namespace SoaGui
             SetButtonToggle(p0, p1, null);
         }
 
-        public static void InsertPolicyKeyNodes(ApplEntity p0, TreeNode p1) { throw new NotImplementedException("gap"); }
+        /// <summary>
+        /// The policy keys identifying the application under its node; under each key, the
+        /// registry endpoints whose policies name it, each with its policy (so the policy's
+        /// great-grandparent is the key).
+        /// </summary>
+        public static void InsertPolicyKeyNodes(ApplEntity p0, TreeNode p1)
+        {
+            foreach (PolicyKey key in p0.PolicyKeys)
+            {
+                TreeNode keyNode = TreeNodeSoaAsset(p1.Nodes, key, key.VerboseName, key.DisplayImageKey());
+                List<EndpointRegistry> sources = key.Sources ?? new List<EndpointRegistry>();
+                if (sources.Count == 0)
+                    continue;
+                TreeNode sourcesNode = keyNode.Nodes.Add("NAMED BY THE POLICIES OF (" + sources.Count + ")");
+                foreach (EndpointRegistry ep in sources)
+                    AddPolicyNode(ep, TreeNodeSoaAsset(sourcesNode.Nodes, ep, ep.LongName, ep.DisplayImageKey()));
+            }
+        }
 
         public static bool IsBrowsingActive(Form p0, TreeView p1)
         {
@@ -532,9 +558,46 @@ namespace SoaGui
             return showMessage(text, caption, owner, buttons, MessageBoxIcon.Warning);
         }
 
-        public static void PropagateSelectedDomainChange(Form p0, ServiceDomainEntity p1) { throw new NotImplementedException("gap"); }
-        public static void RebuildPropGridForAsset(DataGridView p0) { throw new NotImplementedException("gap"); }
-        public static void RebuildPropGridForPolicy(DataGridView p0) { throw new NotImplementedException("gap"); }
+        /// <summary>
+        /// The domain chosen in one window becomes the current domain and is shown in the other
+        /// open windows that have a domain choice.
+        /// </summary>
+        public static void PropagateSelectedDomainChange(Form p0, ServiceDomainEntity p1)
+        {
+            if (p1 == null)
+                return;
+            CurrentServiceDomain = p1;
+            foreach (FormRoot form in Application.OpenForms.OfType<FormRoot>().ToList())
+            {
+                if (form != p0 && !form.IsDisposed)
+                    form.ForceDomainToShow(p1);
+            }
+        }
+        /// <summary>
+        /// The two-column layout (property, value) of an entity's properties.
+        /// </summary>
+        public static void RebuildPropGridForAsset(DataGridView p0)
+        {
+            p0.Rows.Clear();
+            p0.Columns.Clear();
+            p0.Columns.Add("property", "Property");
+            p0.Columns.Add("value", "Value");
+            p0.Columns[0].ReadOnly = true;
+        }
+
+        /// <summary>
+        /// The layout of a policy's whitelist: item, value and the selected reference it concerns.
+        /// </summary>
+        public static void RebuildPropGridForPolicy(DataGridView p0)
+        {
+            p0.Rows.Clear();
+            p0.Columns.Clear();
+            p0.Columns.Add("property", "Whitelist");
+            p0.Columns.Add("value", "Value");
+            p0.Columns.Add("reference", "Selected");
+            foreach (DataGridViewColumn column in p0.Columns)
+                column.ReadOnly = true;
+        }
 
         /// <summary>
         /// Highlights the entities kept on the tree again after it was rebuilt, or the given ones;
@@ -646,10 +709,114 @@ namespace SoaGui
             WebDirectoryPath = p0;
         }
 
-        public static void ShowConsumers(EndpointEntity p0, TreeNode p1, bool p2, bool p3, bool p4, string p5, string p6) { throw new NotImplementedException("gap"); }
-        public static void ShowConsumersBranch(EndpointEntity p0, TreeNode p1, bool p2) { throw new NotImplementedException("gap"); }
-        public static void ShowConsumersBranchFromPolicies(TreeView p0, TreeNode p1, EndpointEntity p2, List<string> p3, bool p4) { throw new NotImplementedException("gap"); }
-        public static void ShowConsumersFromPolicies(TreeView p0, TreeNode p1, EndpointEntity p2, List<string> p3) { throw new NotImplementedException("gap"); }
+        /// <summary>
+        /// The registered consumers (runtime consumes, Tag: the link) of the endpoint under its
+        /// node: p2 adds the service domain, p3 the sources of each consume, p4 expands the node;
+        /// p5 is put before each consumer's text and p6, when given, is the image.
+        /// </summary>
+        public static void ShowConsumers(EndpointEntity p0, TreeNode p1, bool p2, bool p3, bool p4, string p5, string p6)
+        {
+            EndpointEntity endpoint = (p0 as EndpointRegistry)?.AttachedEndpointDB ?? p0;
+            foreach (LinkEntity link in endpoint.ConsumedBy)
+            {
+                string image = string.IsNullOrEmpty(p6) ? link.DisplayImageKey() : p6;
+                string text = p5 + link.Consumer?.VerboseNameInDomainExtended + (p2 ? " [" + link.Consumer?.ServiceDomain?.Name + "]" : "")
+                    + (p3 ? " (" + link.SourcesString + ")" : "");
+                TreeNodeSoaAsset(p1.Nodes, link, text, image);
+            }
+            if (p4)
+                p1.Expand();
+        }
+
+        public static void ShowConsumersBranch(EndpointEntity p0, TreeNode p1, bool p2)
+        {
+            ShowConsumers(p0, p1, p2, true, false, "", "");
+        }
+
+        /// <summary>
+        /// The consumers of the endpoint as its access policy sees them. The registered consumes
+        /// (Tag: the link; image "consumer" when the policy admits the consumer, "consumer_deleted"
+        /// when it no longer does, otherwise the link's); the admitted applications without a
+        /// consume (Tag: the application, "consumer_new"); and what the whitelist names that
+        /// identifies no application: a host without applications, an address without a host, a
+        /// policy key without applications (Tag: that entity, to be associated), or an entry the
+        /// database does not know (Tag: its text). Addresses of p3 (special consumers) are shown
+        /// only when ShowSpecialConsumers is set; infrastructure hosts never.
+        /// </summary>
+        public static void ShowConsumersBranchFromPolicies(TreeView p0, TreeNode p1, EndpointEntity p2, List<string> p3, bool p4)
+        {
+            EndpointPolicy policy = p2.Tag as EndpointPolicy ?? p2.Policy;
+            if (policy == null)
+            {
+                ShowConsumersBranch(p2, p1, p4);
+                return;
+            }
+            string consumerText(ApplEntity consumer) => consumer?.VerboseNameInDomainExtended + (p4 ? " [" + consumer?.ServiceDomain?.Name + "]" : "");
+            bool cert(ApiUseInfo.RestrictionType k) => k == ApiUseInfo.RestrictionType.Certificate || k == ApiUseInfo.RestrictionType.combo_certificate;
+            bool sameKind(ApiUseInfo.RestrictionType keyKind, ApiUseInfo.RestrictionType kind) => keyKind == kind || (cert(keyKind) && cert(kind));
+            // whether the application passes the policy by its restriction number i
+            bool admitsBy(ApplEntity app, int i)
+            {
+                EndpointPolicy.MatchAlgorithmAndTrace(policy.AccessInfo, app, out List<Tuple<ApiUseInfo.MatchingCode, string>> trace);
+                return i < trace.Count && trace[i].Item1 != ApiUseInfo.MatchingCode.NoMatch;
+            }
+            List<Entity> shown = new List<Entity>();
+            void unrecognised(Entity entity, string text, string image)
+            {
+                if (shown.Contains(entity))
+                    return;
+                shown.Add(entity);
+                TreeNodeSoaAsset(p1.Nodes, entity, text, image);
+            }
+
+            EndpointEntity endpoint = policy.Endpoint ?? (p2 as EndpointRegistry)?.AttachedEndpointDB ?? p2;
+            foreach (LinkEntity link in endpoint.ConsumedBy)
+            {
+                string image = policy.DeletedUse.Contains(link) ? "consumer_deleted" : policy.RegisteredUse.Contains(link) ? "consumer" : link.DisplayImageKey();
+                TreeNodeSoaAsset(p1.Nodes, link, consumerText(link.Consumer), image);
+            }
+            foreach (LinkEntity use in policy.UnregisteredUse)
+                TreeNodeSoaAsset(p1.Nodes, use.Consumer, "NEW: " + consumerText(use.Consumer), "consumer_new");
+            if (policy.AccessInfo == null)
+                return;
+
+            ServiceDomainEntity dom = p2.ServiceDomain;
+            List<ApplEntity> admitted = policy.AllowedRuntimeApps ?? new List<ApplEntity>();
+            string domText = p4 && dom != null ? " [" + dom.Name + "]" : "";
+            for (int i = 0; i < policy.AccessInfo.Restrictions.Count; i++)
+            {
+                var (kind, value) = policy.AccessInfo.Restrictions[i];
+                string entryText = kind + ": " + value;
+                if (kind == ApiUseInfo.RestrictionType.ipaddr)
+                {
+                    if (p3.Contains(value))
+                    {
+                        if (ShowSpecialConsumers)
+                            p1.Nodes.Add(new TreeNode("SPECIAL CONSUMER: " + value + domText) { Tag = entryText, ImageKey = "special", SelectedImageKey = "special" });
+                        continue;
+                    }
+                    AddressEntity address = SoaBrowser.AllAddresses.Find(a => a.ServiceDomain == dom && value.Equals(a.Address, StringComparison.OrdinalIgnoreCase));
+                    if (address == null)
+                        p1.Nodes.Add(new TreeNode("UNKNOWN " + entryText + domText) { Tag = entryText, ImageKey = "ip", SelectedImageKey = "ip" });
+                    else if (address.Host == null)
+                        unrecognised(address, "UNRECOGNISED ADDRESS: " + address.Address + domText, "ip");
+                    else if (!address.Host.IsInfrastructureHost && address.Host.Applications.Count == 0)
+                        unrecognised(address.Host, "UNRECOGNISED HOST: " + address.Host.VerboseNameInDomain + domText, "host");
+                    continue;
+                }
+                List<PolicyKey> keys = SoaBrowser.AllPolicyKeys.FindAll(k => (k.ServiceDomain == null || k.ServiceDomain == dom) && sameKind(k.Kind, kind)
+                                                                          && value.Equals(k.Identification, StringComparison.OrdinalIgnoreCase));
+                foreach (PolicyKey key in keys.FindAll(k => k.Applications.Count == 0))
+                    unrecognised(key, "UNASSOCIATED KEY: " + key.VerboseName + domText, key.DisplayImageKey());
+                if (keys.Count == 0 && !admitted.Exists(app => admitsBy(app, i)))
+                    p1.Nodes.Add(new TreeNode("UNKNOWN " + entryText + domText) { Tag = entryText, ImageKey = "key", SelectedImageKey = "key" });
+            }
+        }
+
+        public static void ShowConsumersFromPolicies(TreeView p0, TreeNode p1, EndpointEntity p2, List<string> p3)
+        {
+            ShowConsumersBranchFromPolicies(p0, p1, p2, p3, false);
+        }
         public static void ShowEndpointsRegInTree(TreeNode p0, List<EndpointRegistry> p1, bool p2, ServiceDomainEntity p3, bool p4 = false) { throw new NotImplementedException("gap"); }
 
         /// <summary>

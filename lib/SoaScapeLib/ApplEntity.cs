@@ -206,7 +206,18 @@ namespace SoaScapeLib
 
         public List<PolicyKey> PolicyKeys => SoaBrowser.c_policyKeys.FindAll(k => k.Applications.Contains(this));
 
-        public void RebuildApiUseArgs() { throw new NotImplementedException("gap"); }
+        /// <summary>
+        /// Before the policies of the domain are processed again (ApiRegistry.MergePoliciesInDomain):
+        /// forgets which registry endpoints of the domain name this application's policy keys and
+        /// its host's addresses, so that the processing records only what the policies name now.
+        /// </summary>
+        public void RebuildApiUseArgs()
+        {
+            foreach (PolicyKey key in PolicyKeys)
+                key.Sources?.RemoveAll(e => e.ServiceDomain == ServiceDomain);
+            foreach (AddressEntity address in Host?.Addresses ?? new List<AddressEntity>())
+                address.PolicySources?.RemoveAll(e => e.ServiceDomain == ServiceDomain);
+        }
         public ApplEntity SpawnReplica(SoaEntity p0, SoaEntity p1, out ApplEntity p2, out ServiceEntity p3) { throw new NotImplementedException("gap"); }
 
         #endregion

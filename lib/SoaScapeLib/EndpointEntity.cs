@@ -127,6 +127,27 @@ namespace SoaScapeLib
             return fields;
         }
 
-        public static EndpointEntity GetEndpointFromTuple(Tuple<string, string, string> p0, List<EndpointRegistry> p1, out string p2) { throw new NotImplementedException("gap"); }
+        /// <summary>
+        /// The endpoint an exclusion (intermediary name, given id, resolution path; see
+        /// ApplEntity.AddIgnoreConsume) names: the one of the intermediary with that resolution
+        /// path, the given id deciding between several. Null when there is none; the reason then
+        /// tells what was found instead (empty when nothing).
+        /// </summary>
+        public static EndpointEntity GetEndpointFromTuple(Tuple<string, string, string> tuple, List<EndpointRegistry> endpoints, out string reason)
+        {
+            reason = "";
+            List<EndpointRegistry> ofIntermediary = endpoints.FindAll(e => tuple.Item1.Equals(e.Intermediary?.Name ?? "", StringComparison.OrdinalIgnoreCase));
+            List<EndpointRegistry> byPath = ofIntermediary.FindAll(e => tuple.Item3.Equals(e.ResolutionPath ?? ""));
+            EndpointRegistry byId = byPath.Count == 1 ? byPath[0] : byPath.Find(e => tuple.Item2.Equals(e.IntermediaryGivenId ?? "", StringComparison.OrdinalIgnoreCase));
+            if (byId != null) return byId;
+            if (byPath.Count > 1)
+            {
+                reason = byPath.Count + " endpoints have the resolution path, none the id " + tuple.Item2;
+                return null;
+            }
+            EndpointRegistry moved = ofIntermediary.Find(e => tuple.Item2.Equals(e.IntermediaryGivenId ?? "", StringComparison.OrdinalIgnoreCase));
+            if (moved != null) reason = "the endpoint " + tuple.Item2 + " now has the resolution path " + moved.ResolutionPath;
+            return null;
+        }
     }
 }

@@ -179,12 +179,20 @@ namespace SoaScapeLib
                 Flags |= accessInfo.OtherRoutes.Count > 0 ? Markings.NON_STANDARD_HTTP_ROUTING : Markings.NO_HTTP_ROUTING;
         }
 
+        /// <summary>
+        /// The database endpoint also carries this endpoint's access policy (Tag, Policy,
+        /// PolicyAccessInfo) while attached; the policy window and the command dialogs read it
+        /// there.
+        /// </summary>
         public void AttachToEndpointDB(EndpointDB endpointDB)
         {
             AttachedEndpointDB = endpointDB;
             IsAttached = true;
             endpointDB.AttachedEndpointRegistry = this;
             endpointDB.IsAttached = true;
+            endpointDB.Tag = Tag;
+            endpointDB.Policy = Policy;
+            endpointDB.PolicyAccessInfo = PolicyAccessInfo;
         }
 
         /// <summary>
@@ -196,6 +204,9 @@ namespace SoaScapeLib
             {
                 AttachedEndpointDB.AttachedEndpointRegistry = null;
                 AttachedEndpointDB.IsAttached = false;
+                AttachedEndpointDB.Tag = null;
+                AttachedEndpointDB.Policy = null;
+                AttachedEndpointDB.PolicyAccessInfo = null;
             }
             AttachedEndpointDB = null;
             IsAttached = false;

@@ -59,7 +59,25 @@ namespace SoaScapeLib
                 OutputLog.PROCESS_EXCEPTION("Cannot write to the command log " + c_commandLogPath, x);
             }
         }
-        public void AddDeletedUse(EndpointDB p0, LinkEntity p1) { throw new NotImplementedException("gap"); }
+
+        /// <summary>
+        /// A candidate for deleting the use p1 of endpoint p0: its consumer got the use from the
+        /// endpoint's policy, which no longer admits it. Executing it takes the policy source
+        /// (PolicySource) off the link. A use that is already a candidate keeps its command.
+        /// </summary>
+        public void AddDeletedUse(EndpointDB p0, LinkEntity p1)
+        {
+            if (DeletedUseCommands.Exists(c => c.Endpoint == p0 && c.ArgApplication == p1.Consumer)) return;
+            DeletedUseCommands.Add(new ReconcileCommand
+            {
+                CommandType = ReconcileCommand.Type.AssignEndpoint,
+                CommandName = "DELETED USE",
+                Name = "DELETED USE: " + p1.Consumer.VerboseNameInDomain + " --> " + p0.LongName,
+                Endpoint = p0,
+                ArgApplication = p1.Consumer,
+                PolicySource = SourcePolicy.ApiGateway_AssertAccessOK,
+            });
+        }
 
         /// <summary>
         /// A candidate use of endpoint p0 by the deployed application p1 because of source p2. Null
@@ -89,8 +107,22 @@ namespace SoaScapeLib
         public void ExecutePendingCommands() { throw new NotImplementedException("gap"); }
         public void ExecuteSingleCommand(ReconcileCommand p0) { throw new NotImplementedException("gap"); }
         public void InitializeConflate() { throw new NotImplementedException("gap"); }
-        public void purgeExecutedCommands() { throw new NotImplementedException("gap"); }
-        public void PurgePendingCommands() { throw new NotImplementedException("gap"); }
+
+        /// <summary>
+        /// After a save the executed commands are history (the command log keeps them).
+        /// </summary>
+        public void purgeExecutedCommands()
+        {
+            ExecutedCommands = new List<ReconcileCommand>();
+        }
+
+        /// <summary>
+        /// Discards the queued commands; their uses become candidates again at the next resolution.
+        /// </summary>
+        public void PurgePendingCommands()
+        {
+            PendingCommands.Clear();
+        }
 
         /// <summary>
         /// Drops the candidate new and deleted uses, so that a new resolution starts afresh.

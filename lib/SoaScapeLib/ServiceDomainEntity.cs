@@ -74,6 +74,15 @@ namespace SoaScapeLib
         }
 
         public EndpointDB EndpointWithRegistryUrl(string p0) { throw new NotImplementedException("gap"); }
-        public List<string> GetAllInfraCertsStr() { throw new NotImplementedException("gap"); }
+        /// <summary>
+        /// The certificates (policy keys) of infrastructure applications deployed in the domain;
+        /// policies naming them admit no business application.
+        /// </summary>
+        public List<string> GetAllInfraCertsStr()
+        {
+            return SoaBrowser.c_policyKeys.FindAll(k => (k.Kind == ApiUseInfo.RestrictionType.Certificate || k.Kind == ApiUseInfo.RestrictionType.combo_certificate)
+                    && k.Applications.Exists(a => a.Infrastructure && (a.IsDeployed ? a.ServiceDomain == this : a.DeployedInDomain(this).Count > 0)))
+                .ConvertAll(k => k.Identification).Distinct().ToList();
+        }
     }
 }
