@@ -107,13 +107,14 @@ namespace SoaScapeLib
         public void ExecutePendingCommands() { throw new NotImplementedException("gap"); }
         public void ExecuteSingleCommand(ReconcileCommand p0) { throw new NotImplementedException("gap"); }
         public void InitializeConflate() { throw new NotImplementedException("gap"); }
-
         /// <summary>
-        /// After a save the executed commands are history (the command log keeps them).
+        /// After a database save the executed commands are done with: they leave the executed and
+        /// the pending lists.
         /// </summary>
         public void purgeExecutedCommands()
         {
             ExecutedCommands = new List<ReconcileCommand>();
+            PendingCommands?.RemoveAll(c => c.Executed);
         }
 
         /// <summary>
