@@ -244,7 +244,7 @@ public partial class FormPolicy : FormRoot
 		if (!m_activated)
 		{
 			m_activated = true;
-			SendKeys.Send("{ESC}");
+			if (Type.GetType("Mono.Runtime") == null) SendKeys.Send("{ESC}"); // under Mono (X11) a sent ESC may crash the runtime
 			treeView1.TreeViewNodeSorter = new AssetsHierarchyTreeSorter();
 			treeView2.TreeViewNodeSorter = new AssetsHierarchyTreeSorter();
 			comboServiceDomains.Enabled = true;
@@ -360,7 +360,7 @@ public partial class FormPolicy : FormRoot
 				FsB.PropagateSelectedDomainChange(this, getCurrentDomain());
 			}
 			m_enforcedDomainChange = false;
-			SendKeys.Send("{ESC}");
+			if (Type.GetType("Mono.Runtime") == null) SendKeys.Send("{ESC}"); // under Mono (X11) a sent ESC may crash the runtime
 		}
 	}
 	private void FormPolicy_FormClosing(object sender, FormClosingEventArgs e)
