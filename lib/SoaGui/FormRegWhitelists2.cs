@@ -144,8 +144,8 @@ namespace SoaGui
             if (app.Host == null)
             {
                 HostEntity host = address.Host ?? SoaBrowser.GetOrCreateHost(address.ServiceDomain, address.Address, "", out _);
-                if (!host.TryAddApplicationClean(app, out _, out warning))
-                    return "NOT ASSOCIATED: " + address.Address + " >> " + app.VerboseNameInDomain + ": " + warning;
+                if (!host.AddDeployedApplication(app))
+                    return "NOT ASSOCIATED: " + address.Address + " >> " + app.VerboseNameInDomain + ": " + host.LastError;
                 HasChanges = true;
                 return "ASSOCIATED: " + address.Address + " >> " + app.VerboseNameInDomain + " placed on the host " + host.VerboseNameInDomain;
             }

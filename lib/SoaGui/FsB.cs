@@ -574,7 +574,7 @@ namespace SoaGui
             }
         }
         /// <summary>
-        /// The two-column layout (property, value) of an entity's properties.
+        /// Lays the property grid out for an entity: a read-only Property and a Value column.
         /// </summary>
         public static void RebuildPropGridForAsset(DataGridView p0)
         {
@@ -584,19 +584,13 @@ namespace SoaGui
             p0.Columns.Add("value", "Value");
             p0.Columns[0].ReadOnly = true;
         }
-
         /// <summary>
-        /// The layout of a policy's whitelist: item, value and the selected reference it concerns.
+        /// Empties the property grid for a policy, which UtilGrid.PopulateWhitelistDataGrid lays out.
         /// </summary>
         public static void RebuildPropGridForPolicy(DataGridView p0)
         {
             p0.Rows.Clear();
             p0.Columns.Clear();
-            p0.Columns.Add("property", "Whitelist");
-            p0.Columns.Add("value", "Value");
-            p0.Columns.Add("reference", "Selected");
-            foreach (DataGridViewColumn column in p0.Columns)
-                column.ReadOnly = true;
         }
 
         /// <summary>

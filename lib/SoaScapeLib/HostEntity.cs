@@ -150,35 +150,6 @@ namespace SoaScapeLib
         public bool JoinHost(HostEntity p0, out string p1) { throw new NotImplementedException("gap"); }
         public bool MayAbsorbHost(HostEntity p0, out string p1) { throw new NotImplementedException("gap"); }
         public bool MayBeDeleted(out string p0) { throw new NotImplementedException("gap"); }
-        /// <summary>
-        /// Places the deployed application on this host when nothing stands against it. False,
-        /// with the reason, otherwise; hasIp then tells that the application is placed on another
-        /// host with IP addresses (possibly derived from a protected endpoint), the only case a
-        /// user may override (AddDeployedApplication).
-        /// </summary>
-        public bool TryAddApplicationClean(ApplEntity appl, out bool hasIp, out string warning)
-        {
-            hasIp = false;
-            warning = "";
-            if (IsInfrastructureHost)
-            {
-                warning = VerboseNameInDomain + " is an infrastructure host and cannot host applications.";
-                return false;
-            }
-            HostEntity current = appl.Host;
-            if (current != null && current != this && current.IpAddresses.Count > 0)
-            {
-                hasIp = true;
-                warning = appl.VerboseNameInDomain + " is assigned to " + current.VerboseNameInDomain
-                    + (appl.HasHostAddressFromService ? ", an address derived from a protected endpoint." : ".");
-                return false;
-            }
-            if (!AddDeployedApplication(appl))
-            {
-                warning = LastError;
-                return false;
-            }
-            return true;
-        }
+        public bool TryAddApplicationClean(ApplEntity p0, out bool p1, out string p2) { throw new NotImplementedException("gap"); }
     }
 }

@@ -62,8 +62,8 @@ namespace SoaScapeLib
 
         /// <summary>
         /// A candidate for deleting the use p1 of endpoint p0: its consumer got the use from the
-        /// endpoint's policy, which no longer admits it. Executing it takes the policy source
-        /// (PolicySource) off the link. A use that is already a candidate keeps its command.
+        /// endpoint's policy, which no longer admits it; executing it removes the consume. A use
+        /// that is already a candidate keeps its command.
         /// </summary>
         public void AddDeletedUse(EndpointDB p0, LinkEntity p1)
         {
@@ -107,23 +107,8 @@ namespace SoaScapeLib
         public void ExecutePendingCommands() { throw new NotImplementedException("gap"); }
         public void ExecuteSingleCommand(ReconcileCommand p0) { throw new NotImplementedException("gap"); }
         public void InitializeConflate() { throw new NotImplementedException("gap"); }
-        /// <summary>
-        /// After a database save the executed commands are done with: they leave the executed and
-        /// the pending lists.
-        /// </summary>
-        public void purgeExecutedCommands()
-        {
-            ExecutedCommands = new List<ReconcileCommand>();
-            PendingCommands?.RemoveAll(c => c.Executed);
-        }
-
-        /// <summary>
-        /// Discards the queued commands; their uses become candidates again at the next resolution.
-        /// </summary>
-        public void PurgePendingCommands()
-        {
-            PendingCommands.Clear();
-        }
+        public void purgeExecutedCommands() { throw new NotImplementedException("gap"); }
+        public void PurgePendingCommands() { throw new NotImplementedException("gap"); }
 
         /// <summary>
         /// Drops the candidate new and deleted uses, so that a new resolution starts afresh.

@@ -71,8 +71,7 @@ namespace Reconciler.Tests
             m_stock = deployed("Stock");
             m_billing = deployed("Billing");
             HostEntity host = SoaBrowser.GetOrCreateHost(m_dom, "10.1.1.10", "", out _);
-            Assert.True(host.TryAddApplicationClean(m_shop, out _, out string warning), warning);
-            Assert.True(host.TryAddApplicationClean(m_stock, out _, out warning), warning);
+            Assert.True(host.AddDeployedApplication(m_shop) && host.AddDeployedApplication(m_stock));
             SoaBrowser.AddPolicyKey("CN=shop-client", RestrictionType.Certificate, m_dom, Realm.Deployed).AddApplication(m_billing);
             SoaBrowser.AddRuntimeUse(m_billing, m_eps["1001"], SourcePolicy.ApiGateway_AssertAccessOK);
             SoaBrowser.AddRuntimeUse(m_crm, m_eps["1003"], SourcePolicy.ApiGateway_AssertAccessOK);
