@@ -730,8 +730,9 @@ namespace SoaGui
         /// <summary>
         /// The consumers of the endpoint as its access policy sees them. The registered consumes
         /// (Tag: the link; image "consumer" when the policy admits the consumer, "consumer_deleted"
-        /// when it no longer does, otherwise the link's); the admitted applications without a
-        /// consume (Tag: the application, "consumer_new"); and what the whitelist names that
+        /// when it no longer does, otherwise the link's); the admitted applications that neither
+        /// consume nor exclude the endpoint (Tag: the application, "consumer_new"); and what the
+        /// whitelist names that
         /// identifies no application: a host without applications, an address without a host, a
         /// policy key without applications (Tag: that entity, to be associated), or an entry the
         /// database does not know (Tag: its text). Addresses of p3 (special consumers) are shown
@@ -764,18 +765,20 @@ namespace SoaGui
             }
 
             EndpointEntity endpoint = policy.Endpoint ?? (p2 as EndpointRegistry)?.AttachedEndpointDB ?? p2;
-            foreach (LinkEntity link in endpoint.ConsumedBy)
+            List<ApplEntity> admitted = policy.AllowedRuntimeApps ?? new List<ApplEntity>();
+            List<LinkEntity> links = endpoint.ConsumedBy;
+            foreach (LinkEntity link in links)
             {
-                string image = policy.DeletedUse.Contains(link) ? "consumer_deleted" : policy.RegisteredUse.Contains(link) ? "consumer" : link.DisplayImageKey();
+                string image = admitted.Contains(link.Consumer) ? "consumer" : policy.DeletedUse.Contains(link) ? "consumer_deleted" : link.DisplayImageKey();
                 TreeNodeSoaAsset(p1.Nodes, link, consumerText(link.Consumer), image);
             }
-            foreach (LinkEntity use in policy.UnregisteredUse)
+            // admitted applications that have got the use since, or exclude it, are no candidates
+            foreach (LinkEntity use in policy.UnregisteredUse.FindAll(u => !links.Exists(l => l.Consumer == u.Consumer) && !u.Consumer.CheckIsIgnoringConsume(endpoint)))
                 TreeNodeSoaAsset(p1.Nodes, use.Consumer, "NEW: " + consumerText(use.Consumer), "consumer_new");
             if (policy.AccessInfo == null)
                 return;
 
             ServiceDomainEntity dom = p2.ServiceDomain;
-            List<ApplEntity> admitted = policy.AllowedRuntimeApps ?? new List<ApplEntity>();
             string domText = p4 && dom != null ? " [" + dom.Name + "]" : "";
             for (int i = 0; i < policy.AccessInfo.Restrictions.Count; i++)
             {

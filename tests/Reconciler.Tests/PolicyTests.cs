@@ -107,6 +107,9 @@ namespace Reconciler.Tests
             Assert.Equal(new[] { "Shop>1001?", "Shop>1003?", "Stock>1001?" }, uses.OrderBy(u => u));
             Assert.Equal(new[] { Tuple.Create("gateway1", "1002", "/customers*") }, surplus[m_stock]);
             Assert.False(surplus.ContainsKey(m_shop));
+            TreeNode node1003 = new TreeNode();                                              // the services tree
+            FsB.ShowConsumersFromPolicies(null, node1003, m_eps["1003"], new List<string>());
+            Assert.Equal(new object[] { m_crm.Name, m_shop }, node1003.Nodes.Cast<TreeNode>().Select(n => (n.Tag as LinkEntity)?.Consumer.Name ?? n.Tag));
 
             // an exclusion whose endpoint changed its resolution path no longer names it
             Assert.Null(EndpointEntity.GetEndpointFromTuple(Tuple.Create("gateway1", "1003", "/pay"), m_registry.EndpointsInDomain(m_dom), out string reason));
