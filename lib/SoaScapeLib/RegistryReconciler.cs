@@ -26,13 +26,14 @@ namespace SoaScapeLib
         public void AddEndpointsToDelete(List<EndpointDB> p0) { throw new NotImplementedException("gap"); }
 
         /// <summary>
-        /// Queues commands for ExecutePendingCommands; a command queued already stays once.
+        /// Queues commands for ExecutePendingCommands; a command queued already stays once, and an
+        /// executed one is not queued again.
         /// </summary>
         public void AddToPendingCommands(List<ReconcileCommand> p0)
         {
             foreach (ReconcileCommand command in p0)
             {
-                if (!PendingCommands.Contains(command))
+                if (!command.Executed && !PendingCommands.Contains(command))
                     PendingCommands.Add(command);
             }
         }
@@ -234,7 +235,24 @@ namespace SoaScapeLib
                 OutputLog.PROCESS_EXCEPTION("Cannot write to the command log " + c_commandLogPath, x);
             }
         }
-        public void AddDeletedUse(EndpointDB p0, LinkEntity p1) { throw new NotImplementedException("gap"); }
+        /// <summary>
+        /// A candidate for deleting the use p1 of endpoint p0: its consumer got the use from the
+        /// endpoint's policy, which no longer admits it; executing it removes the consume. A use
+        /// that is already a candidate keeps its command.
+        /// </summary>
+        public void AddDeletedUse(EndpointDB p0, LinkEntity p1)
+        {
+            if (DeletedUseCommands.Exists(c => c.Endpoint == p0 && c.ArgApplication == p1.Consumer)) return;
+            DeletedUseCommands.Add(new ReconcileCommand
+            {
+                CommandType = ReconcileCommand.Type.AssignEndpoint,
+                CommandName = "DELETED USE",
+                Name = "DELETED USE: " + p1.Consumer.VerboseNameInDomain + " --> " + p0.LongName,
+                Endpoint = p0,
+                ArgApplication = p1.Consumer,
+                PolicySource = SourcePolicy.ApiGateway_AssertAccessOK,
+            });
+        }
         /// <summary>
         /// A candidate use of endpoint p0 by the deployed application p1 because of source p2. Null
         /// when p1 already consumes p0; a use that is already a candidate keeps its command. A
