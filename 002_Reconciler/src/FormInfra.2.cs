@@ -472,7 +472,7 @@ namespace Reconciler
                 FsB.PropagateSelectedDomainChange(this, getCurrentDomain());
             m_enforcedDomainChange = false;
 
-            SendKeys.Send("{ESC}");
+            if (Type.GetType("Mono.Runtime") == null) SendKeys.Send("{ESC}"); // under Mono (X11) a sent ESC may crash the runtime
         }
 
         private void treeIntermediaries_AfterSelect(object sender, TreeViewEventArgs e)

@@ -344,7 +344,7 @@ namespace Reconciler
             ResumeLayout();
 
             // Forces any dialog box showing control characters to dismiss itself
-            SendKeys.Send("{ESC}");
+            if (Type.GetType("Mono.Runtime") == null) SendKeys.Send("{ESC}"); // under Mono (X11) a sent ESC may crash the runtime
         }
 
 

@@ -582,7 +582,7 @@ namespace Reconciler
 
             // Sending Escape clears the menu-key highlight that stays on the main menu after the
             // combo changes.
-            SendKeys.Send("{ESC}"); // R2.6 - fixed issues with alt highlights in main menu
+            if (Type.GetType("Mono.Runtime") == null) SendKeys.Send("{ESC}"); // R2.6 - fixed issues with alt highlights in main menu
         }
 
         // R2.7
