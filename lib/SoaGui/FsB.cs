@@ -650,7 +650,23 @@ namespace SoaGui
         public static void ShowConsumersBranch(EndpointEntity p0, TreeNode p1, bool p2) { throw new NotImplementedException("gap"); }
         public static void ShowConsumersBranchFromPolicies(TreeView p0, TreeNode p1, EndpointEntity p2, List<string> p3, bool p4) { throw new NotImplementedException("gap"); }
         public static void ShowConsumersFromPolicies(TreeView p0, TreeNode p1, EndpointEntity p2, List<string> p3) { throw new NotImplementedException("gap"); }
-        public static void ShowEndpointsRegInTree(TreeNode p0, List<EndpointRegistry> p1, bool p2, ServiceDomainEntity p3, bool p4 = false) { throw new NotImplementedException("gap"); }
+
+        /// <summary>
+        /// A node (tagged with the endpoint) under p0 for each registry endpoint of p1 in the
+        /// domain p3 (all with null), sorted; the tooltip is the endpoint's access rule when p2
+        /// (the endpoints are sources of a policy) and its routing otherwise. p4 expands p0.
+        /// </summary>
+        public static void ShowEndpointsRegInTree(TreeNode p0, List<EndpointRegistry> p1, bool p2, ServiceDomainEntity p3, bool p4 = false)
+        {
+            foreach (EndpointRegistry ep in p1.FindAll(e => p3 == null || e.ServiceDomain == p3).OrderBy(e => e.LongName))
+            {
+                TreeNode node = new TreeNode(ep.LongName) { Tag = ep, ImageKey = ep.DisplayImageKey(), SelectedImageKey = ep.DisplayImageKey() };
+                node.ToolTipText = p2 ? (ep.Policy == null ? "(no policy)" : ep.Policy.RuleText()) : ep.ProtectedEndpoint;
+                p0.Nodes.Add(node);
+            }
+            if (p4)
+                p0.Expand();
+        }
 
         /// <summary>
         /// Shows the text in a small window at the location; width 0 lets the window take its

@@ -206,7 +206,20 @@ namespace SoaScapeLib
 
         public List<PolicyKey> PolicyKeys => SoaBrowser.c_policyKeys.FindAll(k => k.Applications.Contains(this));
 
-        public void RebuildApiUseArgs() { throw new NotImplementedException("gap"); }
+        /// <summary>
+        /// What access policies recognise the deployment by, as RebuildApiUseArgs found it: the
+        /// addresses of its host and the keys of the deployment and of its application.
+        /// </summary>
+        public List<string> ApiUseAddresses { get; private set; }
+        public List<PolicyKey> ApiUseKeys { get; private set; }
+
+        public void RebuildApiUseArgs()
+        {
+            ApiUseAddresses = Host?.Addresses?.ConvertAll(a => a.Address) ?? new List<string>();
+            ApiUseKeys = PolicyKeys;
+            if (Application != this)
+                ApiUseKeys.AddRange(Application.PolicyKeys.FindAll(k => !ApiUseKeys.Contains(k)));
+        }
         public ApplEntity SpawnReplica(SoaEntity p0, SoaEntity p1, out ApplEntity p2, out ServiceEntity p3) { throw new NotImplementedException("gap"); }
 
         #endregion

@@ -21,6 +21,7 @@ namespace SoaScapeLib
         }
 
         public EndpointAccessInfo AccessInfo { get; private set; }
+        public EndpointRegistry RegistryEndpoint => m_endpoint;
 
         /// <summary>
         /// The database endpoint the registry endpoint is attached to.
@@ -47,7 +48,8 @@ namespace SoaScapeLib
 
         /// <summary>
         /// Matches the whitelist against the domain: addresses named by the policy are marked as
-        /// seen, the endpoint becomes a source of the policy keys it names, and the admitted
+        /// seen, the endpoint becomes a source of the policy keys it names (a key named for the
+        /// first time is added to the database), and the admitted
         /// applications are compared with the consumers of the database endpoint. Addresses and
         /// certificates of the infrastructure (the ignore lists) admit no one.
         /// </summary>
@@ -71,9 +73,21 @@ namespace SoaScapeLib
                             a.PolicySources.Add(m_endpoint);
                     }
                 }
-                foreach (PolicyKey key in (SoaBrowser.AllPolicyKeys ?? new List<PolicyKey>()).FindAll(k => sameKind(k.Kind, kind) && value.Equals(k.Identification, StringComparison.OrdinalIgnoreCase)))
+                if (!isKeyKind(kind))
+                    continue;
+                List<PolicyKey> keys = SoaBrowser.AllPolicyKeys.FindAll(k => sameKind(k.Kind, kind) && value.Equals(k.Identification, StringComparison.OrdinalIgnoreCase)
+                                                                          && (kind != RestrictionType.iprange || k.ServiceDomain == m_domain));
+                if (keys.Count == 0)
                 {
-                    if (key.Sources != null && !key.Sources.Contains(m_endpoint))
+                    // a key met for the first time: a range belongs to the domain, any other key
+                    // (certificate, API key, ...) identifies an application as such
+                    keys.Add(kind == RestrictionType.iprange ? SoaBrowser.AddPolicyKey(value, kind, m_domain, Realm.Deployed)
+                                                             : SoaBrowser.AddPolicyKey(value, kind == RestrictionType.combo_certificate ? RestrictionType.Certificate : kind, null, Realm.DB_MIRROR));
+                    OutputLog.LOG("New policy key " + kind + "(" + value + ") from " + m_endpoint.LongName, OutputLog.LOG_TYPE.VERBOSE);
+                }
+                foreach (PolicyKey key in keys)
+                {
+                    if (!key.Sources.Contains(m_endpoint))
                         key.Sources.Add(m_endpoint);
                 }
             }
@@ -113,8 +127,10 @@ namespace SoaScapeLib
                 trace.Add(new Tuple<MatchingCode, string>(MatchingCode.Unrestricted, ""));
                 return;
             }
-            List<string> addresses = app.Host?.Addresses?.ConvertAll(a => a.Address) ?? new List<string>();
-            List<PolicyKey> keys = app.PolicyKeys ?? new List<PolicyKey>();
+            if (app.ApiUseAddresses == null)
+                app.RebuildApiUseArgs();
+            List<string> addresses = app.ApiUseAddresses;
+            List<PolicyKey> keys = app.ApiUseKeys;
             foreach (var (kind, value) in accessInfo.Restrictions)
             {
                 MatchingCode code = MatchingCode.NoMatch;
@@ -123,7 +139,7 @@ namespace SoaScapeLib
                     if (addresses.Exists(a => matchesAddress(kind, value, a)))
                         code = kind == RestrictionType.ipaddr ? MatchingCode.AddressMatch : MatchingCode.RangeMatch;
                 }
-                else if (keys.Exists(k => sameKind(k.Kind, kind) && value.Equals(k.Identification, StringComparison.OrdinalIgnoreCase)))
+                if (code == MatchingCode.NoMatch && keys.Exists(k => sameKind(k.Kind, kind) && value.Equals(k.Identification, StringComparison.OrdinalIgnoreCase)))
                     code = kind == RestrictionType.Certificate || kind == RestrictionType.combo_certificate ? MatchingCode.CertificateMatch : MatchingCode.KeyMatch;
                 trace.Add(new Tuple<MatchingCode, string>(code, kind + "(" + value + ")"));
             }
@@ -132,6 +148,15 @@ namespace SoaScapeLib
         public static bool TracesEqual(List<Tuple<MatchingCode, string>> trace1, List<Tuple<MatchingCode, string>> trace2)
         {
             return trace1.Count == trace2.Count && !trace1.Where((t, i) => t.Item1 != trace2[i].Item1 || t.Item2 != trace2[i].Item2).Any();
+        }
+
+        /// <summary>
+        /// Restrictions that name a key (ipaddr names an address, the others no consumer).
+        /// </summary>
+        private static bool isKeyKind(RestrictionType kind)
+        {
+            return kind == RestrictionType.Certificate || kind == RestrictionType.combo_certificate || kind == RestrictionType.iprange
+                || kind == RestrictionType.apikey || kind == RestrictionType.token || kind == RestrictionType.basic || kind == RestrictionType.oauthv2;
         }
 
         private static bool sameKind(RestrictionType keyKind, RestrictionType restriction)

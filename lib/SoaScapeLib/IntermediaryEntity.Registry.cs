@@ -175,9 +175,22 @@ namespace SoaScapeLib
                 e.ParentNode.RemoveChild(e);
         }
 
+        private ApplEntity m_infraComponent;
+
         /// <summary>
-        /// Declares a registry endpoint of this gateway an infrastructure service (served by the
-        /// gateway's infrastructure component).
+        /// The infrastructure component of the gateway is the infrastructure application named
+        /// after it, deployed in its domain.
+        /// </summary>
+        private ApplEntity findInfraComponent()
+        {
+            return SoaBrowser.AllDeployedApplications.Find(a => a.ServiceDomain == ServiceDomain && a.Infrastructure && a.Name.Equals(Name, StringComparison.OrdinalIgnoreCase));
+        }
+
+        /// <summary>
+        /// Declares a registry endpoint of this gateway an infrastructure service: the endpoint
+        /// (added to the database when new) becomes an endpoint of the API of that name of the
+        /// gateway's infrastructure component, which is made (in an infrastructure business unit
+        /// of the home organisation) when the gateway has none.
         /// </summary>
         public bool AddInfraServiceFromRegistry(EndpointRegistry ep, out string error)
         {
@@ -187,14 +200,55 @@ namespace SoaScapeLib
                 error = "the endpoint belongs to " + ep.Intermediary?.Name;
                 return false;
             }
-            if (InfraComponent == null)
-            {
-                error = "the gateway " + Name + " has no infrastructure component";
+            ApplEntity infra = InfraComponent ?? makeInfraComponent(out error);
+            if (infra == null)
                 return false;
+            InfraComponent = infra;
+
+            EndpointDB epDB = EndpointsDB.Find(e => e.IntermediaryGivenId.Equals(ep.IntermediaryGivenId));
+            if (epDB == null)
+            {
+                string name = new[] { ep.ServiceName, ep.IntermediaryGivenName, ep.IntermediaryGivenId }.First(n => !string.IsNullOrWhiteSpace(n));
+                ServiceEntity api = infra.Application.OutlineServiceWithName(name) ?? (ServiceEntity)SoaBrowser.AddService(infra.Application, name);
+                ServiceEntity version = api?.ServiceVersions.Find(v => v.Parent == infra.OriginAppl) ?? (api == null ? null : (ServiceEntity)SoaBrowser.AddServiceVersion(api, infra.OriginAppl, "1"));
+                ServiceEntity deployed = infra.Services.Find(s => s.Origin == version);
+                if (deployed == null)
+                {
+                    error = "cannot add the API " + name + " to " + infra.VerboseName + " " + SoaBrowser.LastError;
+                    return false;
+                }
+                epDB = SoaBrowser.AddEndpoint(deployed, this, ep.IntermediaryGivenId, ep.IntermediaryGivenName, ep.ResolutionPath);
+                epDB.ProtectedEndpoint = ep.ProtectedEndpoint;
+                epDB.HostReference = ep.HostReference;
+                epDB.ServiceName = ep.ServiceName;
+                epDB.IsSoap = ep.IsSoap;
+                epDB.IsEnabled = ep.IsEnabled;
             }
+            epDB.Infrastructure = true;
+            epDB.InfrastructureService = true;
+            epDB.Flags = ep.Flags;
             ep.InfrastructureService = true;
             ep.Infrastructure = true;
+            ep.AttachToEndpointDB(epDB);
             return true;
+        }
+
+        private ApplEntity makeInfraComponent(out string error)
+        {
+            error = "";
+            OrgEntity home = SoaBrowser.HomeOrganization;
+            if (home == null)
+            {
+                error = "there is no home organization";
+                return null;
+            }
+            BusinessUnitEntity bu = home.BusinessUnits.Find(b => b.Infrastructure) ?? (BusinessUnitEntity)SoaBrowser.AddBusinessUnit(home, "Infrastructure", true, false);
+            ApplEntity appl = bu?.Applications.Find(a => a.Name.Equals(Name, StringComparison.OrdinalIgnoreCase)) ?? (bu == null ? null : SoaBrowser.AddApplication(bu, Name, true));
+            ApplEntity version = appl == null ? null : appl.Originated.FirstOrDefault() ?? SoaBrowser.AddApplicationVersion(appl, "1", true);
+            ApplEntity deployment = version == null ? null : version.Originated.Find(d => d.ServiceDomain == ServiceDomain) ?? SoaBrowser.AddDeployedApplication(version, ServiceDomain, "", true);
+            if (deployment == null)
+                error = "cannot make the infrastructure component of " + Name + " " + SoaBrowser.LastError;
+            return deployment;
         }
     }
 }

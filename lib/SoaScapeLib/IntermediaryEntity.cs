@@ -23,7 +23,7 @@ namespace SoaScapeLib
         public string Product { get; set; } = "";
         public ServiceDomainEntity ServiceDomain { get; set; }
         public HostEntity Host { get; set; }
-        public ApplEntity InfraComponent { get; set; }
+        public ApplEntity InfraComponent { get => m_infraComponent ?? findInfraComponent(); set => m_infraComponent = value; }
         public XmlDocument XmlDefinition { get; set; }
         public IntermediaryExceptions Exceptions { get; set; }
         public string RegistryTreeUrl { get; set; }

@@ -68,6 +68,13 @@ namespace SoaScapeLib
         }
 
         public Dictionary<ApplEntity, string> GetPossibleAssocs(int p0, ServiceDomainEntity p1, string p2) { throw new NotImplementedException("gap"); }
-        public void PrepareForRebuild() { throw new NotImplementedException("gap"); }
+
+        /// <summary>
+        /// A registry load finds the sources anew.
+        /// </summary>
+        public void PrepareForRebuild()
+        {
+            Sources = new List<EndpointRegistry>();
+        }
     }
 }

@@ -15,7 +15,20 @@ namespace SoaScapeLib
 {
     public class RegistryReconciler
     {
-        public void AddEndpointsToDelete(List<EndpointDB> p0) { throw new NotImplementedException("gap"); }
+        /// <summary>
+        /// Database endpoints of the domain that the merge found nowhere in the registry (the
+        /// duplicates of an endpoint among them); each is deleted once and only on command.
+        /// </summary>
+        public List<EndpointDB> EndpointsToDelete { get; private set; } = new List<EndpointDB>();
+
+        public void AddEndpointsToDelete(List<EndpointDB> p0)
+        {
+            foreach (EndpointDB ep in p0)
+            {
+                if (!EndpointsToDelete.Contains(ep))
+                    EndpointsToDelete.Add(ep);
+            }
+        }
         public void AddToPendingCommands(List<ReconcileCommand> p0) { throw new NotImplementedException("gap"); }
         public List<ReconcileCommand> DeletedUseCommands { get; set; }
         private static string c_commandLogPath;
@@ -60,10 +73,29 @@ namespace SoaScapeLib
         public IEnumerable<ReconcileCommand> ExecutedCommands { get; set; }
         public void ExecutePendingCommands() { throw new NotImplementedException("gap"); }
         public void ExecuteSingleCommand(ReconcileCommand p0) { throw new NotImplementedException("gap"); }
-        public void InitializeConflate() { throw new NotImplementedException("gap"); }
+
+        /// <summary>
+        /// Starts a registry load afresh: nothing is known of the database endpoints and nothing
+        /// is to be deleted.
+        /// </summary>
+        public void InitializeConflate()
+        {
+            DbEndpoints = new List<EndpointDB>();
+            EndpointsToDelete = new List<EndpointDB>();
+        }
         public void purgeExecutedCommands() { throw new NotImplementedException("gap"); }
         public void PurgePendingCommands() { throw new NotImplementedException("gap"); }
         public void PurgePolicyCommands() { throw new NotImplementedException("gap"); }
-        public void RetrieveAllDbEndpoints() { throw new NotImplementedException("gap"); }
+
+        /// <summary>
+        /// The mediated database endpoints of the domain before the merge; the merge takes out
+        /// those it matches with registry endpoints, the rest are gone from the registry.
+        /// </summary>
+        public List<EndpointDB> DbEndpoints { get; private set; } = new List<EndpointDB>();
+
+        public void RetrieveAllDbEndpoints()
+        {
+            DbEndpoints = SoaBrowser.AllServiceDomains.Find(d => d.Reconciler == this)?.AllMediatedEndpoints ?? new List<EndpointDB>();
+        }
     }
 }

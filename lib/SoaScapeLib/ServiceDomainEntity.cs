@@ -73,7 +73,28 @@ namespace SoaScapeLib
             SoaBrowser.c_serviceDomains.Remove(this);
         }
 
-        public EndpointDB EndpointWithRegistryUrl(string p0) { throw new NotImplementedException("gap"); }
-        public List<string> GetAllInfraCertsStr() { throw new NotImplementedException("gap"); }
+        /// <summary>
+        /// The mediated endpoint of the registry folder (as listed, e.g. "1001/"): the folder
+        /// name is the id the gateway gives the endpoint.
+        /// </summary>
+        public EndpointDB EndpointWithRegistryUrl(string p0)
+        {
+            return EndpointWithId(System.Net.WebUtility.UrlDecode(p0 ?? "").TrimEnd('/', '\\'));
+        }
+
+        /// <summary>
+        /// The certificates of the domain's infrastructure (the applications deployed as
+        /// infrastructure and the gateways' infrastructure components, or their applications):
+        /// access policies that admit them say nothing about business consumers.
+        /// </summary>
+        public List<string> GetAllInfraCertsStr()
+        {
+            List<ApplEntity> infra = DeployedApplications.FindAll(a => a.Infrastructure);
+            infra.AddRange(Intermediaries.Select(i => i.InfraComponent).Where(a => a != null && !infra.Contains(a)));
+            infra.AddRange(infra.ConvertAll(a => a.Application).Distinct().ToList());
+            return SoaBrowser.c_policyKeys.FindAll(k => (k.Kind == ApiUseInfo.RestrictionType.Certificate || k.Kind == ApiUseInfo.RestrictionType.combo_certificate)
+                                                      && k.Applications.Exists(a => infra.Contains(a)))
+                                          .ConvertAll(k => k.Identification).Distinct().ToList();
+        }
     }
 }

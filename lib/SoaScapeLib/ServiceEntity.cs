@@ -169,6 +169,18 @@ namespace SoaScapeLib
         public void AutoRename() { throw new NotImplementedException("gap"); }
         public bool CanAddEndpoint(EndpointEntity p0, bool p1, out List<string> p2) { throw new NotImplementedException("gap"); }
         public bool MoveTo(ApplEntity p0, out string p1) { throw new NotImplementedException("gap"); }
-        public void UpdateFromEndpoint(EndpointDB p0) { throw new NotImplementedException("gap"); }
+
+        /// <summary>
+        /// A deployed API takes over what the registry tells about its endpoint: the endpoint's
+        /// page in a registry on the network becomes the API's own info URL.
+        /// </summary>
+        public void UpdateFromEndpoint(EndpointDB p0)
+        {
+            EndpointRegistry registryEp = p0.AttachedEndpointRegistry;
+            string tree = registryEp?.Intermediary?.RegistryTreeUrl;
+            if (registryEp == null || string.IsNullOrEmpty(tree) || !tree.StartsWith("http", StringComparison.OrdinalIgnoreCase))
+                return;
+            OwnInfoURL = tree + registryEp.UrlRegistryFolder + "index.html";
+        }
     }
 }

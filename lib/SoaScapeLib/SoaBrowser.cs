@@ -492,7 +492,8 @@ namespace SoaScapeLib
         /// <summary>
         /// After the registry is linked to the database: the hosts of the protected endpoints of
         /// the attached endpoints are looked up (or made), and their addresses are marked as seen
-        /// in the registry with the endpoint as source.
+        /// in the registry with the endpoint as source; so are the addresses the loaded access
+        /// policies admit (the consumers' hosts), with the policy's endpoint as source.
         /// </summary>
         public static void ProcessHostAddresses()
         {
@@ -509,6 +510,19 @@ namespace SoaScapeLib
             foreach (IntermediaryEntity im in c_intermediaries.FindAll(i => i.Host != null))
             {
                 foreach (AddressEntity address in im.Host.Addresses) address.Touched = true;
+            }
+            foreach (var domPolicies in PoliciesDictionary ?? new Dictionary<ServiceDomainEntity, List<EndpointPolicy>>())
+            {
+                foreach (EndpointPolicy policy in domPolicies.Value.FindAll(p => p.AccessInfo != null))
+                {
+                    foreach (var (kind, value) in policy.AccessInfo.Restrictions.FindAll(r => r.Kind == RestrictionType.ipaddr))
+                    {
+                        GetOrCreateHost(domPolicies.Key, value, "", out AddressEntity address);
+                        if (address == null) continue;
+                        address.Touched = true;
+                        if (!address.PolicySources.Contains(policy.RegistryEndpoint)) address.PolicySources.Add(policy.RegistryEndpoint);
+                    }
+                }
             }
         }
 

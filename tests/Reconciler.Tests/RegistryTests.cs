@@ -80,6 +80,34 @@ namespace Reconciler.Tests
             return ep.LoadFromRegistry(reader, out error, true) ? ep : null;
         }
 
+        /// <summary>The load steps of RegistryPipeline.ExecuteAll after the access-specific ones, without its dialogs.</summary>
+        static ApiRegistry loadThroughPipeline(SoaScapeAuth auth, bool shallow)
+        {
+            Assert.NotNull(Reconciler.RegistryPipeline.EnumerateRegistry(auth, shallow, false));
+            ApiRegistry registry = RegistryAccessor.CurrentRegistry;
+            Assert.True(registry.IsEnumerated);
+            foreach (ServiceDomainEntity dom in SoaBrowser.AllServiceDomains)
+                dom.Reconciler.InitializeConflate();
+            foreach (AddressEntity a in SoaBrowser.AllAddresses)
+                a.ClearTouched();
+            registry.LoadEndpoints(auth, (n, s) => true, out List<Entity> suspects, out List<Entity> failed, out bool save, null);
+            registry.LoadPolicies(auth, false, (n, s) => true);
+            Assert.True(registry.PoliciesLoaded);
+            registry.ProcessRoutingFromPolicies(out List<EndpointRegistry> unresolved, out List<Entity> suspects2, out bool imprecise);
+            registry.LinkEndpointsRegistryAndDB(false);
+            SoaBrowser.ProcessHostAddresses();
+            // MergeEndpoints without RegistryReconciler.Merge (the API REGISTRY window's part)
+            foreach (ServiceDomainEntity dom in SoaBrowser.AllServiceDomains)
+            {
+                dom.Reconciler.RetrieveAllDbEndpoints();
+                dom.Reconciler.AddEndpointsToDelete(dom.DuplicatedEndpoints);
+            }
+            registry.MergeWhitelistPolicies();
+            foreach (EndpointDB epDB in SoaBrowser.AllMediatedEndpointsDB.FindAll(e => e.Parent != null && !e.IsGatewayEndpoint))
+                epDB.Parent.UpdateFromEndpoint(epDB);
+            return registry;
+        }
+
         [Fact]
         public void FileSystem_DiscoversGatewaysAndReadsEndpointFiles()
         {
@@ -137,6 +165,14 @@ namespace Reconciler.Tests
                 Assert.Equal(ApiUseInfo.RestrictionType.iprange, ep.LoadRestrictionsFromPolicy(reader, null).Restrictions[0].Kind);
                 Assert.True(File.Exists(RegistryAccessor.GetUriFromLink("1002/index.html", zip).LocalPath));
             }
+        }
+
+        [Fact]
+        public void FileSystem_LoadsTheSampleThroughThePipeline()
+        {
+            using (RegistryReader reader = new RegistryReader(new SoaScapeAuth("url")))
+                openRegistry(c_sample, RegistryAccessType.FileSystem, reader);
+            ApiRegistry registry = loadThroughPipeline(new SoaScapeAuth("url"), false);
         }
 
         [Fact]
