@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -80,8 +81,33 @@ namespace Reconciler.Tests
             return ep.LoadFromRegistry(reader, out error, true) ? ep : null;
         }
 
-        /// <summary>The load steps of RegistryPipeline.ExecuteAll after the access-specific ones, without its dialogs.</summary>
-        static ApiRegistry loadThroughPipeline(SoaScapeAuth auth, bool shallow)
+        /// <summary>
+        /// A database with the sample's gateways, the deployed application Shop on 10.1.1.10 and
+        /// the endpoint 1001 of gateway1 (an API of Orders); the registry opened at location.
+        /// </summary>
+        static (EndpointDB, ApplEntity) pipelineDatabase(string location, RegistryAccessType type)
+        {
+            DatabaseTests.NewDatabase("pipeline");
+            ServiceDomainEntity dom = SoaBrowser.AddServiceDomain("SD");
+            IntermediaryEntity gw1 = SoaBrowser.AddIntermediary("gateway1", dom, "WSGateway", "gateway1");
+            SoaBrowser.AddIntermediary("gateway2", dom, "WSGateway", "gateway2");
+            SoaBrowser.AddRegistryEntity("Registry", "SoaScape1", location, "", "", "");
+            BusinessUnitEntity bu = SoaBrowser.HomeOrganization.BusinessUnits[0];
+            ApplEntity orders = SoaBrowser.AddApplication(bu, "Orders", false);
+            ApplEntity ordersV1 = SoaBrowser.AddApplicationVersion(orders, "1", false);
+            SoaBrowser.AddServiceVersion((ServiceEntity)SoaBrowser.AddService(orders, "OrderService"), ordersV1, "1");
+            ServiceEntity api = SoaBrowser.AddDeployedApplication(ordersV1, dom, "").Services[0];
+            ApplEntity shop = SoaBrowser.AddDeployedApplication(SoaBrowser.AddApplicationVersion(SoaBrowser.AddApplication(bu, "Shop", false), "1", false), dom, "");
+            Assert.True(SoaBrowser.GetOrCreateHost(dom, "10.1.1.10", "", out _).AddDeployedApplication(shop));
+            Assert.True(RegistryAccessor.GetNewRegistry(location, type));
+            return (SoaBrowser.AddEndpoint(api, gw1, "1001", "Orders", "/orders"), shop);
+        }
+
+        /// <summary>
+        /// The load steps of RegistryPipeline.ExecuteAll after the access-specific ones, without
+        /// its dialogs; MergeEndpoints without RegistryReconciler.Merge (the API REGISTRY window's).
+        /// </summary>
+        static ApiRegistry loadThroughPipeline(SoaScapeAuth auth, bool shallow, out List<EndpointRegistry> unresolved)
         {
             Assert.NotNull(Reconciler.RegistryPipeline.EnumerateRegistry(auth, shallow, false));
             ApiRegistry registry = RegistryAccessor.CurrentRegistry;
@@ -91,12 +117,12 @@ namespace Reconciler.Tests
             foreach (AddressEntity a in SoaBrowser.AllAddresses)
                 a.ClearTouched();
             registry.LoadEndpoints(auth, (n, s) => true, out List<Entity> suspects, out List<Entity> failed, out bool save, null);
+            Assert.Equal(new[] { "1004" }, failed.ConvertAll(e => ((EndpointRegistry)e).IntermediaryGivenId));
             registry.LoadPolicies(auth, false, (n, s) => true);
             Assert.True(registry.PoliciesLoaded);
-            registry.ProcessRoutingFromPolicies(out List<EndpointRegistry> unresolved, out List<Entity> suspects2, out bool imprecise);
+            registry.ProcessRoutingFromPolicies(out unresolved, out List<Entity> suspects2, out bool imprecise);
             registry.LinkEndpointsRegistryAndDB(false);
             SoaBrowser.ProcessHostAddresses();
-            // MergeEndpoints without RegistryReconciler.Merge (the API REGISTRY window's part)
             foreach (ServiceDomainEntity dom in SoaBrowser.AllServiceDomains)
             {
                 dom.Reconciler.RetrieveAllDbEndpoints();
@@ -106,6 +132,23 @@ namespace Reconciler.Tests
             foreach (EndpointDB epDB in SoaBrowser.AllMediatedEndpointsDB.FindAll(e => e.Parent != null && !e.IsGatewayEndpoint))
                 epDB.Parent.UpdateFromEndpoint(epDB);
             return registry;
+        }
+
+        /// <summary>What every load of the sample gives, whatever the access.</summary>
+        static void assertSampleLoaded(ApiRegistry registry, List<EndpointRegistry> unresolved, EndpointDB ep1001, ApplEntity shop)
+        {
+            ServiceDomainEntity dom = ep1001.ServiceDomain;
+            Assert.Equal(new[] { "1001", "1002", "1003", "1004", "2001", "2002" }, registry.EndpointsInDomain(dom).ConvertAll(e => e.IntermediaryGivenId).OrderBy(i => i));
+            Assert.Equal(new[] { "1003" }, unresolved.ConvertAll(e => e.IntermediaryGivenId));
+            Assert.True(ep1001.IsAttached);
+            Assert.Equal(new[] { ep1001 }, dom.Reconciler.DbEndpoints);
+            EndpointPolicy policy = ep1001.AttachedEndpointRegistry.Policy;
+            Assert.Equal(new[] { shop }, policy.UnregisteredUse.ConvertAll(l => l.Consumer));   // admitted by ipaddr(10.1.1.10), not yet a consumer
+            Assert.Equal(new[] { "Certificate:CN=shop-client:", "Certificate:CN=warehouse:", "IpRange:10.1.2.0/24:SD", "oauthv2:orders.read:" },   // only ranges belong to a domain
+                SoaBrowser.AllPolicyKeys.ConvertAll(k => k.Kind + ":" + k.Identification + ":" + k.ServiceDomain?.Name).OrderBy(k => k));
+            AddressEntity consumer = SoaBrowser.AllAddresses.Find(a => a.Address == "192.168.10.5");   // a host made for the address gateway2's policy admits
+            Assert.True(consumer.Touched && consumer.Host != null && consumer.PolicySources[0].IntermediaryGivenId == "2001");
+            Assert.Contains(ep1001.AttachedEndpointRegistry, SoaBrowser.AllAddresses.Find(a => a.Address == "orders.backend.local").ApiSources);
         }
 
         [Fact]
@@ -170,9 +213,72 @@ namespace Reconciler.Tests
         [Fact]
         public void FileSystem_LoadsTheSampleThroughThePipeline()
         {
-            using (RegistryReader reader = new RegistryReader(new SoaScapeAuth("url")))
-                openRegistry(c_sample, RegistryAccessType.FileSystem, reader);
-            ApiRegistry registry = loadThroughPipeline(new SoaScapeAuth("url"), false);
+            var (ep1001, shop) = pipelineDatabase(c_sample, RegistryAccessType.FileSystem);
+            ApiRegistry registry = loadThroughPipeline(new SoaScapeAuth("url"), false, out List<EndpointRegistry> unresolved);
+            assertSampleLoaded(registry, unresolved, ep1001, shop);
+            Assert.Equal("", ep1001.Parent.OwnInfoURL);
+        }
+
+        [Fact]
+        public void Network_LoadsTheSampleFromTheStandInThroughThePipeline()
+        {
+            using (StandIn server = new StandIn())
+            {
+                var (ep1001, shop) = pipelineDatabase(server.Url, RegistryAccessType.Network);
+                ApiRegistry registry = loadThroughPipeline(new SoaScapeAuth("url"), true, out List<EndpointRegistry> unresolved);
+                assertSampleLoaded(registry, unresolved, ep1001, shop);
+                Assert.Equal(server.Url + "data/gateway1/web/1001/index.html", ep1001.Parent.OwnInfoURL);
+            }
+        }
+
+        [Fact]
+        public void DownloadedFiles_CompressDownloadAndLoadThroughThePipeline()
+        {
+            using (StandIn server = new StandIn())
+            {
+                var (ep1001, shop) = pipelineDatabase(server.Url, RegistryAccessType.DownloadedFiles);
+                SoaScapeAuth auth = new SoaScapeAuth("web");
+                Assert.True(RegistryAccessor.GetPassword(server.Url, auth));
+                Assert.True(RegistryAccessor.GetInfo(server.Url, auth, out ApiRegistryInfo info));
+                Assert.Equal(new[] { "gateway1", "gateway2" }, info.PresentDataDirectories.OrderBy(d => d));
+                foreach (IntermediaryEntity im in RegistryAccessor.CurrentRegistry.ManagedIntermediaries)
+                {
+                    File.Delete(Path.Combine(RegistryAccessor.CompressedRegistryPath, im.GetMonitorDirectoryName() + ".zip"));
+                    Assert.True(RegistryAccessor.MakeRegistryFile(im, server.Url, auth, out List<string> warnings));
+                    Assert.True(RegistryAccessor.DownloadRegistryFile(im, server.Url, auth));
+                }
+                ApiRegistry registry = loadThroughPipeline(auth, false, out List<EndpointRegistry> unresolved);
+                assertSampleLoaded(registry, unresolved, ep1001, shop);
+            }
+        }
+
+        [Fact]
+        public void AlternativeRouting_BecomesAnInfrastructureServiceOfTheGateway()
+        {
+            var (ep1001, shop) = pipelineDatabase(c_sample, RegistryAccessType.FileSystem);
+            IntermediaryEntity gw1 = ep1001.Intermediary;
+            EndpointRegistry mq = new EndpointRegistry("1009/", gw1, false) { ServiceName = "Monitoring", ResolutionPath = "/mon" };
+            mq.SetProtectedEndpoint("jms://monitor");
+            Assert.True(gw1.AddInfraServiceFromRegistry(mq, out string error), error);
+            Assert.True(gw1.AddInfraServiceFromRegistry(new EndpointRegistry("1010/", gw1, false) { ServiceName = "Health" }, out error), error);
+            ApplEntity infra = gw1.InfraComponent;
+            Assert.Equal(("gateway1", true, true), (infra.Name, infra.Infrastructure, infra.BusinessUnit.Infrastructure));
+            Assert.Equal(new[] { "Health", "Monitoring" }, infra.Services.ConvertAll(s => s.Name).OrderBy(n => n));
+            EndpointDB epDB = mq.AttachedEndpointDB;
+            Assert.Equal(("1009", "/mon", "jms://monitor", true), (epDB.IntermediaryGivenId, epDB.ResolutionPath, epDB.ProtectedEndpoint, epDB.InfrastructureService));
+            Assert.False(ep1001.Intermediary.AddInfraServiceFromRegistry(new EndpointRegistry("9/", SoaBrowser.AllIntermediaries[1], false), out error));
+        }
+
+        [Fact]
+        public void ExcludedConsume_FindsTheEndpointByIdOrByItsResolutionPath()
+        {
+            IntermediaryEntity gw = new IntermediaryEntity { Name = "gw" };
+            EndpointRegistry e1 = new EndpointRegistry("1/", gw, false) { ResolutionPath = "/a" }, e2 = new EndpointRegistry("2/", gw, false) { ResolutionPath = "/b" };
+            List<EndpointRegistry> eps = new List<EndpointRegistry> { e1, e2 };
+            Assert.Same(e1, EndpointEntity.GetEndpointFromTuple(Tuple.Create("GW", "1", "/a"), eps, out string reason));
+            Assert.Same(e2, EndpointEntity.GetEndpointFromTuple(Tuple.Create("gw", "7", "/b"), eps, out reason));   // the id changed
+            Assert.Null(EndpointEntity.GetEndpointFromTuple(Tuple.Create("gw", "1", "/c"), eps, out reason));
+            Assert.Equal("resolution path changed to /a", reason);
         }
 
         [Fact]
