@@ -18,9 +18,10 @@ namespace ApiUseInfo
         public bool HasRestrictions => Restrictions.Count > 0;
 
         /// <summary>
-        /// The single route; empty without a route, null with several.
+        /// The single HTTP route (without one, the single other route); empty without a route,
+        /// null with several HTTP routes.
         /// </summary>
-        public string InferredProtectedEndpoint => Routes.Count > 1 ? null : Routes.Count == 1 ? Routes[0] : "";
+        public string InferredProtectedEndpoint => Routes.Count > 1 ? null : Routes.Count == 1 ? Routes[0] : OtherRoutes.Count == 1 ? OtherRoutes[0] : "";
 
         /// <summary>
         /// The routes when there are several, otherwise empty.

@@ -190,7 +190,7 @@ namespace SoaScapeLib
         /// Declares a registry endpoint of this gateway an infrastructure service: the endpoint
         /// (added to the database when new) becomes an endpoint of the API of that name of the
         /// gateway's infrastructure component, which is made (in an infrastructure business unit
-        /// of the home organisation) when the gateway has none.
+        /// of the home organisation, on the gateway's host) when the gateway has none.
         /// </summary>
         public bool AddInfraServiceFromRegistry(EndpointRegistry ep, out string error)
         {
@@ -248,6 +248,8 @@ namespace SoaScapeLib
             ApplEntity deployment = version == null ? null : version.Originated.Find(d => d.ServiceDomain == ServiceDomain) ?? SoaBrowser.AddDeployedApplication(version, ServiceDomain, "", true);
             if (deployment == null)
                 error = "cannot make the infrastructure component of " + Name + " " + SoaBrowser.LastError;
+            else if (Host != null)
+                deployment.SetHost(Host, true);
             return deployment;
         }
     }
