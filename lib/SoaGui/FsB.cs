@@ -533,26 +533,8 @@ namespace SoaGui
         }
 
         public static void PropagateSelectedDomainChange(Form p0, ServiceDomainEntity p1) { throw new NotImplementedException("gap"); }
-
-        /// <summary>
-        /// Empties a property grid before it shows an entity (UtilGrid.PopulatePropertyGrid sets
-        /// its columns).
-        /// </summary>
-        public static void RebuildPropGridForAsset(DataGridView p0)
-        {
-            p0.Rows.Clear();
-            p0.Columns.Clear();
-        }
-
-        /// <summary>
-        /// Empties a property grid before it shows a policy (UtilGrid.PopulateWhitelistDataGrid
-        /// sets its columns).
-        /// </summary>
-        public static void RebuildPropGridForPolicy(DataGridView p0)
-        {
-            p0.Rows.Clear();
-            p0.Columns.Clear();
-        }
+        public static void RebuildPropGridForAsset(DataGridView p0) { throw new NotImplementedException("gap"); }
+        public static void RebuildPropGridForPolicy(DataGridView p0) { throw new NotImplementedException("gap"); }
 
         /// <summary>
         /// Highlights the entities kept on the tree again after it was rebuilt, or the given ones;
@@ -668,25 +650,7 @@ namespace SoaGui
         public static void ShowConsumersBranch(EndpointEntity p0, TreeNode p1, bool p2) { throw new NotImplementedException("gap"); }
         public static void ShowConsumersBranchFromPolicies(TreeView p0, TreeNode p1, EndpointEntity p2, List<string> p3, bool p4) { throw new NotImplementedException("gap"); }
         public static void ShowConsumersFromPolicies(TreeView p0, TreeNode p1, EndpointEntity p2, List<string> p3) { throw new NotImplementedException("gap"); }
-
-        /// <summary>
-        /// A node (tagged with the endpoint) under p0 for each registry endpoint of p1 in the
-        /// domain p3 (all with null), sorted by name; with p2 (the endpoints are sources of a
-        /// policy) each gets a node tagged with its access policy (the whitelist), showing the
-        /// rule. p4 expands p0.
-        /// </summary>
-        public static void ShowEndpointsRegInTree(TreeNode p0, List<EndpointRegistry> p1, bool p2, ServiceDomainEntity p3, bool p4 = false)
-        {
-            foreach (EndpointRegistry ep in p1.FindAll(e => p3 == null || e.ServiceDomain == p3).OrderBy(e => e.LongName))
-            {
-                TreeNode node = new TreeNode(ep.LongName) { Tag = ep, ImageKey = ep.DisplayImageKey(), SelectedImageKey = ep.DisplayImageKey(), ToolTipText = ep.ProtectedEndpoint };
-                p0.Nodes.Add(node);
-                if (p2 && ep.Policy != null)
-                    node.Nodes.Add(new TreeNode("Policy: " + ep.Policy.RuleText()) { Tag = ep.Policy, ImageKey = "empty", SelectedImageKey = "empty" });
-            }
-            if (p4)
-                p0.Expand();
-        }
+        public static void ShowEndpointsRegInTree(TreeNode p0, List<EndpointRegistry> p1, bool p2, ServiceDomainEntity p3, bool p4 = false) { throw new NotImplementedException("gap"); }
 
         /// <summary>
         /// Shows the text in a small window at the location; width 0 lets the window take its

@@ -62,50 +62,8 @@ namespace SoaScapeLib
             SoaBrowser.c_addresses.Remove(this);
         }
 
-        /// <summary>
-        /// The address becomes the DNS name of the IP address (reverse lookup); it stays as it is
-        /// when the lookup fails.
-        /// </summary>
-        public void ConvertToDNS()
-        {
-            try
-            {
-                Address = Dns.GetHostEntry(Address.Trim()).HostName;
-            }
-            catch (Exception x)
-            {
-                OutputLog.LOG("Cannot convert " + Address + " to a DNS name: " + x.Message, OutputLog.LOG_TYPE.WARNING);
-            }
-        }
-
-        /// <summary>
-        /// The address becomes an IP address: a written IP address in its plain form, a DNS name
-        /// its first IPv4 address (lookup); it stays as it is when the lookup fails.
-        /// </summary>
-        public void ConvertToIP()
-        {
-            try
-            {
-                Address = VerifyCorrectIp() ? IPAddress.Parse(Address.Trim()).ToString()
-                                            : Dns.GetHostAddresses(Address.Trim()).First(a => a.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork).ToString();
-            }
-            catch (Exception x)
-            {
-                OutputLog.LOG("Cannot convert " + Address + " to an IP address: " + x.Message, OutputLog.LOG_TYPE.WARNING);
-            }
-        }
-
-        /// <summary>
-        /// Whether the address is a complete IP address: four numbers 0-255 separated by dots, or
-        /// an IPv6 address.
-        /// </summary>
-        public bool VerifyCorrectIp()
-        {
-            string text = (Address ?? "").Trim();
-            if (text.Contains(':'))
-                return IPAddress.TryParse(text, out IPAddress v6) && v6.AddressFamily == System.Net.Sockets.AddressFamily.InterNetworkV6;
-            string[] parts = text.Split('.');
-            return parts.Length == 4 && parts.All(p => p.Length > 0 && p.Length <= 3 && p.All(char.IsDigit) && int.Parse(p) <= 255);
-        }
+        public void ConvertToDNS() { throw new NotImplementedException("gap"); }
+        public void ConvertToIP() { throw new NotImplementedException("gap"); }
+        public bool VerifyCorrectIp() { throw new NotImplementedException("gap"); }
     }
 }

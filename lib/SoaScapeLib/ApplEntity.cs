@@ -207,18 +207,16 @@ namespace SoaScapeLib
         public List<PolicyKey> PolicyKeys => SoaBrowser.c_policyKeys.FindAll(k => k.Applications.Contains(this));
 
         /// <summary>
-        /// What access policies recognise the deployment by, as RebuildApiUseArgs found it: the
-        /// addresses of its host and the keys of the deployment and of its application.
+        /// Before the policies of the domain are processed again (ApiRegistry.MergePoliciesInDomain):
+        /// forgets which registry endpoints of the domain name this application's policy keys and
+        /// its host's addresses, so that the processing records only what the policies name now.
         /// </summary>
-        public List<string> ApiUseAddresses { get; private set; }
-        public List<PolicyKey> ApiUseKeys { get; private set; }
-
         public void RebuildApiUseArgs()
         {
-            ApiUseAddresses = Host?.Addresses?.ConvertAll(a => a.Address) ?? new List<string>();
-            ApiUseKeys = PolicyKeys;
-            if (Application != this)
-                ApiUseKeys.AddRange(Application.PolicyKeys.FindAll(k => !ApiUseKeys.Contains(k)));
+            foreach (PolicyKey key in PolicyKeys)
+                key.Sources?.RemoveAll(e => e.ServiceDomain == ServiceDomain);
+            foreach (AddressEntity address in Host?.Addresses ?? new List<AddressEntity>())
+                address.PolicySources?.RemoveAll(e => e.ServiceDomain == ServiceDomain);
         }
         public ApplEntity SpawnReplica(SoaEntity p0, SoaEntity p1, out ApplEntity p2, out ServiceEntity p3) { throw new NotImplementedException("gap"); }
 

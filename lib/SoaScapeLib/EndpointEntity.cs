@@ -127,28 +127,6 @@ namespace SoaScapeLib
             return fields;
         }
 
-        /// <summary>
-        /// The registry endpoint of a (gateway name, endpoint id, resolution path) tuple: the one
-        /// of the gateway with the id and path, else the only one of the gateway with the path (its
-        /// id changed). Null when there is none; p2 then tells why when it is known.
-        /// </summary>
-        public static EndpointEntity GetEndpointFromTuple(Tuple<string, string, string> p0, List<EndpointRegistry> p1, out string p2)
-        {
-            p2 = "";
-            List<EndpointRegistry> onGateway = p1.FindAll(e => e.Intermediary != null && e.Intermediary.Name.Equals(p0.Item1, StringComparison.OrdinalIgnoreCase));
-            EndpointRegistry byId = onGateway.Find(e => e.IntermediaryGivenId.Equals(p0.Item2, StringComparison.OrdinalIgnoreCase));
-            if (byId != null && byId.ResolutionPath.Equals(p0.Item3))
-                return byId;
-            List<EndpointRegistry> byPath = onGateway.FindAll(e => e.ResolutionPath.Equals(p0.Item3));
-            if (byPath.Count == 1)
-                return byPath[0];
-            if (byId != null)
-                p2 = "resolution path changed to " + byId.ResolutionPath;
-            else if (byPath.Count > 1)
-                p2 = byPath.Count + " endpoints with the resolution path " + p0.Item3;
-            else if (onGateway.Count == 0)
-                p2 = "no endpoints of " + p0.Item1 + " in the registry";
-            return null;
-        }
+        public static EndpointEntity GetEndpointFromTuple(Tuple<string, string, string> p0, List<EndpointRegistry> p1, out string p2) { throw new NotImplementedException("gap"); }
     }
 }

@@ -127,10 +127,8 @@ namespace SoaScapeLib
                 trace.Add(new Tuple<MatchingCode, string>(MatchingCode.Unrestricted, ""));
                 return;
             }
-            if (app.ApiUseAddresses == null)
-                app.RebuildApiUseArgs();
-            List<string> addresses = app.ApiUseAddresses;
-            List<PolicyKey> keys = app.ApiUseKeys;
+            List<string> addresses = app.Host?.Addresses?.ConvertAll(a => a.Address) ?? new List<string>();
+            List<PolicyKey> keys = app.PolicyKeys.Union(app.Application.PolicyKeys).ToList();   // a key of the application identifies each of its deployments
             foreach (var (kind, value) in accessInfo.Restrictions)
             {
                 MatchingCode code = MatchingCode.NoMatch;

@@ -70,7 +70,7 @@ namespace SoaScapeLib
         public Dictionary<ApplEntity, string> GetPossibleAssocs(int p0, ServiceDomainEntity p1, string p2) { throw new NotImplementedException("gap"); }
 
         /// <summary>
-        /// A registry load finds the sources anew.
+        /// Before the registry is read again: the sources are filled anew.
         /// </summary>
         public void PrepareForRebuild()
         {

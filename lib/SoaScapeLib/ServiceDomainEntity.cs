@@ -81,20 +81,15 @@ namespace SoaScapeLib
         {
             return EndpointWithId(System.Net.WebUtility.UrlDecode(p0 ?? "").TrimEnd('/', '\\'));
         }
-
         /// <summary>
-        /// The certificates of the domain's infrastructure (the applications deployed as
-        /// infrastructure and the gateways' infrastructure components, or their applications):
-        /// access policies that admit them say nothing about business consumers.
+        /// The certificates (policy keys) of infrastructure applications deployed in the domain;
+        /// policies naming them admit no business application.
         /// </summary>
         public List<string> GetAllInfraCertsStr()
         {
-            List<ApplEntity> infra = DeployedApplications.FindAll(a => a.Infrastructure);
-            infra.AddRange(Intermediaries.Select(i => i.InfraComponent).Where(a => a != null && !infra.Contains(a)));
-            infra.AddRange(infra.ConvertAll(a => a.Application).Distinct().ToList());
             return SoaBrowser.c_policyKeys.FindAll(k => (k.Kind == ApiUseInfo.RestrictionType.Certificate || k.Kind == ApiUseInfo.RestrictionType.combo_certificate)
-                                                      && k.Applications.Exists(a => infra.Contains(a)))
-                                          .ConvertAll(k => k.Identification).Distinct().ToList();
+                    && k.Applications.Exists(a => a.Infrastructure && (a.IsDeployed ? a.ServiceDomain == this : a.DeployedInDomain(this).Count > 0)))
+                .ConvertAll(k => k.Identification).Distinct().ToList();
         }
     }
 }

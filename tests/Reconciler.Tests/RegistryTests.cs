@@ -270,18 +270,6 @@ namespace Reconciler.Tests
         }
 
         [Fact]
-        public void ExcludedConsume_FindsTheEndpointByIdOrByItsResolutionPath()
-        {
-            IntermediaryEntity gw = new IntermediaryEntity { Name = "gw" };
-            EndpointRegistry e1 = new EndpointRegistry("1/", gw, false) { ResolutionPath = "/a" }, e2 = new EndpointRegistry("2/", gw, false) { ResolutionPath = "/b" };
-            List<EndpointRegistry> eps = new List<EndpointRegistry> { e1, e2 };
-            Assert.Same(e1, EndpointEntity.GetEndpointFromTuple(Tuple.Create("GW", "1", "/a"), eps, out string reason));
-            Assert.Same(e2, EndpointEntity.GetEndpointFromTuple(Tuple.Create("gw", "7", "/b"), eps, out reason));   // the id changed
-            Assert.Null(EndpointEntity.GetEndpointFromTuple(Tuple.Create("gw", "1", "/c"), eps, out reason));
-            Assert.Equal("resolution path changed to /a", reason);
-        }
-
-        [Fact]
         public void WrongPasswordAndUnknownGateway_AreRefused()
         {
             using (StandIn server = new StandIn("reg", "secret"))
