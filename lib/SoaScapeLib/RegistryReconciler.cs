@@ -23,7 +23,20 @@ namespace SoaScapeLib
         /// </summary>
         public List<ReconcileCommand> RegistryCommands { get; } = new List<ReconcileCommand>();
 
-        public void AddEndpointsToDelete(List<EndpointDB> p0) { throw new NotImplementedException("gap"); }
+        /// <summary>
+        /// Database endpoints of the domain that the merge found nowhere in the registry (the
+        /// duplicates of an endpoint among them); each is deleted once and only on command.
+        /// </summary>
+        public List<EndpointDB> EndpointsToDelete { get; private set; } = new List<EndpointDB>();
+
+        public void AddEndpointsToDelete(List<EndpointDB> p0)
+        {
+            foreach (EndpointDB ep in p0)
+            {
+                if (!EndpointsToDelete.Contains(ep))
+                    EndpointsToDelete.Add(ep);
+            }
+        }
 
         /// <summary>
         /// Queues commands for ExecutePendingCommands; a command queued already stays once, and an
@@ -405,7 +418,15 @@ namespace SoaScapeLib
                 use.InfoURL = command.SourceURL;
             return true;
         }
-        public void InitializeConflate() { throw new NotImplementedException("gap"); }
+        /// <summary>
+        /// Starts a registry load afresh: nothing is known of the database endpoints and nothing
+        /// is to be deleted.
+        /// </summary>
+        public void InitializeConflate()
+        {
+            DbEndpoints = new List<EndpointDB>();
+            EndpointsToDelete = new List<EndpointDB>();
+        }
 
         public void purgeExecutedCommands()
         {
@@ -424,6 +445,15 @@ namespace SoaScapeLib
             NewUseCommands.Clear();
             DeletedUseCommands.Clear();
         }
-        public void RetrieveAllDbEndpoints() { throw new NotImplementedException("gap"); }
+        /// <summary>
+        /// The mediated database endpoints of the domain before the merge; the merge takes out
+        /// those it matches with registry endpoints, the rest are gone from the registry.
+        /// </summary>
+        public List<EndpointDB> DbEndpoints { get; private set; } = new List<EndpointDB>();
+
+        public void RetrieveAllDbEndpoints()
+        {
+            DbEndpoints = SoaBrowser.AllServiceDomains.Find(d => d.Reconciler == this)?.AllMediatedEndpoints ?? new List<EndpointDB>();
+        }
     }
 }

@@ -73,7 +73,14 @@ namespace SoaScapeLib
             SoaBrowser.c_serviceDomains.Remove(this);
         }
 
-        public EndpointDB EndpointWithRegistryUrl(string p0) { throw new NotImplementedException("gap"); }
+        /// <summary>
+        /// The mediated endpoint of the registry folder (as listed, e.g. "1001/"): the folder
+        /// name is the id the gateway gives the endpoint.
+        /// </summary>
+        public EndpointDB EndpointWithRegistryUrl(string p0)
+        {
+            return EndpointWithId(System.Net.WebUtility.UrlDecode(p0 ?? "").TrimEnd('/', '\\'));
+        }
         /// <summary>
         /// The certificates (policy keys) of infrastructure applications deployed in the domain;
         /// policies naming them admit no business application.

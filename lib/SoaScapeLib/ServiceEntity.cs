@@ -251,6 +251,17 @@ namespace SoaScapeLib
             LastError = Service.LastError;
             return may;
         }
-        public void UpdateFromEndpoint(EndpointDB p0) { throw new NotImplementedException("gap"); }
+        /// <summary>
+        /// A deployed API takes over what the registry tells about its endpoint: the endpoint's
+        /// page in a registry on the network becomes the API's own info URL.
+        /// </summary>
+        public void UpdateFromEndpoint(EndpointDB p0)
+        {
+            EndpointRegistry registryEp = p0.AttachedEndpointRegistry;
+            string tree = registryEp?.Intermediary?.RegistryTreeUrl;
+            if (registryEp == null || string.IsNullOrEmpty(tree) || !tree.StartsWith("http", StringComparison.OrdinalIgnoreCase))
+                return;
+            OwnInfoURL = tree + registryEp.UrlRegistryFolder + "index.html";
+        }
     }
 }
