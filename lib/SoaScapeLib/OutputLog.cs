@@ -181,7 +181,7 @@ namespace SoaScapeLib
                     SettingsPropertyValue value = new SettingsPropertyValue(property) { PropertyValue = group.Value[property.Name] };
                     XmlElement setting = doc.CreateElement("setting");
                     setting.SetAttribute("name", property.Name);
-                    setting.InnerText = value?.SerializedValue as string ?? "";
+                    setting.InnerText = value.SerializedValue as string ?? "";
                     groupNode.AppendChild(setting);
                 }
             }
