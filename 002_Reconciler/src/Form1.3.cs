@@ -288,8 +288,9 @@ namespace Reconciler
             try
             {
                 CurrentDirectory = path;
-                // Without Windows Explorer (Mono on Linux) the desktop's file manager opens the directory.
-                System.Diagnostics.Process.Start(OSVersion.Platform == PlatformID.Win32NT ? GetEnvironmentVariable("WINDIR") + @"\explorer.exe" : "xdg-open", path);
+                // Without Windows Explorer (Mono on Linux) the desktop's file manager opens the directory,
+                // named as the platform writes it (the working directory just set) and quoted as one argument.
+                System.Diagnostics.Process.Start(OSVersion.Platform == PlatformID.Win32NT ? GetEnvironmentVariable("WINDIR") + @"\explorer.exe" : "xdg-open", OSVersion.Platform == PlatformID.Win32NT ? path : "\"" + CurrentDirectory + "\"");
             }
             catch (Exception ex)
             {

@@ -551,7 +551,7 @@ namespace Reconciler
             TreeNode node = appNode;
 
             // Find deployed appl, and its parent node
-            while (ent.EntityRealm != Realm.deployed && node != null)
+            while (node != null && ent.EntityRealm != Realm.deployed)
             {
                 ent = ent.OriginAppl;
                 node = node.Parent;

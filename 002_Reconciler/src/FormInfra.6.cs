@@ -88,7 +88,7 @@ namespace Reconciler
         {
           // Addresses are lowered and de-duplicated per gateway host so the Contains test below is
           // case-insensitive on the gateway side; endpoint host references are compared as stored.
-          List<string> addresses = im.Host.Addresses.ConvertAll((AddressEntity a) => a.Address.ToLower()).Distinct().ToList();
+          List<string> addresses = im.Host?.Addresses.ConvertAll((AddressEntity a) => a.Address.ToLower()).Distinct().ToList() ?? [];
           imAddresses.AddRange(addresses);
         }
         // Only endpoints with no cascade target whose host reference is a gateway address are

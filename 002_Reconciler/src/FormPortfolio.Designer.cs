@@ -86,7 +86,7 @@ namespace Reconciler
                 var draggedNode = (TreeNode)e.Data.GetData(typeof(TreeNode));
                 if ((draggedNode.Tag != null) && (draggedNode.Tag.GetType() == typeof(ApplEntity)))
                 {
-                    e.Effect = DragDropEffects.Move;
+                    e.Effect = DragDropEffects.Link;
                 }
             }
         }

@@ -10,7 +10,7 @@ namespace ApiUseInfo
         authorization,
         basic,
         Certificate,
-        combo_certificate,
+        combo_certificate = Certificate,
         governance,
         ipaddr,
         iprange,

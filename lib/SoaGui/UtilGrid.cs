@@ -37,13 +37,15 @@ namespace SoaGui
                 if (grid.Columns.Contains(entry.Key)) continue;
                 int index = grid.Columns.Add(entry.Key, entry.Header);
                 grid.Columns[index].ReadOnly = !(allowEdit && entry.Editable);
+                grid.Columns[index].ValueType = typeof(string);
             }
             grid.DefaultCellStyle.WrapMode = wrap ? DataGridViewTriState.True : DataGridViewTriState.False;
             foreach (var entityRow in rows)
             {
                 DataGridViewRow row = grid.Rows[grid.Rows.Add()];
-                row.Tag = entityRow.Item1;
+                // the Tag comes last, so that CellValueChanged handlers take the filling for no edit
                 setCells(row, entityRow.Item2, allowEdit);
+                row.Tag = entityRow.Item1;
             }
             grid.ResumeLayout();
         }

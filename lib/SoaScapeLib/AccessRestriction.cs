@@ -13,7 +13,6 @@ namespace SoaScapeLib
             { RestrictionType.authorization, "AUTHORIZATIONS" },
             { RestrictionType.basic, "BASIC AUTHENTICATION" },
             { RestrictionType.Certificate, "CERTIFICATES" },
-            { RestrictionType.combo_certificate, "CERTIFICATES" },
             { RestrictionType.governance, "GOVERNANCE" },
             { RestrictionType.ipaddr, "IP ADDRESSES" },
             { RestrictionType.iprange, "IP RANGES" },

@@ -52,8 +52,10 @@ namespace SoaScapeLib
             if (range == null)
                 return dt;
 
+            // a header is named without the characters an XML name cannot hold ("Business Unit"
+            // gives "BusinessUnit"), so a column has one name in the table and in its DataSet's XML
             foreach (IXLCell cell in range.FirstRow().Cells())
-                dt.Columns.Add(cell.GetFormattedString().Trim());
+                dt.Columns.Add(string.Concat(cell.GetFormattedString().Trim().Where(XmlConvert.IsNCNameChar)));
 
             foreach (IXLRangeRow row in range.RowsUsed().Skip(1))
             {

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using ApiUseInfo;
 using SoaGui;
@@ -15,7 +17,7 @@ namespace Reconciler.Tests
     /// The rules of API/WS - AUTOMATED (FormPolicy) in Policy mode, on the sample registry
     /// (stubs/RegistryServer/sample): 1001 /orders admits 10.1.1.10 or the certificate
     /// CN=shop-client, 1002 /customers* the range 10.1.2.0/24, 1003 /payments 10.1.1.10, 2002
-    /// the certificate CN=warehouse.
+    /// the certificate CN=warehouse. INFRASTRUCTURE's policy keys are taken from the same sample.
     /// </summary>
     public class PolicyTests
     {
@@ -165,6 +167,100 @@ namespace Reconciler.Tests
                 Assert.StartsWith("NOT ASSOCIATED", form.LogLines.Single());
             }
             Assert.Same(unknown, address.Host);
+        }
+        static object call(object form, string method, params object[] args) =>
+            form.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
+
+        static T control<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
+
+        static void select(Control page) => ((TabControl)page.Parent).SelectedTab = (TabPage)page;
+
+        [Fact]
+        public void DeployedApplicationsGrid_FillingIsNoEdit()
+        {
+            sampleRegistryAndDatabase("policy-grid");
+            Unifier.DatabaseSaveNeeded(false);
+            FsB.MasterForm = new FormMaster { ImageListTree = new ImageList() };
+            try
+            {
+                using (FormPolicy form = new FormPolicy())
+                {
+                    form.Show();
+                    DataGridView grid = control<DataGridView>(form, "dataGridDeplApplications");
+                    select(grid.Parent);
+                    call(form, "redisplayApplGrid", m_dom);
+                    Assert.Equal(4, grid.Rows.Count);
+                    Assert.Contains(m_shop, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Tag));
+                }
+                Assert.False(Unifier.DatabaseNeedsSave);
+            }
+            finally
+            {
+                FsB.MasterForm = null;
+            }
+        }
+
+        /// <summary>FormInfra on the Apps and Keys tabs, its trees filled for the domain.</summary>
+        FormInfra infraWindow()
+        {
+            FsB.MasterForm = new FormMaster { ImageListTree = new ImageList() };
+            FormInfra form = new FormInfra();
+            form.Show();
+            select(control<TreeView>(form, "treeApps").Parent);
+            select(control<TreeView>(form, "treeKeys").Parent);
+            call(form, "redisplayTreeApps", m_dom);
+            call(form, "redisplayTreeKeys", m_dom);
+            return form;
+        }
+
+        static TreeNode node(TreeView tree, Func<TreeNode, bool> match) => allNodes(tree.Nodes).First(match);
+
+        static IEnumerable<TreeNode> allNodes(TreeNodeCollection nodes) => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(allNodes(n.Nodes)));
+
+        [Fact]
+        public void InfraKeysTree_ListsTheCertificatesOfThePolicies()
+        {
+            sampleRegistryAndDatabase("infra-certs");
+            m_registry.MergePoliciesInDomain(m_dom);
+            try
+            {
+                using (FormInfra form = infraWindow())
+                {
+                    TreeNode certs = control<TreeView>(form, "treeKeys").Nodes["certs"];
+                    Assert.Equal("CERTIFICATES", certs.Text);
+                    Assert.Equal(new[] { "CN=shop-client", "CN=warehouse" }, certs.Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(t => t));
+                }
+            }
+            finally
+            {
+                FsB.MasterForm = null;
+            }
+        }
+
+        [Fact]
+        public void InfraKeyDroppedOnAnApplication_IsLinkedAndRedisplayed()
+        {
+            sampleRegistryAndDatabase("infra-keylink");
+            m_registry.MergePoliciesInDomain(m_dom);
+            try
+            {
+                using (FormInfra form = infraWindow())
+                {
+                    TreeView apps = control<TreeView>(form, "treeApps"), keys = control<TreeView>(form, "treeKeys");
+                    foreach (var (keyText, target) in new[] { ("orders.read", m_stock.Application), ("CN=warehouse", m_shop.Application) })
+                    {
+                        TreeNode keyNode = node(keys, n => n.Text == keyText), appNode = node(apps, n => n.Tag == target);
+                        Point at = apps.PointToScreen(new Point(appNode.Bounds.X + 2, appNode.Bounds.Y + 2));
+                        call(form, "treeApps_DragDrop", apps, new DragEventArgs(new System.Windows.Forms.DataObject(keyNode), 0, at.X, at.Y, DragDropEffects.Move, DragDropEffects.Move));
+                        Assert.Equal(new[] { target }, ((PolicyKey)keyNode.Tag).Applications);
+                        Assert.Same(keyNode, keys.SelectedNode);        // the redisplay got to its end
+                    }
+                }
+            }
+            finally
+            {
+                FsB.MasterForm = null;
+            }
         }
     }
 }

@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Schema;
+using ArchiMateExchange;
 using SoaGui;
 using SoaScapeLib;
 using Xunit;
@@ -244,6 +245,77 @@ namespace Reconciler.Tests
             }
             ApplEntity.InitializeAddOnProperties();
             Assert.False(ApplEntity.HasAddOnProperties);
+        }
+        /// <summary>
+        /// Answers the next file dialog (Mono's own dialog window) with the file name.
+        /// </summary>
+        static void answerFileDialog(string file) {
+            var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) => {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm");
+                if (dialog == null) return;
+                timer.Stop();
+                object owner = dialog.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                T part<T>(string name) => (T)typeof(FileDialog).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+                part<ComboBox>("fileNameComboBox").Text = file;
+                part<Button>("openSaveButton").PerformClick();
+            };
+            timer.Start();
+        }
+
+        [Fact]
+        public void SaveServices_WritesTheApisGridToExcel() {
+            string file = Path.Combine(TestDirs.Fresh("portfolio-apis"), "apis.xlsx");
+            DatabaseTests.NewDatabase("portfolio-apis");
+            ApplEntity crm = SoaBrowser.AddApplication(SoaBrowser.HomeOrganization.BusinessUnits.Single(), "CRM", false);
+            SoaBrowser.AddServiceVersion((ServiceEntity)SoaBrowser.AddService(crm, "Customers"), SoaBrowser.AddApplicationVersion(crm, "1.0", false), "v1");
+            using (var form = new FormPortfolio()) {
+                call(form, "redisplayServiceGrid");
+                answerFileDialog(file);
+                call(form, "toolSaveSrvExcel_Click", null, EventArgs.Empty);
+            }
+            var reader = new UtilExcel(file);
+            DataRow row = reader.GetData("Sheet1").Rows.Cast<DataRow>().Single();
+            reader.CloseExcel();
+            Assert.Equal(new[] { "Customers", "v1", "CRM v1.0" }, new[] { row["Name"], row["Version"], row["Application"] });
+        }
+
+        [Fact]
+        public void MergeWithASpacedBusinessUnitHeader_AddsTheOtherColumnsAsProperties() {
+            string file = Path.Combine(TestDirs.Fresh("portfolio-spaced"), "apps.xlsx");
+            DatabaseTests.NewDatabase("portfolio-spaced");
+            BusinessUnitEntity bu = SoaBrowser.HomeOrganization.BusinessUnits.Single();
+            CompositeApplEntity suite = SoaBrowser.AddCompositeAppl("Billing", "", bu, SoaBrowser.AddApplication(bu, "Invoicing", false));
+            var sheet = new DataTable("Application");
+            foreach (string column in new[] { "Name", "Business Unit", "Description", "Owner" }) sheet.Columns.Add(column);
+            sheet.Rows.Add("Billing", bu.Name, "Invoices", "Finance");
+            Assert.True(new UtilExcel().SaveDataAndExit(file, sheet, out string error), error);
+
+            // toolMerge_Click: the schema's columns, the mapping FormExchange preselects, the merge
+            DataTable excelData = loadIntoGrid(file, new DataGridView { BindingContext = new BindingContext() });
+            XmlSchema schema = XmlUtil.LoadXmlSchema(excelData.DataSet.GetXmlSchema());
+            var properties = new Dictionary<string, string>();
+            XmlUtil.ExtractPropertyInfoFromSchema(schema, properties, new Dictionary<string, string>());
+            Dictionary<string, string> merge;
+            using (var exchange = new FormExchange(properties, excelData)) {
+                exchange.Show();
+                ((Button)exchange.Controls.Find("buttonOk", true).Single()).PerformClick();
+                merge = exchange.MergeInfo;
+            }
+            ExcelReconciler.InitializeAndEnrichSchema(schema, merge);
+            Assert.True(ExcelReconciler.IdentifyBusinessUnits);
+            XmlDocument doc = ExcelReconciler.GetXmlDocument(excelData, schema);
+            Assert.Equal(new[] { 0 }, ExcelReconciler.CreateApplArray(bu, excelData).Select(t => t.Item3));
+            Assert.True(ExcelReconciler.MergePropertyData(doc, schema));
+            Assert.Equal("Invoices", suite.Description);
+            ApplEntity.DisplayAddOnProperties = true;
+            try {
+                Assert.Equal("Finance", suite.Applications.Single().GetGridFields().Single(f => f.Key == "addon:Owner").Value);
+            }
+            finally {
+                ApplEntity.DisplayAddOnProperties = false;
+                ApplEntity.InitializeAddOnProperties();
+            }
         }
     }
 }
