@@ -856,8 +856,6 @@ namespace SoaGui
                 return;
             }
             string consumerText(ApplEntity consumer) => consumer?.VerboseNameInDomainExtended + (p4 ? " [" + consumer?.ServiceDomain?.Name + "]" : "");
-            bool cert(ApiUseInfo.RestrictionType k) => k == ApiUseInfo.RestrictionType.Certificate || k == ApiUseInfo.RestrictionType.combo_certificate;
-            bool sameKind(ApiUseInfo.RestrictionType keyKind, ApiUseInfo.RestrictionType kind) => keyKind == kind || (cert(keyKind) && cert(kind));
             // whether the application passes the policy by its restriction number i
             bool admitsBy(ApplEntity app, int i)
             {
@@ -910,7 +908,7 @@ namespace SoaGui
                         unrecognised(address.Host, "UNRECOGNISED HOST: " + address.Host.VerboseNameInDomain + domText, "host");
                     continue;
                 }
-                List<PolicyKey> keys = SoaBrowser.AllPolicyKeys.FindAll(k => (k.ServiceDomain == null || k.ServiceDomain == dom) && sameKind(k.Kind, kind)
+                List<PolicyKey> keys = SoaBrowser.AllPolicyKeys.FindAll(k => (k.ServiceDomain == null || k.ServiceDomain == dom) && k.Kind == kind
                                                                           && value.Equals(k.Identification, StringComparison.OrdinalIgnoreCase));
                 foreach (PolicyKey key in keys.FindAll(k => k.Applications.Count == 0))
                     unrecognised(key, "UNASSOCIATED KEY: " + key.VerboseName + domText, key.DisplayImageKey());

@@ -75,14 +75,14 @@ namespace SoaScapeLib
                 }
                 if (!isKeyKind(kind))
                     continue;
-                List<PolicyKey> keys = SoaBrowser.AllPolicyKeys.FindAll(k => sameKind(k.Kind, kind) && value.Equals(k.Identification, StringComparison.OrdinalIgnoreCase)
+                List<PolicyKey> keys = SoaBrowser.AllPolicyKeys.FindAll(k => k.Kind == kind && value.Equals(k.Identification, StringComparison.OrdinalIgnoreCase)
                                                                           && (kind != RestrictionType.iprange || k.ServiceDomain == m_domain));
                 if (keys.Count == 0)
                 {
                     // a key met for the first time: a range belongs to the domain, any other key
                     // (certificate, API key, ...) identifies an application as such
                     keys.Add(kind == RestrictionType.iprange ? SoaBrowser.AddPolicyKey(value, kind, m_domain, Realm.Deployed)
-                                                             : SoaBrowser.AddPolicyKey(value, kind == RestrictionType.combo_certificate ? RestrictionType.Certificate : kind, null, Realm.DB_MIRROR));
+                                                             : SoaBrowser.AddPolicyKey(value, kind, null, Realm.DB_MIRROR));
                     OutputLog.LOG("New policy key " + kind + "(" + value + ") from " + m_endpoint.LongName, OutputLog.LOG_TYPE.VERBOSE);
                 }
                 foreach (PolicyKey key in keys)
@@ -97,7 +97,7 @@ namespace SoaScapeLib
             EndpointAccessInfo effective = new EndpointAccessInfo();
             effective.Restrictions.AddRange(AccessInfo.Restrictions.FindAll(r =>
                 !((r.Kind == RestrictionType.ipaddr || r.Kind == RestrictionType.iprange) && addrsToIgnore.Contains(r.Value))
-                && !((r.Kind == RestrictionType.Certificate || r.Kind == RestrictionType.combo_certificate) && certsToIgnore.Contains(r.Value))));
+                && !(r.Kind == RestrictionType.Certificate && certsToIgnore.Contains(r.Value))));
             AllowedRuntimeApps = (m_domain.DeployedRealApplications ?? new List<ApplEntity>()).FindAll(app => effective.HasRestrictions && MatchAlgorithm(effective, app));
 
             List<LinkEntity> links = Endpoint?.ConsumedBy ?? new List<LinkEntity>();
@@ -137,8 +137,8 @@ namespace SoaScapeLib
                     if (addresses.Exists(a => matchesAddress(kind, value, a)))
                         code = kind == RestrictionType.ipaddr ? MatchingCode.AddressMatch : MatchingCode.RangeMatch;
                 }
-                if (code == MatchingCode.NoMatch && keys.Exists(k => sameKind(k.Kind, kind) && value.Equals(k.Identification, StringComparison.OrdinalIgnoreCase)))
-                    code = kind == RestrictionType.Certificate || kind == RestrictionType.combo_certificate ? MatchingCode.CertificateMatch : MatchingCode.KeyMatch;
+                if (code == MatchingCode.NoMatch && keys.Exists(k => k.Kind == kind && value.Equals(k.Identification, StringComparison.OrdinalIgnoreCase)))
+                    code = kind == RestrictionType.Certificate ? MatchingCode.CertificateMatch : MatchingCode.KeyMatch;
                 trace.Add(new Tuple<MatchingCode, string>(code, kind + "(" + value + ")"));
             }
         }
@@ -153,14 +153,8 @@ namespace SoaScapeLib
         /// </summary>
         private static bool isKeyKind(RestrictionType kind)
         {
-            return kind == RestrictionType.Certificate || kind == RestrictionType.combo_certificate || kind == RestrictionType.iprange
+            return kind == RestrictionType.Certificate || kind == RestrictionType.iprange
                 || kind == RestrictionType.apikey || kind == RestrictionType.token || kind == RestrictionType.basic || kind == RestrictionType.oauthv2;
-        }
-
-        private static bool sameKind(RestrictionType keyKind, RestrictionType restriction)
-        {
-            bool cert(RestrictionType k) => k == RestrictionType.Certificate || k == RestrictionType.combo_certificate;
-            return keyKind == restriction || (cert(keyKind) && cert(restriction));
         }
 
         /// <summary>

@@ -87,7 +87,7 @@ namespace SoaScapeLib
         /// </summary>
         public List<string> GetAllInfraCertsStr()
         {
-            return SoaBrowser.c_policyKeys.FindAll(k => (k.Kind == ApiUseInfo.RestrictionType.Certificate || k.Kind == ApiUseInfo.RestrictionType.combo_certificate)
+            return SoaBrowser.c_policyKeys.FindAll(k => k.Kind == ApiUseInfo.RestrictionType.Certificate
                     && k.Applications.Exists(a => a.Infrastructure && (a.IsDeployed ? a.ServiceDomain == this : a.DeployedInDomain(this).Count > 0)))
                 .ConvertAll(k => k.Identification).Distinct().ToList();
         }

@@ -213,9 +213,7 @@ namespace Reconciler.Tests
             return form;
         }
 
-        static TreeNode node(TreeView tree, Func<TreeNode, bool> match) => allNodes(tree.Nodes).First(match);
-
-        static IEnumerable<TreeNode> allNodes(TreeNodeCollection nodes) => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(allNodes(n.Nodes)));
+        static TreeNode node(TreeView tree, Func<TreeNode, bool> match) => PortfolioTests.allNodes(tree.Nodes).First(match);
 
         [Fact]
         public void InfraKeysTree_ListsTheCertificatesOfThePolicies()

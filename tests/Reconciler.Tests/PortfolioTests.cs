@@ -169,7 +169,7 @@ namespace Reconciler.Tests
             Assert.Equal(new[] { "CRM API 2", "CRM API 3" }, new[] { unnamed1.Name, unnamed2.Name });
         }
 
-        static IEnumerable<TreeNode> allNodes(TreeNodeCollection nodes) {
+        internal static IEnumerable<TreeNode> allNodes(TreeNodeCollection nodes) {
             foreach (TreeNode node in nodes) {
                 yield return node;
                 foreach (TreeNode child in allNodes(node.Nodes)) yield return child;
