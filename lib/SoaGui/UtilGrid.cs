@@ -89,13 +89,21 @@ namespace SoaGui
         /// </summary>
         public static void PopulatePropertyGrid(DataGridView grid, Entity entity, bool allowEdit = false)
         {
+            // The entity shown again keeps its rows (a cell of them may be committing: Enter then
+            // moves on to the next row), only the values are set again.
+            List<GridEntry> fields = entity?.GetGridFields(true);
+            if (grid.Tag == entity && fields != null && grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Tag).SequenceEqual(fields.Select(f => f.Key)))
+            {
+                foreach (DataGridViewRow row in grid.Rows) row.Cells[1].Value = format(fields[row.Index].Value);
+                return;
+            }
             clear(grid);
             grid.Tag = entity;
             grid.Columns.Add("property", "Property");
             grid.Columns.Add("value", "Value");
             grid.Columns[0].ReadOnly = true;
             if (entity == null) return;
-            foreach (GridEntry entry in entity.GetGridFields(true))
+            foreach (GridEntry entry in fields)
             {
                 DataGridViewRow row = grid.Rows[grid.Rows.Add(entry.Header, format(entry.Value))];
                 row.Cells[0].Tag = entry.Key;

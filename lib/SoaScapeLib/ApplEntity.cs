@@ -493,12 +493,18 @@ namespace SoaScapeLib
                 fields.Add(new GridEntry("infoURL", "Info URL", InfoURL, true));
             }
             if (ShowContactsAsProperties) fields.Add(new GridEntry("contacts", "Contacts", GetAdminsList(", ")));
-            if (DisplayAddOnProperties && AddOnProperties?.DocumentElement != null)
-            {
-                foreach (XmlNode node in AddOnProperties.DocumentElement.ChildNodes)
-                    fields.Add(new GridEntry("addon:" + node.Name, node.Name, node.InnerText));
-            }
+            AddAddOnFields(fields, AddOnProperties);
             return fields;
+        }
+
+        /// <summary>
+        /// The spreadsheet properties of an application or composite, when they are displayed.
+        /// </summary>
+        internal static void AddAddOnFields(List<GridEntry> fields, XmlDocument addOnProperties)
+        {
+            if (DisplayAddOnProperties && addOnProperties?.DocumentElement != null)
+                foreach (XmlNode node in addOnProperties.DocumentElement.ChildNodes)
+                    fields.Add(new GridEntry("addon:" + node.Name, node.Name, node.InnerText));
         }
 
         protected override bool changeProperty(string key, string value, ref bool redisplay, ref string error)

@@ -71,6 +71,7 @@ namespace SoaScapeLib
             var fields = base.GetGridFields(verbose);
             fields.Add(new GridEntry("businessUnit", "Business Unit", BusinessUnit?.DisplayName));
             fields.Add(new GridEntry("applications", "Applications", string.Join(", ", Applications.ConvertAll(a => a.Name))));
+            ApplEntity.AddAddOnFields(fields, AddOnProperties);
             return fields;
         }
 

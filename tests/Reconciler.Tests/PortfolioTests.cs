@@ -317,5 +317,73 @@ namespace Reconciler.Tests
                 ApplEntity.InitializeAddOnProperties();
             }
         }
+    
+
+        [Fact]
+        public void PropertyGridEditCommittedWithEnter_IsKeptOrRevertedAndTheGridGoesOn() {
+            DatabaseTests.NewDatabase("portfolio-enter");
+            SoaBrowser.AddServiceDomain("PROD");
+            ApplEntity crm = SoaBrowser.AddApplication(SoaBrowser.HomeOrganization.BusinessUnits.Single(), "CRM", false);
+            FsB.MasterForm = new FormMaster { ImageListTree = new ImageList() };
+            try {
+                using (var form = new FormPortfolio()) {
+                    form.Show();
+                    TreeView tree = field<TreeView>(form, "treeView1");
+                    DataGridView grid = field<DataGridView>(form, "gridSelectedEntity");
+                    for (Control c = tree; c.Parent != null; c = c.Parent)
+                        if (c is TabPage page) ((TabControl)page.Parent).SelectedTab = page;
+                    call(form, "redisplayAssetsTree", tree);
+                    tree.SelectedNode = allNodes(tree.Nodes).Single(n => n.Tag == crm);
+                    DataGridViewCell enter(string key, string value) {
+                        DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Tag == key);
+                        grid.CurrentCell = row.Cells[1];
+                        grid.BeginEdit(true);
+                        grid.EditingControl.Text = value;
+                        typeof(DataGridView).GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { Keys.Enter });
+                        return row.Cells[1];
+                    }
+                    DataGridViewCell description = enter("description", "Customers");
+                    Assert.Equal(new object[] { "Customers", "Customers", description.RowIndex + 1 }, new object[] { crm.Description, description.Value, grid.CurrentCell.RowIndex });
+                    var answer = new System.Windows.Forms.Timer { Interval = 200 };     // "Editing failed: ..."
+                    answer.Tick += (s, e) => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")?.Close();
+                    answer.Start();
+                    DataGridViewCell name = enter("name", "");          // refused: the grid shows the name again
+                    answer.Dispose();
+                    Assert.Equal(new object[] { "CRM", "CRM" }, new object[] { crm.Name, name.Value });
+                }
+            }
+            finally {
+                FsB.MasterForm = null;
+            }
+        }
+    
+
+        [Fact]
+        public void ShowPropertiesOnTheCompositesTab_ListsTheirSpreadsheetColumns() {
+            DatabaseTests.NewDatabase("portfolio-compprops");
+            SoaBrowser.AddServiceDomain("PROD");
+            BusinessUnitEntity bu = SoaBrowser.HomeOrganization.BusinessUnits.Single();
+            CompositeApplEntity suite = SoaBrowser.AddCompositeAppl("Billing", "", bu, SoaBrowser.AddApplication(bu, "Invoicing", false));
+            var addOn = new XmlDocument();
+            addOn.LoadXml("<Billing><Owner>Carol</Owner><Criticality>High</Criticality></Billing>");
+            suite.SetAddOnPropertiesXml(addOn);
+            FsB.MasterForm = new FormMaster { ImageListTree = new ImageList() };
+            try {
+                using (var form = new FormPortfolio()) {
+                    form.Show();
+                    DataGridView grid = field<DataGridView>(form, "dataGridComposites");
+                    ToolStripButton toggle = field<ToolStripButton>(form, "togglePropComp");
+                    toggle.PerformClick();
+                    DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => r.Tag == suite);
+                    Assert.Equal(new object[] { "Carol", "High" }, new[] { row.Cells["addon:Owner"].Value, row.Cells["addon:Criticality"].Value });
+                    toggle.PerformClick();
+                    Assert.False(grid.Columns.Contains("addon:Owner"));
+                }
+            }
+            finally {
+                FsB.MasterForm = null;
+                ApplEntity.InitializeAddOnProperties();
+            }
+        }
     }
 }
