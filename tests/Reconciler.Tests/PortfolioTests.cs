@@ -317,7 +317,6 @@ namespace Reconciler.Tests
                 ApplEntity.InitializeAddOnProperties();
             }
         }
-    
 
         [Fact]
         public void PropertyGridEditCommittedWithEnter_IsKeptOrRevertedAndTheGridGoesOn() {
@@ -356,7 +355,6 @@ namespace Reconciler.Tests
                 FsB.MasterForm = null;
             }
         }
-    
 
         [Fact]
         public void ShowPropertiesOnTheCompositesTab_ListsTheirSpreadsheetColumns() {
