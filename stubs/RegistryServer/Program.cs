@@ -106,12 +106,12 @@ namespace RegistryServer
             return user == c_user && pair.Substring(colon + 1) == c_password;
         }
 
-        static void reply(HttpListenerContext ctx, int status, string contentType, string text)
+        internal static void reply(HttpListenerContext ctx, int status, string contentType, string text)
         {
             reply(ctx, status, contentType, Encoding.UTF8.GetBytes(text));
         }
 
-        static void reply(HttpListenerContext ctx, int status, string contentType, byte[] body)
+        internal static void reply(HttpListenerContext ctx, int status, string contentType, byte[] body)
         {
             ctx.Response.StatusCode = status;
             ctx.Response.ContentType = contentType;

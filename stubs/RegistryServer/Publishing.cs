@@ -16,7 +16,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Text;
+using static RegistryServer.Program;
 using System.Text.Json;
 using Mono.Data.Sqlite;
 
@@ -207,20 +207,6 @@ namespace RegistryServer
         {
             using (SqliteCommand cmd = new SqliteCommand(sql, con))
                 return Convert.ToString(cmd.ExecuteScalar());
-        }
-
-        static void reply(HttpListenerContext ctx, int status, string contentType, string text)
-        {
-            reply(ctx, status, contentType, Encoding.UTF8.GetBytes(text));
-        }
-
-        static void reply(HttpListenerContext ctx, int status, string contentType, byte[] body)
-        {
-            ctx.Response.StatusCode = status;
-            ctx.Response.ContentType = contentType;
-            ctx.Response.ContentLength64 = body.Length;
-            ctx.Response.OutputStream.Write(body, 0, body.Length);
-            ctx.Response.OutputStream.Close();
         }
     }
 }
