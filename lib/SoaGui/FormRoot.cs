@@ -86,6 +86,7 @@ namespace SoaGui
             tree.BeginUpdate();
             try
             {
+                tree.SelectedNode = null;
                 tree.Nodes.Clear();
                 List<OrgEntity> orgs = SoaBrowser.AllOrganizations;
                 orgs.Sort();
@@ -165,9 +166,11 @@ namespace SoaGui
             List<ApplEntity> applications = realm == Realm.Outline ? SoaBrowser.AllApplications
                                           : realm == Realm.REALIZATION ? SoaBrowser.AllApplVersions
                                           : dom == null ? SoaBrowser.AllDeployedApplications : dom.DeployedApplications;
+            object selected = tree.SelectedNode?.Tag;
             tree.BeginUpdate();
             try
             {
+                tree.SelectedNode = null;
                 tree.Nodes.Clear();
                 foreach (ApplEntity appl in applications.OrderBy(a => a.VerboseName2, StringComparer.OrdinalIgnoreCase))
                 {
@@ -197,6 +200,8 @@ namespace SoaGui
                 }
                 if (tree.Nodes.Count == 0)
                     tree.Nodes.Add("No interconnections to show");
+                else if (selected != null)
+                    tree.SelectedNode = tree.Nodes.Cast<TreeNode>().FirstOrDefault(n => n.Tag == selected) ?? allTreeNodes(tree.Nodes).FirstOrDefault(n => n.Tag == selected);
             }
             catch (Exception ex)
             {

@@ -318,21 +318,30 @@ namespace Reconciler.Tests
             }
         }
 
-        [Fact]
-        public void PropertyGridEditCommittedWithEnter_IsKeptOrRevertedAndTheGridGoesOn() {
+        [Theory]
+        [InlineData(false)]     // the home organization in the assets tree, a second organization after it
+        [InlineData(true)]      // Ledger in the interconnections tree, Payroll after it
+        public void PropertyGridEditCommittedWithEnter_IsKeptOrRevertedAndTheGridGoesOn(bool interconnections) {
             DatabaseTests.NewDatabase("portfolio-enter");
             SoaBrowser.AddServiceDomain("PROD");
-            ApplEntity crm = SoaBrowser.AddApplication(SoaBrowser.HomeOrganization.BusinessUnits.Single(), "CRM", false);
+            SoaBrowser.AddOrganization("Partner");
+            ApplEntity[] apps = new[] { "HR Portal", "Ledger", "Payroll" }
+                .Select(n => SoaBrowser.AddApplicationVersion(SoaBrowser.AddApplication(SoaBrowser.HomeOrganization.BusinessUnits.Single(), n, false), "1", false)).ToArray();
+            for (int i = 0; i < 2; i++)
+                SoaBrowser.AddDesignTimeUse(apps[i], (ServiceEntity)SoaBrowser.AddServiceVersion((ServiceEntity)SoaBrowser.AddService(apps[i + 1], "API"), apps[i + 1], "1"));
+            SoaEntity edited = interconnections ? apps[1].Application : SoaBrowser.HomeOrganization;
+            string shown = edited.Name;
             FsB.MasterForm = new FormMaster { ImageListTree = new ImageList() };
             try {
                 using (var form = new FormPortfolio()) {
                     form.Show();
-                    TreeView tree = field<TreeView>(form, "treeView1");
-                    DataGridView grid = field<DataGridView>(form, "gridSelectedEntity");
+                    TreeView tree = field<TreeView>(form, interconnections ? "treeView2" : "treeView1");
+                    DataGridView grid = field<DataGridView>(form, interconnections ? "gridSelEntity2" : "gridSelectedEntity");
                     for (Control c = tree; c.Parent != null; c = c.Parent)
                         if (c is TabPage page) ((TabControl)page.Parent).SelectedTab = page;
-                    call(form, "redisplayAssetsTree", tree);
-                    tree.SelectedNode = allNodes(tree.Nodes).Single(n => n.Tag == crm);
+                    if (interconnections) field<ToolStripMenuItem>(form, "toolRealmOutline").PerformClick();
+                    else call(form, "redisplayAssetsTree", tree);
+                    tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => n.Tag == edited);
                     DataGridViewCell enter(string key, string value) {
                         DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Tag == key);
                         grid.CurrentCell = row.Cells[1];
@@ -342,13 +351,13 @@ namespace Reconciler.Tests
                         return row.Cells[1];
                     }
                     DataGridViewCell description = enter("description", "Customers");
-                    Assert.Equal(new object[] { "Customers", "Customers", description.RowIndex + 1 }, new object[] { crm.Description, description.Value, grid.CurrentCell.RowIndex });
+                    Assert.Equal(new object[] { "Customers", "Customers", description.RowIndex + 1, edited }, new object[] { edited.Description, description.Value, grid.CurrentCell.RowIndex, tree.SelectedNode.Tag });
                     var answer = new System.Windows.Forms.Timer { Interval = 200 };     // "Editing failed: ..."
                     answer.Tick += (s, e) => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")?.Close();
                     answer.Start();
                     DataGridViewCell name = enter("name", "");          // refused: the grid shows the name again
                     answer.Dispose();
-                    Assert.Equal(new object[] { "CRM", "CRM" }, new object[] { crm.Name, name.Value });
+                    Assert.Equal(new object[] { shown, shown, edited }, new object[] { edited.Name, name.Value, tree.SelectedNode.Tag });
                 }
             }
             finally {
