@@ -327,13 +327,13 @@ namespace Reconciler
       private void selectAdminAfterRedisplay()
       {
          // Reselects the previously chosen contact, else the first contact node, else the first
-         // root node; with no organisations the Nodes[0] access would throw.
+         // root node, if there is one.
          TreeNode node = (m_selectedAdmin == null) ? FsB.GetSoaEntityClass(treeAdmins, typeof(AdministratorEntity)) : FsB.GetSoaEntityNode(treeAdmins, m_selectedAdmin);
          if (node != null)
          {
             treeAdmins.SelectedNode = node;
          }
-         else
+         else if (treeAdmins.Nodes.Count > 0)
          {
             treeAdmins.SelectedNode = treeAdmins.Nodes[0];
          }
@@ -413,11 +413,16 @@ namespace Reconciler
                return;
             }
             string errorText = "";
-            // The flag is rechecked: saveDatabase clears it only on success, but a failed save
-            // still lets closing continue.
+            // The flag is rechecked: saveDatabase clears it only on success, and a failed save
+            // stops the closing.
             if (result == DialogResult.Yes && Unifier.DatabaseNeedsSave)
             {
                saveDatabase();
+               if (Unifier.DatabaseNeedsSave)
+               {
+                  e.Cancel = true;
+                  return;
+               }
             }
             // Registry cleanup happens only in the changed-data branch; the lock is released in
             // both branches.
@@ -691,6 +696,7 @@ namespace Reconciler
          else if (result == DialogResult.Yes)
          {
             verifyAndUpdateAdmin();
+            return !isShowingHighlighted(bttnConfirm);
          }
          return true;
       }
@@ -769,7 +775,10 @@ namespace Reconciler
       private void bttnConfirm_Click(object sender, EventArgs e)
       {
          verifyAndUpdateAdmin();
-         showAdmin(m_selectedAdmin);
+         if (!isShowingHighlighted(bttnConfirm))
+         {
+            showAdmin(m_selectedAdmin);
+         }
       }
 
       private void verifyAndUpdateAdmin()
