@@ -624,13 +624,18 @@ namespace Reconciler
             if (res == System.Windows.Forms.DialogResult.Cancel)
             {
                 // Cancel sets e.Cancel and returns false; Yes saves first and No closes without
-                // saving, and both return true.
+                // saving, and both return true unless the save leaves changes unsaved.
                 e.Cancel = true;
                 return false;
             }
             else if (res == System.Windows.Forms.DialogResult.Yes)
             {
                 SaveDatabaseInForm(otherForm);
+                if (Unifier.DatabaseNeedsSave)
+                {
+                    e.Cancel = true;
+                    return false;
+                }
             }
             return true;
         }

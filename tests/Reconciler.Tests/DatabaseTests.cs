@@ -167,6 +167,40 @@ namespace Reconciler.Tests
         }
 
         [Fact]
+        public void ClosingWithYes_WhenNoBackupCanBeMadeAndTheUserStops_StaysOpenWithTheChangesUnsaved() {
+            string path = NewDatabase("closing");
+            DatabaseSettings.Default.DatabaseBackupDirectory = Path.Combine(path, "BACKUP");     // under a file
+            Assert.True(SoaBrowserProxy.LockDB(out _, false));
+            Unifier.DatabaseSaveNeeded(true);
+            var answers = new System.Collections.Generic.Queue<string>(new[] { "Yes", "No" });     // save first? proceed without backup?
+            var clicked = new System.Collections.Generic.List<string>();
+            var answer = new System.Windows.Forms.Timer { Interval = 200 };
+            answer.Tick += (s, e) => {
+                var box = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                var buttons = box?.Controls.OfType<System.Windows.Forms.Button>().ToList();
+                if (buttons == null || buttons.Count == 0) return;
+                string want = answers.Count > 0 ? answers.Dequeue() : "";
+                var button = buttons.FirstOrDefault(b => b.Text.Replace("&", "") == want) ?? buttons[0];
+                clicked.Add(button.Text.Replace("&", ""));
+                button.PerformClick();
+            };
+            try {
+                answer.Start();
+                using (Form1 form = new Form1()) {
+                    var closing = new System.Windows.Forms.FormClosingEventArgs(System.Windows.Forms.CloseReason.UserClosing, false);
+                    bool closes = form.DoOnFormClosing(form, closing);
+                    Assert.Equal(new object[] { false, true, true, "Yes No" }, new object[] { closes, closing.Cancel, Unifier.DatabaseNeedsSave, string.Join(" ", clicked) });
+                }
+            }
+            finally {
+                answer.Dispose();
+                Unifier.DatabaseSaveNeeded(false);
+                DatabaseSettings.Default.DatabaseBackupDirectory = "";
+                SoaBrowserProxy.UnlockDB(out _, false);
+            }
+        }
+
+        [Fact]
         public void VerifyDB_CorrectsHomeOrganizationDuplicatesAndMissingDeployedApis() {
             NewDatabase("verify");
             BusinessUnitEntity bu = SoaBrowser.HomeOrganization.BusinessUnits.Single();
