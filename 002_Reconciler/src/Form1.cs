@@ -105,7 +105,7 @@ namespace Reconciler
             {
                 OutputLog.LOG(err, OutputLog.LOG_TYPE.WARNING);
                 //Expand work directory
-                string workdir = "C:\\Users\\Builder\\source\\repos\\Reconciler" + "";//get work dir
+                string workdir = Application.StartupPath;//get work dir
                 if (onceUtil.ExpandWORK(out string result, workdir, ""))
                 {
                     OutputLog.LOG_NOTIFY(result, OutputLog.LOG_TYPE.WARNING);
@@ -815,15 +815,24 @@ namespace Reconciler
         private void btnAnonymize_Click(object sender, EventArgs e)
         {
             folderDialog.Description = "Select the root directory of the API registry";
-            folderDialog.ShowDialog();
+            if (folderDialog.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
             string srcDir = folderDialog.SelectedPath;
 
             folderDialog.Description = "Select the directory with the anonymization files (samples)";
-            folderDialog.ShowDialog();
+            if (folderDialog.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
             string anonDir = folderDialog.SelectedPath;
 
             folderDialog.Description = "Select the output directory (fake API registry will be created)";
-            folderDialog.ShowDialog();
+            if (folderDialog.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
             string dstDir = folderDialog.SelectedPath;
 
             RegistryAccess regAccess = new();
