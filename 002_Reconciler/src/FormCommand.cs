@@ -587,6 +587,11 @@ namespace Reconciler
             menuAddDeployedApp.Enabled = false;
 
             TreeNode sn = treeView1.SelectedNode;
+            if (sn == null)
+            {
+                e.Cancel = true;
+                return;
+            }
             // This assumes every node the menu can open on has a Tag.
             Type tagType = sn.Tag.GetType();
             // Endpoint nodes only offer Show Policy. The add items stay disabled.
@@ -919,13 +924,14 @@ namespace Reconciler
                     if (!host2.JoinHost(protectedEndpointHost, out joiningError))
                     {
                         FsB.INFORM_WARNING("Failed to join '" + host2.Name + "' and '" + protectedEndpointHost.Name + "'\n\r" + joiningError);
+                        errs.Add("Host check for the protected endpoint failed.");
                         return false;
                     }
                 }
                 else
                 {
                     // MayAbsorbHost refused the merge. The message reports which side is
-                    // infrastructure, and the check fails without putting anything in errs.
+                    // infrastructure, and the check fails with an entry in errs.
                     if (applEntity.Infrastructure)
                     {
                         OutputLog.LOG_NOTIFY("Cannot process. Change concerns an \"Infrastructure API\". " +
@@ -936,6 +942,7 @@ namespace Reconciler
                         OutputLog.LOG_NOTIFY("Cannot process. Protected endpoint address" + epEntity.HostReference +
                         " belongs to an \"Infrastructure API\" while the API is provided from the non-infra host: " + applEntity.Host.VerboseName2);
                     }
+                    errs.Add("Host check for the protected endpoint failed.");
                     return false;
                 }
             }
