@@ -442,10 +442,15 @@ namespace Reconciler
 			}
 			object obj;
 			Type t;
-			// t is the exact runtime type of the payload. A multi-row drag yields List<Object>
-			// rather than List<Entity>, so it does not reach the list branch below.
+			// t is the exact runtime type of the payload. A multi-row drag yields List<Object>,
+			// which is converted to List<Entity> so that it reaches the list branch below.
 			obj = getDroppedObjectNew(e, c_mayDropOnHost, out t);
 			if (obj == null) return;
+			if (obj is List<Object> droppedList)
+			{
+				obj = droppedList.Cast<Entity>().ToList();
+				t = typeof(List<Entity>);
+			}
 			if (t == typeof(AddressEntity)) {
 				processAddressDroppedOnHost(hd, (obj as AddressEntity)); return;
 			}
