@@ -248,7 +248,7 @@ public partial class FormInfra : FormRoot
 
     /// <summary>
     /// Offers hosts that are not required for deletion. Without includeSpecials, a host is offered
-    /// when at least one of its addresses is not declared as a special consumer.
+    /// only when none of its addresses is declared as a special consumer.
     /// </summary>
     private void removeObsoleteHosts(ServiceDomainEntity dom, bool includeSpecials)
     {
@@ -264,7 +264,7 @@ public partial class FormInfra : FormRoot
                 {
                     // The Contains check keeps a host with several qualifying addresses from being
                     // listed twice.
-                    if (specialConsum.Find(t=>t.Item1.Equals(addr.Address)) == null && !hList.Contains(hne)) hList.Add(hne);
+                    if (hne.Addresses.Find(a => specialConsum.Find(t=>t.Item1.Equals(a.Address)) != null) == null && !hList.Contains(hne)) hList.Add(hne);
                 }
             }
         }
@@ -383,8 +383,7 @@ public partial class FormInfra : FormRoot
 
         /// <summary>
         /// Prefers the row of a single selected cell when its Tag is obj; otherwise searches all
-        /// rows by reference equality on Tag. If no row matches, the selected row is returned even
-        /// though its Tag differs, so callers get a row that may not belong to obj.
+        /// rows by reference equality on Tag. If no row matches, null is returned.
         /// </summary>
         private DataGridViewRow? getRowOfObject(DataGridView grid, Object? obj) {
             DataGridViewRow? selR = null;
@@ -397,6 +396,7 @@ public partial class FormInfra : FormRoot
                 selR = grid.Rows[grid.SelectedCells[0].RowIndex];
             }
             if (selR == null || selR.Tag != obj) { 
+            selR = null;
             foreach (DataGridViewRow row in grid.Rows) if (row.Tag == obj) { selR = row; break; }
             }
             return selR;
