@@ -653,7 +653,7 @@ namespace Reconciler
             else
             {
                 // Nodes whose tag is not an Entity cannot be dragged.
-                if (!(e.Item as TreeNode).Tag.GetType().IsAssignableTo(typeof(Entity)))
+                if (transferNode.Tag == null || !transferNode.Tag.GetType().IsAssignableTo(typeof(Entity)))
                 {
                     return;
                 }
