@@ -602,6 +602,7 @@ namespace Reconciler
                     FsB.INFORM("Endpoints deleted. Save the database, restart and delete the API GAteway " + ins.Name);
                     return;
                 }
+                return;
             }
             if (FsB.PROMPT_WARNING("Are you sure you want to delete the " + ins.IntermediaryType + " Intermediary " + ins.Name + "?", MessageBoxButtons.YesNo) == DialogResult.No)
                 return;
