@@ -416,6 +416,10 @@ namespace Reconciler
                     return;
                 }
             } else {
+                if (string.IsNullOrWhiteSpace(selectedComposite)) {
+                    MessageBox.Show("Double click on a non-empty row!");
+                    return;
+                }
                 // Without business-unit identification the application's own business unit is
                 // used, so the check against it below always passes.
                 selectedBU = (selectedAppl.BusinessUnit as Entity).Name;
@@ -431,7 +435,7 @@ namespace Reconciler
                 MessageBox.Show("Business Units differ; the Application: '" +selectedAppl.VerboseName2 + " cannot be associated to " + selectedBU + "::"+selectedComposite);
                 return;
             }
-            string descr = g.Rows[e.RowIndex].Cells[m_descColumn].Value.ToString();
+            string descr = Convert.ToString(g.Rows[e.RowIndex].Cells[m_descColumn].Value);
             if (selectedAppl.Composite != null) { // was already a part
                 string msg = "Application "+selectedAppl.VerboseName + "is already a part of the composite application: '" + selectedAppl.Composite.VerboseName+"'.";
                 // Double-clicking the name the application already belongs to is a no-op. Any
