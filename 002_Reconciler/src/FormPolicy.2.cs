@@ -286,6 +286,7 @@ public partial class FormPolicy : FormRoot
 		{
 			FsB.INFORM("The database and the API Registry have to be loaded first!");
 			Close();
+			return;
 		}
 		treeMultiple.ImageList = FsB.MasterForm.TreeImageListOne();
 		m_fontBold = new Font(treeMultiple.Font, FontStyle.Bold);
@@ -414,7 +415,7 @@ public partial class FormPolicy : FormRoot
 		{
 			DataGridViewTextBoxCell cell = (DataGridViewTextBoxCell)row.Cells[e.ColumnIndex];
 			databaseSaveNeeded(isNeeded: true);
-			if (entity.HasHostAddressFromService && ((string)cell.Value).Length > 0)
+			if (entity.HasHostAddressFromService && !string.IsNullOrEmpty(cell.Value?.ToString()))
 			{
 				MessageBox.Show("Cannot change the host ip address - it is derived from a protected endpoint!");
 			}
@@ -466,6 +467,10 @@ public partial class FormPolicy : FormRoot
 	{
 		Point targetPoint = treeView1.PointToClient(new Point(e.X, e.Y));
 		TreeNode targetNode = treeView1.GetNodeAt(targetPoint);
+		if (targetNode == null)
+		{
+			return;
+		}
 		ApplEntity srcAppl = null;
 		HostEntity hostTarget = null;
 		EndpointEntity useTarget = null;
@@ -479,6 +484,7 @@ public partial class FormPolicy : FormRoot
 			if (srcAppl.Infrastructure)
 			{
 				FsB.INFORM(srcAppl.Name + "is an Infrastructure Component and cannot be used.");
+				return;
 			}
 			// A drop on a host assigns the application. A drop on an endpoint or any subclass of
 			// it adds a use of that endpoint by the application as a white-list policy.
