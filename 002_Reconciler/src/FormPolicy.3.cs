@@ -297,8 +297,8 @@ namespace Reconciler
         {
             TreeView tree = tabControlAction.SelectedTab == tabServices ? treeView1 : treeView2;
             if (tree.SelectedNode == null) { return; }
-            // A node without a tag throws here, since GetType is called on it directly.
-            if (tree.SelectedNode.Tag.GetType() != typeof(LinkEntity)) { return; }
+            // A node without a tag is ignored, like any tag other than a link.
+            if (tree.SelectedNode.Tag?.GetType() != typeof(LinkEntity)) { return; }
             TreeNode parentNode = tree.SelectedNode.Parent;
             LinkEntity consume = tree.SelectedNode.Tag as LinkEntity;
             if (!deleteLink(consume)) { return; }
@@ -430,6 +430,7 @@ namespace Reconciler
             PolicyKey polKey = null;
             Entity whiteListEntry = null;
 
+            if (tree.SelectedNode.Tag == null) { return; }
             if (tree.SelectedNode.Tag.GetType() == typeof(HostEntity))
             {
                 host = tree.SelectedNode.Tag as HostEntity;
