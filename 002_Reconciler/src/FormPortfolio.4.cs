@@ -517,11 +517,13 @@ namespace Reconciler
             }
             foreach (DataGridViewRow r in dataGridServices.Rows)
             {
-                // Every cell value is copied as text; a null cell value would throw here.
+                // Every cell value is copied as text; a null cell value is stored as DBNull.
+                if (r.IsNewRow)
+                    continue;
                 dt.Rows.Add();
                 foreach (DataGridViewCell cell in r.Cells)
                 {
-                    dt.Rows[dt.Rows.Count - 1][cell.ColumnIndex] = cell.Value.ToString();
+                    dt.Rows[dt.Rows.Count - 1][cell.ColumnIndex] = (object)cell.Value?.ToString() ?? DBNull.Value;
                 }
             }
 
