@@ -89,6 +89,14 @@ namespace Reconciler
             Unifier.PropagateChange(this, ModelEvent.All);
         }
 
+        /// <summary>
+        /// A change made in any window asks for a fresh check before the next publishing.
+        /// </summary>
+        public void RequireVerification()
+        {
+            m_needsVerify = true;
+        }
+
         //-----------------------------------------------------------------------------
 
         /// <summary>
@@ -112,15 +120,16 @@ namespace Reconciler
                 // The translations file is expected directly inside the reports directory; the
                 // trailing backslash has already been removed from the path.
                 ReportUtil reportUtil = new ReportUtil(path, path + "\\Translations.xml");
-                reportUtil.RegistryURL = RegistryAccessor.CurrentRegistry.Url;
+                if (RegistryAccessor.CurrentRegistry != null)
+                    reportUtil.RegistryURL = RegistryAccessor.CurrentRegistry.Url;
                 SoaScapeAuth authInfo = ((Form1)SoaGui.FsB.MasterForm).RegistryAuthentication;
                 // Integrated authentication sends the Windows identity; otherwise the stored
-                // domain, user and password go out as basic credentials.
-                if (authInfo.IntegratedAuth)
+                // domain, user and password go out as basic credentials (none without a registry connection).
+                if (authInfo?.IntegratedAuth == true)
                 {
                     reportUtil.UseWindowsAuthentication = true;
                 }
-                else
+                else if (authInfo != null)
                 {
                     bool passwEncrypted;
                     string passw = authInfo.GetPassword(out passwEncrypted);

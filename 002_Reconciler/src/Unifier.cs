@@ -180,6 +180,7 @@ public static class Unifier
         if (policyFrm is not null) ShowStatusDbButton(policyFrm.GetDbSaveButton());
         FormReporting? reportingFrm = getReportingForm();
         if (reportingFrm is not null) ShowStatusDbButton(reportingFrm.GetDbSaveButton());
+        if (reportingFrm is not null && c_databaseNeedsSave) reportingFrm.RequireVerification();
     }
     public static void ShowStatusDbButton(ToolStripItem toolSaveDB)
     {

@@ -64,6 +64,26 @@ namespace Reconciler.Tests
                          new[] { "consumer", "provider", "api", "apiVersion", "kind", "domain" }.Select(k => dep.GetProperty(k).GetString()));
             Assert.Contains("\"name\": \"CRM\"", File.ReadAllText(Path.Combine(dir, "properties.json")));
             Assert.Equal(new[] { "CRM: the customer system" }, File.ReadAllLines(Path.Combine(dir, "descriptions.txt")));
+
+            // CREATE LOCAL in the publishing window, with no registry connected and so no sign-in
+            SoaScapeReg.RegistryAccessor.Reinitialize();
+            string formDir = TestDirs.Fresh("local-reports-form"), setting = Properties.Settings.Default.LocalReportsDir;
+            Properties.Settings.Default.LocalReportsDir = formDir;
+            FsB.MasterForm = new Form1();
+            var closer = new System.Windows.Forms.Timer { Interval = 200 };
+            closer.Tick += (s, e) => System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")?.Close();
+            try {
+                closer.Start();
+                using (var form = new FormReporting())
+                    typeof(FormReporting).GetMethod("toolMakeLocalReports_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+            }
+            finally {
+                closer.Dispose();
+                FsB.MasterForm.Dispose();
+                FsB.MasterForm = null;
+                Properties.Settings.Default.LocalReportsDir = setting;
+            }
+            Assert.Equal(new[] { "CRM: the customer system" }, File.ReadAllLines(Path.Combine(formDir, "descriptions.txt")));
         }
 
         [Fact]
