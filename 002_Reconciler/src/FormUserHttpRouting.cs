@@ -337,14 +337,9 @@ namespace Reconciler
                     restart(c_iErr);
                     return;
                 }
-                TreeNode? urlNode = treeView1.SelectedNode.Nodes[0];
-                if (urlNode == null)
-                {
-                    restart(c_iErr);
-                    return;
-                }
+                TreeNode? urlNode = treeView1.SelectedNode.FirstNode;
                 // Choosing another URL only rewrites the existing node's text.
-                if (urlNode.Name == "url")
+                if (urlNode?.Name == "url")
                 {
                     urlNode.Text = url + c_padding; // work of the layout
                 }
