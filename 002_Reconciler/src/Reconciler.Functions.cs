@@ -315,7 +315,7 @@ namespace Reconciler
     {
       ServiceDomainEntity dom = this.getCurrentDomain();
       List<Entity> x = SoaBrowser.AllPolicyKeys.FindAll(new Predicate<PolicyKey>(k => k.Kind == RestrictionType.IpRange && k.Sources.Count == 0 && k.ServiceDomain == dom)).Cast<Entity>().ToList();
-      this.reviewRanges(dom, x, false);
+      this.reviewRanges(dom, x, true);
     }
 
     private void menuReviewRangesE0_Click(object sender, EventArgs e)
