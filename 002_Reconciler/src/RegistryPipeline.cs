@@ -89,6 +89,7 @@ namespace Reconciler
                     // Union keeps each intermediary once, so one forced by the caller and also
                     // found outdated is compressed only once.
                     needsZip = needsZip.Union(enforceZip).ToList();
+                    needsRetrieval = needsRetrieval.Union(enforceZip).ToList();
                     
                     // A forced reload replaces the computed retrieval list with every API gateway,
                     // not only the managed intermediaries used to build it.
