@@ -360,14 +360,14 @@ public static class Unifier
     }
 
     /// <summary>
-    /// The returned failure text is empty on success. If GetBackupDirectory returns null, the
-    /// null-forgiving operator lets bDir be null here, and the string concatenation below then
-    /// builds a path without a directory.
+    /// The returned failure text is empty on success. If GetBackupDirectory returns null, no
+    /// backup is made and a failure text is returned.
     /// </summary>
     private static bool createBackup(out string failureText)
     {
-        string bDir = GetBackupDirectory()!;
+        string? bDir = GetBackupDirectory();
         failureText = "";
+        if (bDir is null) { failureText = "Backup directory not available"; return false; }
         // Keeps the settings in step with the directory actually in use, so a derived default (for
         // example the database folder plus BACKUP) is stored for later runs.
         if (!bDir.Equals(DatabaseSettings.Default.DatabaseBackupDirectory))
