@@ -69,8 +69,8 @@ public class AdminAssetsTreeSorter : IComparer
             if (thisNode.Tag.GetType() == otherNode.Tag.GetType())
                 return thisNode.Text.CompareTo(otherNode.Text);
 
-            // A Business Unit comes before any other kind
-            if (thisNode.Tag.GetType() == typeof(BusinessUnitEntity))
+            // A Business Unit comes before any other kind except organisation entities
+            if (thisNode.Tag.GetType() == typeof(BusinessUnitEntity) && !(otherNode.Tag is OrgEntity))
                 return -1;
         }
 
