@@ -202,7 +202,7 @@ namespace ServiceUseLog {
     /// Failures of individual records are ignored, and the result is always true.
     /// </summary>
     static public bool ReadAllSummaries() {
-      UtilDB dbUtil = new UtilDB( ConnectionString );
+      using UtilDB dbUtil = new UtilDB( ConnectionString );
       foreach ( ImportFile rec in c_importRecords ) {
         readSummariesFor( dbUtil, rec );
       }
@@ -210,7 +210,7 @@ namespace ServiceUseLog {
     }
 
     static public bool ReadSummariesFor( ImportFile rec ) {
-      UtilDB dbUtil = new UtilDB( ConnectionString );
+      using UtilDB dbUtil = new UtilDB( ConnectionString );
       return readSummariesFor( dbUtil, rec );
     }
 
@@ -489,8 +489,8 @@ namespace ServiceUseLog {
 
     /// <summary>
     /// Dependent ProcessRecord and Summary rows are deleted before the ImportRecord row. A failure
-    /// part way returns false with the earlier deletions already done. Exceptions are only logged,
-    /// and then true is returned.
+    /// part way returns false with the earlier deletions already done. Exceptions are logged,
+    /// and then false is returned.
     /// </summary>
     static public bool DeleteImportRecord( ImportFile rec, bool deleteFile ) {
       string idRecord = rec.IdDB.ToString();
@@ -519,6 +519,7 @@ namespace ServiceUseLog {
           c_processRecords.RemoveAll(p => p.ImportRec == rec);
         } catch ( Exception ex ) {
           OutputLog.PROCESS_EXCEPTION( "Error deleting " + rec.Verbose, ex );
+          return false;
         }
       }
       return true;
