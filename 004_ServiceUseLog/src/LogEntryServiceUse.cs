@@ -167,8 +167,8 @@ namespace ServiceUseLog
             row["httpMethod"] = m_httpMethod;
             row["invokerAddress"] = m_invokerAddress;
            
-            // Reads the field, not ResponseTime, so a value never computed is written as 0.
-            row["responseTime"] = m_responseTime;
+            // Reads ResponseTime, so a value never computed is derived before it is written.
+            row["responseTime"] = ResponseTime;
             row["certificateOU"] = m_certificateOU;
           
             return true;
