@@ -157,9 +157,9 @@ namespace ServiceUseLog {
     /// LoadFromDB can read them back.
     /// </summary>
     public bool SaveToDbRow( DataRow row ) {
-      row[ "dateImported" ] = this.e_dateImported.ToString( "yyyy-MM-ddTHH:mm:ss.fff" );
-      row[ "startTime" ] = this.e_startTime.ToString( "yyyy-MM-ddTHH:mm:ss.fff" );
-      row[ "endTime" ] = this.e_endTime.ToString( "yyyy-MM-ddTHH:mm:ss.fff" );
+      row[ "dateImported" ] = this.e_dateImported.ToString( "yyyy-MM-ddTHH:mm:ss.fff", CultureInfo.InvariantCulture );
+      row[ "startTime" ] = this.e_startTime.ToString( "yyyy-MM-ddTHH:mm:ss.fff", CultureInfo.InvariantCulture );
+      row[ "endTime" ] = this.e_endTime.ToString( "yyyy-MM-ddTHH:mm:ss.fff", CultureInfo.InvariantCulture );
       row[ "aggregationInterval" ] = this.e_aggregationInterval;
       row[ "importPath" ] = this.e_importPath;
       row[ "importType" ] = this.e_importType.ToString();

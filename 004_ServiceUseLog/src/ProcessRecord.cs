@@ -54,7 +54,7 @@ namespace ServiceUseLog
 
         public bool SaveToDbRow(DataRow row)
         {
-            row["timeDateProcessed"] = e_timeDateProcessed.ToString("yyyy-MM-ddTHH:mm:ss.fff");
+            row["timeDateProcessed"] = e_timeDateProcessed.ToString("yyyy-MM-ddTHH:mm:ss.fff", CultureInfo.InvariantCulture);
             row["organization"] = e_organization;
             row["soaScapeDbPath"] = e_soaScapeDbPath;
             row["machineName"] = e_machineName;

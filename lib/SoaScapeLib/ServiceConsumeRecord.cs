@@ -71,7 +71,7 @@ namespace SoaScapeLib
             p0["ImportRecord"] = ImportRecordId;
             p0["Intermediary"] = IntermediaryId;
             saveEndpointAndInvoker(p0);
-            p0["intervalStart"] = IntervalStart.ToString(c_timeFormat);
+            p0["intervalStart"] = IntervalStart.ToString(c_timeFormat, CultureInfo.InvariantCulture);
             p0["invocations"] = Invocations;
             return true;
         }
@@ -81,8 +81,8 @@ namespace SoaScapeLib
             p0["ImportRecord"] = ImportRecordId;
             saveEndpointAndInvoker(p0);
             p0["invocations"] = Invocations;
-            p0["firstInvoked"] = FirstInvoked.ToString(c_timeFormat);
-            p0["lastInvoked"] = LastInvoked.ToString(c_timeFormat);
+            p0["firstInvoked"] = FirstInvoked.ToString(c_timeFormat, CultureInfo.InvariantCulture);
+            p0["lastInvoked"] = LastInvoked.ToString(c_timeFormat, CultureInfo.InvariantCulture);
             return true;
         }
 

@@ -183,7 +183,7 @@ namespace LogImporter
             DataRow row = table.NewRow();
             table.Rows.Add(row);
             proc.SaveNewToDbRow(row);
-            row["timeDateProcessed"] = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss.fff");
+            row["timeDateProcessed"] = DateTime.Now.ToString("yyyy-MM-ddTHH:mm:ss.fff", System.Globalization.CultureInfo.InvariantCulture);
             row["organization"] = SoaBrowser.HomeOrganization?.Name;
             row["soaScapeDbPath"] = SoaBrowser.DatabaseName;
             row["machineName"] = Environment.MachineName;

@@ -51,10 +51,11 @@ namespace Reconciler.Tests
             return path;
         }
 
-        static string import(string mainDb, string logDb, string intermediary = "gw1") {
+        static string import(string mainDb, string logDb, string intermediary = "gw1", string culture = "C") {
             var start = new ProcessStartInfo("mono", string.Join(" ", new[] { c_stubs + "/bin/Debug/net48/LogImporter.exe", mainDb, logDb, c_stubs + "/sample/gateway.log", intermediary }.Select(a => "\"" + a + "\""))) {
                 UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true,
             };
+            start.EnvironmentVariables["LC_ALL"] = culture;
             using (Process p = Process.Start(start)) {
                 string output = p.StandardOutput.ReadToEnd() + p.StandardError.ReadToEnd();
                 p.WaitForExit();
@@ -81,8 +82,9 @@ namespace Reconciler.Tests
             Assert.Same(m_shop, rec.Summary[m_orders].Single(s => s.InvokerAddress == "10.1.1.21").PossibleConsumers.Single());
             Assert.Empty(rec.Summary[m_orders].Single(s => s.InvokerAddress == "10.2.0.7").PossibleConsumers);
 
-            // A second import of the same log adds a second import record.
-            Assert.StartsWith("0 ", import(mainDb, logDb));
+            // A second import of the same log adds a second import record, also when made where
+            // the time separator is a dot.
+            Assert.StartsWith("0 ", import(mainDb, logDb, culture: "fi_FI.UTF-8"));
             Assert.True(LogDbAccess.VerifyDB(logDb));
             Assert.Equal(2, LogDbAccess.AllProcessRecords.Select(p => p.ImportRec).Distinct().Count());
         }
