@@ -11,7 +11,7 @@ public class FormPolicyDesignerTests
 {
     const BindingFlags c_inst = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
-    // The FormPolicy handlers of shared/duplicates.md section 3 that have a control to go on
+    // The FormPolicy handlers of its partial files that have a control to go on
     // (txtSearch_DragEnter and toolAnalyzeLogFile_Click have none).
     static readonly string[] c_handlers = {
         "FormPolicy_Activated", "FormPolicy_Load", "FormPolicy_Shown", "FormPolicy_FormClosing", "FormPolicy_FormClosed",
