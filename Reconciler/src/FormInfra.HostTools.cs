@@ -260,12 +260,8 @@ public partial class FormInfra : FormRoot
         {
             foreach(HostEntity hne in Obsolete)
             {
-                foreach (AddressEntity addr in hne.Addresses)
-                {
-                    // The Contains check keeps a host with several qualifying addresses from being
-                    // listed twice.
-                    if (hne.Addresses.Find(a => specialConsum.Find(t=>t.Item1.Equals(a.Address)) != null) == null && !hList.Contains(hne)) hList.Add(hne);
-                }
+                // A host without addresses is not listed either.
+                if (hne.Addresses.Count > 0 && hne.Addresses.Find(a => specialConsum.Find(t=>t.Item1.Equals(a.Address)) != null) == null) hList.Add(hne);
             }
         }
 
