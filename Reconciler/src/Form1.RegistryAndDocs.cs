@@ -17,7 +17,7 @@ namespace Reconciler
 {
    public partial class Form1 : FormMaster
    {
-      private void test1()
+      private void showDuplicateKeysAndEntityOrder()
       {
          List<string> prop = new List<string>() { "Address", "Comment", "Description" };
          var dict = new SortedDictionary<Entity, List<string>>();
@@ -64,7 +64,7 @@ namespace Reconciler
          return entities.GroupBy(o => o.VerboseName2.ToUpper()).Max(g => g.Count()) == 1;
       }
 
-      private void test2()
+      private void showApplicationClusters()
       {
          var allApps = SoaBrowser.AllApplications.ToList();
          var excluded = new List<ApplEntity>();

@@ -465,14 +465,14 @@ namespace Reconciler
 				// The list is pruned to one element type, the type of its first acceptable
 				// element. Elements of other types are dropped, and only addresses or hosts are
 				// handled.
-				List<Entity> people = checkPruneDropped((List<Entity>)obj, c_mayDropOnHost, out eltDataType);
+				List<Entity> pruned = checkPruneDropped((List<Entity>)obj, c_mayDropOnHost, out eltDataType);
 				if (eltDataType == typeof(AddressEntity))
 				{
-					processMultiAddressDroppedOnHost(hd, people.Cast<AddressEntity>());
+					processMultiAddressDroppedOnHost(hd, pruned.Cast<AddressEntity>());
 				}
 				else if (eltDataType == typeof(HostEntity))
 				{
-					processMultiHostDroppedOnHost(hd, people.Cast<HostEntity>());
+					processMultiHostDroppedOnHost(hd, pruned.Cast<HostEntity>());
 				}
 			}
 		}
