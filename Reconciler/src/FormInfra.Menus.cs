@@ -42,7 +42,7 @@ namespace Reconciler
         }
         private void FormInfra_Load(object sender, EventArgs e)
         {
-            if (FsB.MasterForm == null) { Close(); }
+            if (FsB.MasterForm == null) { Close(); return; }
             FsB.UpdateContextMenusNew(this, menuFind_Click, menuDeselect_Click);
             FsB.SetBrowserEnvironment(this.docBrowser);
 
