@@ -176,8 +176,7 @@ namespace Reconciler.Tests
             var clicked = new System.Collections.Generic.List<string>();
             var answer = new System.Windows.Forms.Timer { Interval = 200 };
             answer.Tick += (s, e) => {
-                var box = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
-                var buttons = box?.Controls.OfType<System.Windows.Forms.Button>().ToList();
+                var buttons = PortfolioTests.openMessageBox()?.Controls.OfType<System.Windows.Forms.Button>().ToList();
                 if (buttons == null || buttons.Count == 0) return;
                 string want = answers.Count > 0 ? answers.Dequeue() : "";
                 var button = buttons.FirstOrDefault(b => b.Text.Replace("&", "") == want) ?? buttons[0];

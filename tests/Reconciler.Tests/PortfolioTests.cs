@@ -169,6 +169,9 @@ namespace Reconciler.Tests
             Assert.Equal(new[] { "CRM API 2", "CRM API 3" }, new[] { unnamed1.Name, unnamed2.Name });
         }
 
+        /// <summary>Mono's message box window, when one is open.</summary>
+        internal static Form openMessageBox() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+
         internal static IEnumerable<TreeNode> allNodes(TreeNodeCollection nodes) {
             foreach (TreeNode node in nodes) {
                 yield return node;
@@ -353,7 +356,7 @@ namespace Reconciler.Tests
                     DataGridViewCell description = enter("description", "Customers");
                     Assert.Equal(new object[] { "Customers", "Customers", description.RowIndex + 1, edited }, new object[] { edited.Description, description.Value, grid.CurrentCell.RowIndex, tree.SelectedNode.Tag });
                     var answer = new System.Windows.Forms.Timer { Interval = 200 };     // "Editing failed: ..."
-                    answer.Tick += (s, e) => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")?.Close();
+                    answer.Tick += (s, e) => openMessageBox()?.Close();
                     answer.Start();
                     DataGridViewCell name = enter("name", "");          // refused: the grid shows the name again
                     answer.Dispose();

@@ -71,7 +71,7 @@ namespace Reconciler.Tests
             Properties.Settings.Default.LocalReportsDir = formDir;
             FsB.MasterForm = new Form1();
             var closer = new System.Windows.Forms.Timer { Interval = 200 };
-            closer.Tick += (s, e) => System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")?.Close();
+            closer.Tick += (s, e) => PortfolioTests.openMessageBox()?.Close();
             try {
                 closer.Start();
                 using (var form = new FormReporting())
