@@ -171,9 +171,9 @@ namespace Reconciler
                         {
                             ApplEntity newVersion = SoaBrowser.AddApplicationVersion(m_newEntity as ApplEntity,
                                 this.textVersion.Text, false);
-                            OutputLog.LOG("Added Application Version: " + newVersion.VerboseName, OutputLog.LOG_TYPE.INFO);
                             if (newVersion != null)
                             {
+                                OutputLog.LOG("Added Application Version: " + newVersion.VerboseName, OutputLog.LOG_TYPE.INFO);
                                 if (this.checkDomain.Visible)
                                     addDeployments(newVersion, false);
                             }
