@@ -30,11 +30,12 @@ namespace ServiceUseLog {
     }
 
     /// <summary>
-    /// Replaces the current id with the next free one; SaveIntermediairies relies on this to
-    /// renumber every reference after erasing the table.
+    /// Keeps an id read from the database; a reference added since (id -1) gets the next free one.
     /// </summary>
     public long SaveNewToDbRow( DataRow row ) {
-      e_id = LogDbAccess.NextIntermediaryId();
+      if ( e_id < 0 ) {
+        e_id = LogDbAccess.NextIntermediaryId();
+      }
       row[ "id" ] = e_id;
       return ( SaveToDbRow( row ) ? e_id : -1 );
     }

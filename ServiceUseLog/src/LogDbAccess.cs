@@ -139,8 +139,8 @@ namespace ServiceUseLog {
     }
 
     /// <summary>
-    /// Erases the whole Intermediary table and rewrites it from memory with ids renumbered from 0.
-    /// Ids stored earlier in ImportRecord rows are not updated here.
+    /// Erases the whole Intermediary table and rewrites it from memory. Intermediaries keep their
+    /// ids, so the ImportRecord rows that store them still find them; new ones get the next free id.
     /// </summary>
     static public bool SaveIntermediairies() {
       bool bResult = true;
@@ -366,8 +366,6 @@ namespace ServiceUseLog {
 
     static private bool saveIntermediaryRefs( UtilDB dbUtil ) {
 
-      // Reset to -1 after the table is erased, so the first rewritten intermediary gets id 0.
-      c_lastIntermediaryId = -1;
       foreach ( IntermediaryRef inter in c_intermediaries ) {
         DataRow dbRow = dbUtil.DataSet.Tables[ 0 ].NewRow();
         dbUtil.DataSet.Tables[ 0 ].Rows.Add( dbRow );

@@ -117,7 +117,7 @@ namespace Reconciler.Tests
         }
 
         [Fact]
-        public void VerifyDB_FailsOnAMissingFile_FlagsIntermediariesNoLongerInTheMainDatabase() {
+        public void VerifyDB_FailsOnAMissingFile_FlagsIntermediariesNoLongerInTheMainDatabase_SavingKeepsTheirIds() {
             string mainDb = mainDatabase("logverify");
             string logDb = Path.Combine(Path.GetDirectoryName(mainDb), "log.db");
             Assert.False(LogDbAccess.VerifyDB(logDb));
@@ -129,9 +129,21 @@ namespace Reconciler.Tests
             Assert.True(LogDbAccess.SaveIntermediairies());
             Assert.True(LogDbAccess.VerifyDB(logDb));
             Assert.False(LogDbAccess.IntermediariesChanged);
+
+            // A log of gateway gw3, imported after gw1 is in the log database; then gw1 is renamed.
+            // The saved intermediaries keep their ids, so the import still belongs to gw3.
+            IntermediaryEntity gw3 = SoaBrowser.AddIntermediary("gw3", m_dom, "WSGateway", "gw3");
+            foreach (EndpointDB e in new[] { m_customers, m_orders, m_invoices })
+                SoaBrowser.AddEndpoint(e.Parent, gw3, e.IntermediaryGivenId, e.IntermediaryGivenName, e.ResolutionPath);
+            using (var db = new UtilDB(SoaBrowser.ConnectionString))
+                Assert.True(SoaBrowserProxy.SaveEntireDB(db, out string result), result);
+            Assert.StartsWith("0 ", import(mainDb, logDb, "gw3"));
             m_customers.Intermediary.Rename("gw2");
             Assert.True(LogDbAccess.VerifyDB(logDb));
             Assert.True(LogDbAccess.IntermediariesChanged);
+            Assert.True(LogDbAccess.SaveIntermediairies());
+            Assert.True(LogDbAccess.VerifyDB(logDb));
+            Assert.Same(gw3, LogDbAccess.AllImportRecords.Single().IntermediaryReference.Intermediary);
         }
     }
 }
