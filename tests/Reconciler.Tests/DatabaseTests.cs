@@ -30,7 +30,7 @@ namespace Reconciler.Tests
             return path;
         }
 
-        private static void save() {
+        internal static void save() {
             using (var db = new UtilDB(SoaBrowser.ConnectionString))
                 Assert.True(SoaBrowserProxy.SaveEntireDB(db, out string result), result);
         }

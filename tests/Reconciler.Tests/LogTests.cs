@@ -46,8 +46,7 @@ namespace Reconciler.Tests
             HostEntity shared = SoaBrowser.GetOrCreateHost(m_dom, "10.1.1.22", "", out _);
             shared.AddDeployedApplication(m_billing);
             shared.AddDeployedApplication(m_stock);
-            using (var db = new UtilDB(SoaBrowser.ConnectionString))
-                Assert.True(SoaBrowserProxy.SaveEntireDB(db, out string result), result);
+            DatabaseTests.save();
             return path;
         }
 
@@ -135,8 +134,7 @@ namespace Reconciler.Tests
             IntermediaryEntity gw3 = SoaBrowser.AddIntermediary("gw3", m_dom, "WSGateway", "gw3");
             foreach (EndpointDB e in new[] { m_customers, m_orders, m_invoices })
                 SoaBrowser.AddEndpoint(e.Parent, gw3, e.IntermediaryGivenId, e.IntermediaryGivenName, e.ResolutionPath);
-            using (var db = new UtilDB(SoaBrowser.ConnectionString))
-                Assert.True(SoaBrowserProxy.SaveEntireDB(db, out string result), result);
+            DatabaseTests.save();
             Assert.StartsWith("0 ", import(mainDb, logDb, "gw3"));
             m_customers.Intermediary.Rename("gw2");
             Assert.True(LogDbAccess.VerifyDB(logDb));
